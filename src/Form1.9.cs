@@ -1,0 +1,1140 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace HomeTaxMaster
+{
+    using System.ComponentModel;
+
+    using OpenQA.Selenium;
+    using OpenQA.Selenium.Chrome;
+    using OpenQA.Selenium.Support.UI;
+
+    public partial class Form1 : Form
+    {
+        private void bwOption10_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                Thread.Sleep(1000);
+
+
+                string b = (string)driver.ExecuteScript("return self.name");
+                Console.WriteLine("xxxxxxxxxxxxxxxxxxx {0}", b);
+
+                driver.FindElement(By.Id("trigger501")).Click();
+                Thread.Sleep(500);
+                driver.SwitchTo().Frame("UTEETZZA21_iframe");
+                Thread.Sleep(500);
+
+                driver.FindElement(By.Id("selectbox5")).SendKeys("사업자등록번호" + OpenQA.Selenium.Keys.Enter);
+                IWebElement element = driver.FindElement(By.Id(""));
+                string strValue = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString();
+                element.SendKeys(strValue);
+
+                Thread.Sleep(500);
+                driver.FindElement(By.Id("trigger85")).Click();
+
+                Thread.Sleep(500);
+
+                var bReturn = true;
+
+                try
+                {
+                    driver.FindElement(By.Id("grdResult_cell_0_0")).Click();
+                }
+                catch (Exception e2)
+                {
+                    Console.WriteLine(e2.ToString());
+                    bReturn = false;
+                }
+
+                if (!bReturn)
+                {
+                    Thread.Sleep(500);
+                    driver.FindElement(By.Id("btnClose")).Click();
+                    Thread.Sleep(1000);
+                    driver.SwitchTo().ParentFrame();
+                    return;
+                }
+
+                driver.FindElement(By.Id("btnProcess")).Click();
+
+                Thread.Sleep(500);
+                driver.SwitchTo().ParentFrame();
+
+
+                Thread.Sleep(1000);
+
+                Thread.Sleep(500);
+
+                Thread.Sleep(1000);
+
+                // 합계표 자동신고용
+                if (chkboxAuto11.Checked)
+                {
+                    driver.FindElement(By.Id("radioEtxivClsfCd_input_0")).Click();
+                    Thread.Sleep(500);
+
+                    driver.FindElement(By.Id("radio2_input_0")).Click();
+                    Thread.Sleep(500);
+
+                    var tempBungi = "";
+
+                    if (this.radioButton11.Checked)
+                    {
+                        tempBungi = "1기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+                    else if (this.radioButton12.Checked)
+                    {
+                        tempBungi = "1기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+                    else if (this.radioButton13.Checked)
+                    {
+                        tempBungi = "1기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+                    else if (this.radioButton14.Checked)
+                    {
+                        tempBungi = "2기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+                    else if (this.radioButton15.Checked)
+                    {
+                        tempBungi = "2기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+                    else if (this.radioButton16.Checked)
+                    {
+                        tempBungi = "2기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(500);
+                    }
+
+                    driver.FindElement(By.Id("trigger24")).Click();
+
+                    Thread.Sleep(500);
+                    var tempSaup = driver.FindElement(By.Id("textbox1512")).Text; // 신고서 반영 10. 과세_금액 
+                    Thread.Sleep(500);
+                    var tempMyunse = driver.FindElement(By.Id("textbox1520")).Text;  // 신고서 반영 14. 면세_매출금액
+                    Thread.Sleep(500);
+
+
+                    if (tempSaup.Equals("0") && tempMyunse.Equals("0"))
+                    {
+                        this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_합_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_합_" + tempBungi + ".pdf";
+
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(2000);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+
+                                       }));
+
+
+                        Thread.Sleep(500);
+                        this.PrintRoutine2("10. 신고용"); // 합계표 FROM to Cliboard 
+                        Thread.Sleep(1500);
+                    }
+                    else
+                    {
+                        if (this.chkbox10_1.Checked)
+                        {
+                            SelectElement selTaxType = new SelectElement(driver.FindElement(By.Id("selectbox7")));
+                            selTaxType.SelectByText("거래처등록번호");
+                        }
+
+                        Thread.Sleep(1000);
+                        Thread.Sleep(1000);
+
+                        driver.FindElement(By.Id("trigger301")).Click();
+
+                        Thread.Sleep(2000);
+
+
+                        if (!this.chkSkipPrint.Checked)
+                        {
+                            this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_명_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_" + tempBungi + ".pdf";
+
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(2000);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+
+                                       }));
+
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger33")).Click();
+                            Thread.Sleep(3000);
+
+                            PrintRoutine();
+                        }
+
+                        if (!tempMyunse.Equals("0"))
+                        {
+                            Thread.Sleep(1000);
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger30")).Click();
+
+                            Thread.Sleep(2000);
+
+                            if (!this.chkSkipPrint.Checked)
+                            {
+                                this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_명_2_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_2_" + tempBungi + ".pdf";
+
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(2000);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+
+                                       }));
+                                Thread.Sleep(1000);
+
+                                driver.FindElement(By.Id("trigger33")).Click();
+                                Thread.Sleep(3000);
+
+                                PrintRoutine();
+                            }
+                        }
+                    }
+                }
+
+                // 1. 전자세금계산서 2) 매입
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(
+                               new MethodInvoker(
+                                   () =>
+                                   {
+                                       this.lbStatus01.Text = string.Format("{0} ", "1. 전자계산서  2) 매입");  // 단계 설명 추가 
+                                   }));
+                }
+
+                if (chkboxAuto12.Checked)
+                {
+
+                    Thread.Sleep(1000);
+
+                    driver.FindElement(By.Id("radioEtxivClsfCd_input_0")).Click();
+
+                    Thread.Sleep(1000);
+
+                    driver.FindElement(By.Id("radio2_input_1")).Click();
+                    Thread.Sleep(1000);
+
+                    var tempBungi = "";
+
+                    if (this.radioButton11.Checked)
+                    {
+                        tempBungi = "1기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton12.Checked)
+                    {
+                        tempBungi = "1기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton13.Checked)
+                    {
+                        tempBungi = "1기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton14.Checked)
+                    {
+                        tempBungi = "2기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton15.Checked)
+                    {
+                        tempBungi = "2기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton16.Checked)
+                    {
+                        tempBungi = "2기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+
+                    driver.FindElement(By.Id("trigger24")).Click();
+
+                    Thread.Sleep(1000);
+
+                    var tempSaup = driver.FindElement(By.Id("textbox1512")).Text; // 신고서 반영 10. 과세_금액 
+                    Thread.Sleep(500);
+                    var tempMyunse = driver.FindElement(By.Id("textbox1520")).Text;  // 신고서 반영 14. 면세_매출금액
+                    Thread.Sleep(500);
+                    if ((tempSaup.Equals("0") && tempMyunse.Equals("0")))
+                    {
+
+                        this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_" + "전자세금계산서" + "_" + "매입" + "_" + "합" + "_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_" + "전자세금계산서" + "_" + "매입" + "_" + "합" + "_" + tempBungi + ".pdf";
+
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(1500);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+
+                                       }));
+
+
+                        Thread.Sleep(1500);
+                        this.PrintRoutine2("10."); // 합계표 FROM to Cliboard 
+                        Thread.Sleep(1500);
+                    }
+                    else
+                    {
+                        if (this.chkbox10_1.Checked)
+                        {
+                            SelectElement selTaxType = new SelectElement(driver.FindElement(By.Id("selectbox7")));
+                            selTaxType.SelectByText("거래처등록번호");
+                        }
+
+                        Thread.Sleep(1000);
+
+                        driver.FindElement(By.Id("trigger201")).Click();
+
+                        Thread.Sleep(2000);
+                        if (!this.chkSkipPrint.Checked)
+                        {
+                            this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매입_명_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_" + tempBungi + ".pdf";
+
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(2000);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+                                       }));
+
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger33")).Click();
+                            Thread.Sleep(3000);
+
+                            PrintRoutine();
+                        }
+
+
+                        Thread.Sleep(500);
+
+                        if (!tempMyunse.Equals("0"))
+                        {
+                            Thread.Sleep(1000);
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger30")).Click();
+
+                            Thread.Sleep(2000);
+
+                            if (!this.chkSkipPrint.Checked)
+                            {
+                                this.Invoke(
+                                   new MethodInvoker(
+                                       () =>
+                                       {
+                                           this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                           }
+
+                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolder);
+                                           }
+
+                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                           }
+
+                                           var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                           var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                           if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                           }
+
+                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                           {
+                                               System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                           }
+
+                                           this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매입_명_2_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_2_" + tempBungi + ".pdf";
+                                           
+                                           System.Threading.Thread.Sleep(1000);
+
+                                           if (System.IO.File.Exists(mTargetFilePath01))
+                                           {
+                                               mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                           }
+
+                                           if (System.IO.File.Exists(mTargetFilePath02))
+                                           {
+                                               mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                           }
+
+                                           System.Threading.Thread.Sleep(2000);
+
+                                           Clipboard.SetText(mTargetFilePath01);
+
+                                       }));
+                                Thread.Sleep(1000);
+
+                                driver.FindElement(By.Id("trigger33")).Click();
+                                Thread.Sleep(3000);
+
+                                PrintRoutine();
+                            }
+
+                            Thread.Sleep(500);
+                        }
+
+                    }
+                }
+
+                // 2. 전자계산서 1) 매출
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(
+                               new MethodInvoker(
+                                   () =>
+                                   {
+                                       this.lbStatus01.Text = string.Format("{0} ", "2. 전자계산서 1) 매입");  // 단계 설명 추가 
+                                   }));
+                }
+
+                if (chkboxAuto13.Checked)
+                {
+                    try
+                    {
+                        var wait = new WebDriverWait(driver, new TimeSpan(0, 0, 30));
+
+                        wait.Until(webDriver => driver.FindElement(By.Id("radioEtxivClsfCd_input_1")).Displayed);
+
+                    }
+                    catch (Exception)
+                    {
+                        throw;
+                    }
+
+                    try
+                    {
+                        IWebElement radioItemElement = driver.FindElement(By.Id("radioEtxivClsfCd_input_1"));
+                        driver.ExecuteScript("arguments[0].click()", radioItemElement);
+                    }
+                    catch (Exception e7)
+                    {
+                        Console.WriteLine(e7.ToString());
+                        Thread.Sleep(1000);
+                        
+                        IWebElement radioItemElement = driver.FindElement(By.Id("radioEtxivClsfCd_input_1"));
+                        driver.ExecuteScript("arguments[0].click()", radioItemElement);
+                    }
+
+                    Thread.Sleep(1000);
+
+                    IWebElement radioElement = driver.FindElement(By.Id("radio2_input_0"));
+                    driver.ExecuteScript("arguments[0].click()", radioElement);
+
+                    Thread.Sleep(1000);
+
+
+                    var tempBungi = "";
+
+                    if (this.radioButton11.Checked)
+                    {
+                        tempBungi = "1기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton12.Checked)
+                    {
+                        tempBungi = "1기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton13.Checked)
+                    {
+                        tempBungi = "1기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton14.Checked)
+                    {
+                        tempBungi = "2기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton15.Checked)
+                    {
+                        tempBungi = "2기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton16.Checked)
+                    {
+                        tempBungi = "2기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+
+                    driver.FindElement(By.Id("trigger24")).Click();
+
+                    Thread.Sleep(1000);
+
+                    var tempSaup = driver.FindElement(By.Id("textbox1512")).Text; // 신고서 반영 10. 과세_금액 
+                    Thread.Sleep(500);
+                    var tempMyunse = driver.FindElement(By.Id("textbox1520")).Text;  // 신고서 반영 14. 면세_매출금액
+                    Thread.Sleep(500);
+                    if ((tempSaup.Equals("0") && tempMyunse.Equals("0")))
+                    {
+                        this.lbStatus02.Invoke(
+                       new MethodInvoker(
+                           () =>
+                           {
+                               this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력"); // 단계 설명 추가 
+
+                               var tempTealPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                               if (!System.IO.Directory.Exists(tempTealPath))
+                               {
+                                   System.IO.Directory.CreateDirectory(tempTealPath);
+                               }
+
+                               var tempFolder = tempTealPath + @"\" + "사업자명별";
+                               if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolder);
+                               }
+
+                               var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                               if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                               }
+
+                               var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                               var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                               if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                               }
+
+                               var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                               var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                               if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderPerson);
+                               }
+
+                               this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_" + "전자계산서" + "_" + "매출" + "_" + "합" + "_" + tempBungi + ".pdf";
+                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_" + "전자계산서" + "_" + "매출" + "_" + "합" + "_" + tempBungi + ".pdf";
+
+                               System.Threading.Thread.Sleep(1000);
+
+                               if (System.IO.File.Exists(mTargetFilePath01))
+                               {
+                                   mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                               }
+
+                               if (System.IO.File.Exists(mTargetFilePath02))
+                               {
+                                   mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                               }
+
+                               System.Threading.Thread.Sleep(3000);
+
+                               Clipboard.SetText(mTargetFilePath01);
+
+                           }));
+                        Thread.Sleep(1500);
+
+                        this.PrintRoutine2("10."); // 합계표 FROM to Cliboard
+                        Thread.Sleep(1000);
+                    }
+                    else
+                    {
+                        if (this.chkbox10_1.Checked)
+                        {
+                            SelectElement selTaxType = new SelectElement(driver.FindElement(By.Id("selectbox7")));
+                            selTaxType.SelectByText("거래처등록번호");
+                        }
+
+                        Thread.Sleep(1000);
+
+                        driver.FindElement(By.Id("trigger25")).Click();
+
+                        Thread.Sleep(2000);
+
+                        if (!this.chkSkipPrint.Checked)
+                        {
+                            this.Invoke(
+                               new MethodInvoker(
+                                   () =>
+                                   {
+                                       this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                       var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                       if (!System.IO.Directory.Exists(tempTealPath))
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempTealPath);
+                                       }
+
+                                       var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                       if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolder);
+                                       }
+
+                                       var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                       if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                       }
+
+                                       var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                       var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                       if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                       }
+
+                                       var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                       var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                       if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                       }
+
+                                       this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매출_명_" + tempBungi + ".pdf";
+                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매출_명_" + tempBungi + ".pdf";
+
+                                       System.Threading.Thread.Sleep(1000);
+
+                                       if (System.IO.File.Exists(mTargetFilePath01))
+                                       {
+                                           mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                       }
+
+                                       if (System.IO.File.Exists(mTargetFilePath02))
+                                       {
+                                           mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                       }
+
+                                       System.Threading.Thread.Sleep(2000);
+
+                                       Clipboard.SetText(mTargetFilePath01);
+
+                                   }));
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger33")).Click();
+                            Thread.Sleep(3000);
+
+                            PrintRoutine();
+                            Thread.Sleep(1000);
+                        }
+                    }
+                }
+
+                // 2. 전자계산서 2) 매입
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(
+                               new MethodInvoker(
+                                   () =>
+                                   {
+                                       this.lbStatus01.Text = string.Format("{0} ", "2. 전자계산서 2) 매입");  // 단계 설명 추가 
+                                   }));
+                }
+
+                if (chkboxAuto14.Checked)
+                {
+                    try
+                    {
+                        driver.FindElement(By.Id("radioEtxivClsfCd_input_1")).Click();
+                    }
+                    catch (Exception e8)
+                    {
+                        Console.WriteLine(e8.ToString());
+                        Thread.Sleep(1000);
+                    }
+
+                    driver.FindElement(By.Id("radio2_input_1")).Click();
+                    Thread.Sleep(1000);
+
+                    var tempBungi = "";
+
+                    if (this.radioButton11.Checked)
+                    {
+                        tempBungi = "1기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton12.Checked)
+                    {
+                        tempBungi = "1기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton13.Checked)
+                    {
+                        tempBungi = "1기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("1기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton14.Checked)
+                    {
+                        tempBungi = "2기예정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 예정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton15.Checked)
+                    {
+                        tempBungi = "2기확정";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 확정" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+                    else if (this.radioButton16.Checked)
+                    {
+                        tempBungi = "2기(예정+확정)";
+                        driver.FindElement(By.Id("selectbox3")).SendKeys("2기 (예정+확정)" + OpenQA.Selenium.Keys.Enter);
+                        Thread.Sleep(1000);
+                    }
+
+                    Thread.Sleep(2000);
+
+                    driver.FindElement(By.Id("trigger24")).Click();
+
+                    Thread.Sleep(1000);
+
+                    var tempSaup = driver.FindElement(By.Id("textbox1512")).Text; // 신고서 반영 10. 과세_금액 
+                    Thread.Sleep(500);
+                    var tempMyunse = driver.FindElement(By.Id("textbox1520")).Text;  // 신고서 반영 14. 면세_매출금액
+                    Thread.Sleep(500);
+                    if ((tempSaup.Equals("0") && tempMyunse.Equals("0")))
+                    {
+                        this.lbStatus02.Invoke(
+                       new MethodInvoker(
+                           () =>
+                           {
+                               this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력"); // 단계 설명 추가 
+
+                               var tempTealPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                               if (!System.IO.Directory.Exists(tempTealPath))
+                               {
+                                   System.IO.Directory.CreateDirectory(tempTealPath);
+                               }
+
+                               var tempFolder = tempTealPath + @"\" + "사업자명별";
+                               if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolder);
+                               }
+
+                               var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                               if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                               }
+
+                               var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                               var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                               if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                               }
+
+                               var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                               var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                               if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                               {
+                                   System.IO.Directory.CreateDirectory(tempFolderPerson);
+                               }
+
+                               this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매입_합_" + tempBungi + ".pdf";
+                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매입_합_" + tempBungi + ".pdf";
+
+                               System.Threading.Thread.Sleep(1000);
+
+                               if (System.IO.File.Exists(mTargetFilePath01))
+                               {
+                                   mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                               }
+
+                               if (System.IO.File.Exists(mTargetFilePath02))
+                               {
+                                   mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                               }
+
+                               System.Threading.Thread.Sleep(3000);
+
+                               Clipboard.SetText(mTargetFilePath01);
+
+                           }));
+                        Thread.Sleep(1500);
+
+                        this.PrintRoutine2("");
+                        Thread.Sleep(1500);
+                    }
+                    else
+                    {
+                        if (this.chkbox10_1.Checked)
+                        {
+                            SelectElement selTaxType = new SelectElement(driver.FindElement(By.Id("selectbox7")));
+                            selTaxType.SelectByText("거래처등록번호");
+                        }
+
+                        Thread.Sleep(1000);
+
+                        driver.FindElement(By.Id("trigger301")).Click();
+
+                        Thread.Sleep(2000);
+
+                        if (!this.chkSkipPrint.Checked)
+                        {
+                            this.Invoke(
+                               new MethodInvoker(
+                                   () =>
+                                   {
+                                       this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
+
+                                       var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                       if (!System.IO.Directory.Exists(tempTealPath))
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempTealPath);
+                                       }
+
+                                       var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                       if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolder);
+                                       }
+
+                                       var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                       if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderItemBy);
+                                       }
+
+                                       var tempFolderItemByGubun = "10부가세신고용합계표조회";
+                                       var tempFolderItemByType = tempFolderItemBy + @"\" + tempFolderItemByGubun;
+                                       if (!System.IO.Directory.Exists(tempFolderItemByType)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderItemByType);
+                                       }
+
+                                       var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                       var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                       if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
+                                       {
+                                           System.IO.Directory.CreateDirectory(tempFolderPerson);
+                                       }
+
+                                       this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매입_명_" + tempBungi + ".pdf";
+                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매입_명_" + tempBungi + ".pdf";
+
+                                       System.Threading.Thread.Sleep(1000);
+
+                                       if (System.IO.File.Exists(mTargetFilePath01))
+                                       {
+                                           mTargetFilePath01 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath01);
+                                       }
+
+                                       if (System.IO.File.Exists(mTargetFilePath02))
+                                       {
+                                           mTargetFilePath02 = SALibrary.SAUtil.NextAvailableFilename(mTargetFilePath02);
+                                       }
+
+                                       System.Threading.Thread.Sleep(2000);
+
+                                       Clipboard.SetText(mTargetFilePath01);
+
+                                   }));
+                            Thread.Sleep(1000);
+
+                            driver.FindElement(By.Id("trigger33")).Click();
+                            Thread.Sleep(3000);
+
+                            PrintRoutine();
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                Console.WriteLine("=== END ===");
+            }
+        }
+    }
+}

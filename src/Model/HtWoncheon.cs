@@ -1,0 +1,12 @@
+namespace HomeTaxMaster.Model
+{
+    /// <summary>
+    /// Holds no data; only a parameterless constructor.
+    /// </summary>
+    public class HtWoncheon
+    {
+        public HtWoncheon()
+        {
+        }
+    }
+}
