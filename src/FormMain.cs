@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace HomeTaxMaster
+{
+    /// <summary>
+    /// Main window: one tab for each tool form.
+    /// </summary>
+    public partial class FormMain : Form
+    {
+        private FormSetting formSetting;
+
+        public FormMain()
+        {
+            InitializeComponent();
+
+            formSetting = new FormSetting();
+            AddTab(formSetting, "설정");
+        }
+
+        /// <summary>
+        /// Embeds a borderless tool form in a new tab, as FormSubWg embeds its sub-forms.
+        /// </summary>
+        private void AddTab(Form form, string title)
+        {
+            form.TopLevel = false;
+            form.Dock = DockStyle.Fill;
+            TabPage page = new TabPage(title);
+            page.Controls.Add(form);
+            tabControl1.TabPages.Add(page);
+            form.Show();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // A second start of the program asks this window to show itself.
+            if (m.Msg == NativeMethods.WM_SHOWME)
+            {
+                if (WindowState == FormWindowState.Minimized)
+                {
+                    WindowState = FormWindowState.Normal;
+                }
+                Activate();
+            }
+            base.WndProc(ref m);
+        }
+    }
+}
