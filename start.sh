@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds HomeTaxMaster and runs it under Mono, on the desktop's display or else under Xvfb.
+# Builds HomeTaxMaster, starts the site stand-in (stubs/sites) and runs the program under Mono, on the
+# desktop's display or else under Xvfb.
 set -e
 cd "$(dirname "$0")"
 # Under Mono a named mutex is seen by its own process only, so Program.cs's mutex cannot stop a
@@ -7,9 +8,15 @@ cd "$(dirname "$0")"
 exec 9>"${TMPDIR:-/tmp}/HomeTaxMaster.lock"
 flock -n 9 || { echo "HomeTaxMaster is already running."; exit 0; }
 dotnet build HomeTaxMaster.csproj -c Release -v q -nologo
+# The sites' data: the run's own folder, seeded with the examples in stubs/sites/example.
+export SITES_PORT="${SITES_PORT:-8443}" SITES_DATA="${SITES_DATA:-$PWD/bin/sites-data}"
+mkdir -p "$SITES_DATA" && cp -rn stubs/sites/example/. "$SITES_DATA"/
+python3 stubs/sites/server.py 9>&- &
+trap 'kill $! 2>/dev/null' EXIT
 cd bin/Release
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a -s "-screen 0 1400x900x24" mono HomeTaxMaster.exe
+  xvfb-run -a -s "-screen 0 1400x900x24" mono HomeTaxMaster.exe
+else
+  mono HomeTaxMaster.exe
 fi
-exec mono HomeTaxMaster.exe
