@@ -1,5 +1,7 @@
 using System;
+using System.IO.Ports;
 using System.Windows.Forms;
+using SALibrary;
 
 namespace HomeTaxMaster
 {
@@ -9,10 +11,19 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
+        private SerialPort serialPort = new SerialPort();
 
         public FormMain()
         {
             InitializeComponent();
+
+            string portName = AppConfiguration.GetAppConfig("serialport");
+            if (portName.Length > 0)
+            {
+                serialPort.PortName = portName;
+                serialPort.Open();
+            }
 
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
