@@ -99,11 +99,11 @@ namespace HomeTaxMaster
             textBox1.Text = openFileDialog1.FileName.ToString();
             // The output folder is created beside the chosen PDF with today's yyyyMMdd suffix, so
             // runs on the same day reuse it.
-            string[] strs = openFileDialog1.FileName.Split('\\');
+            string[] strs = openFileDialog1.FileName.Split(System.IO.Path.DirectorySeparatorChar);
             string directoryPath = "";
             for (int i = 0; i < strs.Length - 1; i++)
             {
-                directoryPath += strs[i] + "\\";
+                directoryPath += strs[i] + System.IO.Path.DirectorySeparatorChar;
             }
             string fileName = DateTime.Now.ToString("yyyyMMdd");
             directoryPath += "지방세납부서_" + fileName;
@@ -294,7 +294,7 @@ namespace HomeTaxMaster
                             }
                         }
                     }
-                    string tempnewpath = SAUtil.NextAvailableFilename(terminatePath + ".pdf");
+                    string tempnewpath = SAUtil.NextAvailableFilename(terminatePath.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".pdf");
                     System.IO.File.Move(files[i].ToString(), tempnewpath);
                     // DoWork runs off the UI thread, so the label is updated through Invoke.
                     if (InvokeRequired)
@@ -328,7 +328,7 @@ namespace HomeTaxMaster
                 for (int i = 0; i < arrJiBangSeItem.Count; i++)
                 {
                     JiBangSeItem item = (JiBangSeItem)arrJiBangSeItem[i];
-                    this.dataGridView1.Rows.Add(item.Name, item.Jumin1, item.City, item.Value1, item.Value2, item.Value3, item.Value4, item.Limit, item.No, "", "");
+                    this.dataGridView1.Rows.Add(item.Name, item.Jumin1, item.City, item.Value1, item.Value2, item.Value3, item.Value4, item.Limit, item.No);
                 }
             }
             btnPdfDivide.Enabled = true;

@@ -16,6 +16,7 @@ namespace HomeTaxMaster
 
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
+            AddTab(new Form7(), "지방세납부서");
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net.NetworkInformation;
 
 namespace SALibrary
@@ -10,6 +11,21 @@ namespace SALibrary
         public static bool IsInternetConnected()
         {
             return NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        /// <summary>
+        /// path itself while no file has it, else the first free "name (2).ext", "name (3).ext", ...
+        /// </summary>
+        public static string NextAvailableFilename(string path)
+        {
+            string extension = Path.GetExtension(path);
+            string stem = path.Substring(0, path.Length - extension.Length);
+            string next = path;
+            for (int i = 2; File.Exists(next); i++)
+            {
+                next = string.Format("{0} ({1}){2}", stem, i, extension);
+            }
+            return next;
         }
     }
 }
