@@ -11,5 +11,15 @@ namespace SALibrary
         {
             return NetworkInterface.GetIsNetworkAvailable();
         }
+
+        /// <summary>
+        /// name with each character that Windows allows in no file or folder name replaced by '_'.
+        /// </summary>
+        public static string ReplaceFileName(string name)
+        {
+            foreach (char c in "\\/:*?\"<>|")
+                name = name.Replace(c, '_');
+            return name;
+        }
     }
 }
