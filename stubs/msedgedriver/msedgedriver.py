@@ -44,7 +44,21 @@ def chromium(caps):
     return caps
 
 
+def forward(method, path, body):
+    """chromedriver's status and answer to a WebDriver request."""
+    request = urllib.request.Request("http://127.0.0.1:%d%s" % (inner, path), data=body, method=method,
+                                     headers={"Content-Type": "application/json"})
+    try:
+        with urllib.request.urlopen(request) as answer:
+            return answer.status, answer.read()
+    except urllib.error.HTTPError as error:
+        return error.code, error.read()
+
+
 class Relay(http.server.BaseHTTPRequestHandler):
+    # Kept-alive connections, as Selenium's HTTP client (Mono's too) reuses them.
+    protocol_version = "HTTP/1.1"
+
     def log_message(self, *args):
         pass
 
@@ -58,13 +72,14 @@ class Relay(http.server.BaseHTTPRequestHandler):
                 caps["alwaysMatch"] = chromium(caps["alwaysMatch"])
             caps["firstMatch"] = [chromium(c) for c in caps.get("firstMatch", [])]
             body = json.dumps(request).encode()
-        forward = urllib.request.Request("http://127.0.0.1:%d%s" % (inner, self.path), data=body,
-                                         method=self.command, headers={"Content-Type": "application/json"})
-        try:
-            with urllib.request.urlopen(forward) as answer:
-                status, data = answer.status, answer.read()
-        except urllib.error.HTTPError as error:
-            status, data = error.code, error.read()
+        path = self.path
+        if self.command == "POST" and path.endswith("/window/maximize"):
+            # chromedriver cannot maximize without a window manager (Xvfb): the window takes the screen instead.
+            session = path[:-len("/window/maximize")]
+            width, height = json.loads(forward("POST", session + "/execute/sync", json.dumps(
+                {"script": "return [screen.availWidth, screen.availHeight]", "args": []}).encode())[1])["value"]
+            path, body = session + "/window/rect", json.dumps({"x": 0, "y": 0, "width": width, "height": height}).encode()
+        status, data = forward(self.command, path, body)
         self.send_response(status)
         self.send_header("Content-Type", "application/json; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))

@@ -10,7 +10,7 @@ The browser reaches it through stubs/msedgedriver, which maps those host names t
   pages can show what the run's data file holds.
 Usage: server.py [--port 8443] [--data DIR]
 """
-import argparse, glob, importlib.util, json, mimetypes, os, ssl, subprocess, tempfile, urllib.parse
+import argparse, glob, importlib.util, json, mimetypes, os, ssl, subprocess, sys, tempfile, urllib.parse
 import http.server
 
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -57,9 +57,13 @@ def reply_json(value, status=200):
 def load_sites():
     sites = []
     for path in sorted(glob.glob(os.path.join(HERE, "site_*.py"))):
-        spec = importlib.util.spec_from_file_location(os.path.basename(path)[:-3], path)
-        module = importlib.util.module_from_spec(spec)
-        spec.loader.exec_module(module)
+        name = os.path.basename(path)[:-3]
+        module = sys.modules.get(name)
+        if module is None:
+            # Registered under its name, so that one site module can import another (one instance).
+            spec = importlib.util.spec_from_file_location(name, path)
+            module = sys.modules[name] = importlib.util.module_from_spec(spec)
+            spec.loader.exec_module(module)
         sites.append(module.handle)
     return sites
 
