@@ -459,7 +459,7 @@ namespace HomeTaxMaster
                                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
 
                                     //명세서
-                                    wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("")));
+                                    wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("smpDsdTxtnMateTfrPopup_iframe")));
                                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
                                     new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(ExpectedConditions.ElementToBeClickable(By.Id("trigger14"))).Click();
                                     Thread.Sleep((int)(1000 * delayspeed * 0.1));

@@ -11,6 +11,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormJigeub formJigeub;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -27,6 +28,8 @@ namespace HomeTaxMaster
 
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
+            formJigeub = new FormJigeub();
+            AddTab(formJigeub, "지급명세서");
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace HomeTaxMaster.Tests
             this.sites = sites;
             foreach (var key in new[] { "pbid", "userid2", "userpw2" })
                 AppConfiguration.SetAppConfig(key, "");
-            AppConfiguration.SetAppConfig("delayspeed", "3");
+            AppConfiguration.SetAppConfig("delayspeed", "7");
             AppConfiguration.SetAppConfig("userid1", "semu2023");
             AppConfiguration.SetAppConfig("userpw1", "semu!2023");
             AppConfiguration.SetAppConfig("pbpw", "cert!2023");
@@ -93,6 +93,79 @@ namespace HomeTaxMaster.Tests
                 return driver.FindElement(By.Id("loginState")).Text;
             }
             finally { driver.Quit(); }
+        }
+
+        static readonly string Downloads = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
+        const string Business = "간이지급명세서(거주자의 사업소득)", Wage = "간이지급명세서(근로소득)";
+
+        void WriteStatements()
+        {
+            Func<string, string, string, string, string> row = (no, ym, kind, biz) => string.Format("{{\"no\":\"{0}\",\"sbmsYm\":\"{1}\"," +
+                "\"kind\":\"{2}\",\"name\":\"{2}\",\"bizNo\":\"{3}\",\"agentNo\":\"2208512345\",\"payYm\":\"2026-09\",\"count\":2,\"amount\":900000}}", no, ym, kind, biz);
+            sites.WriteData("jigeub_statements.json", "[" + string.Join(",", row("B-1", "202609", Business, "1258112345"),
+                row("B-2", "202610", Business, "6078154321"), row("B-3", "202608", Business, "1111111111"),
+                row("W-1", "202609", Wage, "1258112345"), row("W-2", "202610", Wage, "6078154321")) + "]");
+        }
+
+        static string Saved(string kind, string biz)
+        {
+            return Path.Combine(Downloads, "2026-09_" + kind + "_" + biz + "_2208512345.pdf");
+        }
+
+        /// <summary>조회하기 on the form (직접입력 2026-09..2026-10) through its handler and workers.</summary>
+        static Tuple<string[], string[]> Search(string kind)
+        {
+            var form = NewForm();
+            TestUtil.Field<RadioButton>(form, "rb04").Checked = true;
+            TestUtil.Field<TextBox>(form, "tbtinfo01").Text = "202609";
+            TestUtil.Field<TextBox>(form, "tbtinfo02").Text = "202610";
+            TestUtil.AnswerMessageBoxes(() => TestUtil.Field<ComboBox>(form, "comboBox1").SelectedItem = kind);
+            var login = TestUtil.Field<BackgroundWorker>(form, "backgroundWorkerLOGIN");
+            var job = TestUtil.Field<BackgroundWorker>(form, "backgroundWorker1");
+            var shown = Run(TestUtil.Field<Button>(form, "btnSearch").PerformClick, () => login.IsBusy || job.IsBusy);
+            TestUtil.Field<EdgeDriver>(form, "driver").Quit();
+            form.Close();
+            return shown;
+        }
+
+        /// <summary>The PDF saved under name is the one made for the statement numbered no.</summary>
+        static void AssertPdf(string name, string no)
+        {
+            string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(name));
+            Assert.StartsWith("%PDF", text);
+            Assert.Contains(BitConverter.ToString(System.Text.Encoding.BigEndianUnicode.GetBytes(no)).Replace("-", "").ToLower(), text);
+            File.Delete(name);
+        }
+
+        [Theory]
+        [InlineData(Business, "B-")]
+        [InlineData(Wage, "W-")]
+        public void SearchSavesEachStatementOfTheMonthsAndKindUnderItsName(string kind, string prefix)
+        {
+            WriteLogin(true, false);
+            WriteStatements();
+            AppConfiguration.SetAppConfig("pbid", Cert1);
+            File.Delete(Saved(kind, "1258112345"));
+            File.Delete(Saved(kind, "6078154321"));
+
+            Assert.Empty(Search(kind).Item1);
+            AssertPdf(Saved(kind, "1258112345"), prefix + "1");
+            AssertPdf(Saved(kind, "6078154321"), prefix + "2");
+            Assert.False(File.Exists(Saved(kind, "1111111111")));
+        }
+
+        [Fact]
+        public void CertificateSettingMatchingNoneListsTheNamesAndDownloadsNothing()
+        {
+            WriteLogin(true, false);
+            WriteStatements();
+            AppConfiguration.SetAppConfig("pbid", "홍길동()0001");
+            var before = Directory.Exists(Downloads) ? Directory.GetFiles(Downloads).Length : 0;
+
+            var shown = Search(Business);
+            Assert.Equal(new[] { "일치하는 인증서가 없습니다." }, shown.Item1);
+            Assert.Equal(new[] { Cert1, Cert2 }, shown.Item2);
+            Assert.Equal(before, Directory.Exists(Downloads) ? Directory.GetFiles(Downloads).Length : 0);
         }
 
         [Fact]

@@ -9,8 +9,8 @@ namespace HomeTaxMaster.Tests
         [Fact]
         public void StartsWithItsTabsAndComesBackOnShowMe()
         {
-            var form = new FormMain();
-            form.Show();
+            FormMain form = null;
+            TestUtil.AnswerMessageBoxes(() => { form = new FormMain(); form.Show(); });
             var tabs = TestUtil.Field<TabControl>(form, "tabControl1");
             Assert.Contains("설정", tabs.TabPages[0].Text);
             Assert.IsType<FormSetting>(tabs.TabPages[0].Controls[0]);
