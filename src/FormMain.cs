@@ -11,6 +11,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormJigeub formJigeub;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -28,6 +29,8 @@ namespace HomeTaxMaster
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
             AddTab(new Form7(), "지방세납부서");
+            formJigeub = new FormJigeub();
+            AddTab(formJigeub, "지급명세서");
         }
 
         /// <summary>
