@@ -11,6 +11,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormSubWg formSubWg;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -28,6 +29,12 @@ namespace HomeTaxMaster
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
             AddTab(new Form7(), "지방세납부서");
+
+            formSubWg = new FormSubWg();
+            // FormSubWg raises modeChange("S") as a browser job starts, with no null check; the main
+            // window has nothing to change for it.
+            formSubWg.modeChange += mode => { };
+            AddTab(formSubWg, "위하고");
         }
 
         /// <summary>

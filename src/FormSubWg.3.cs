@@ -1,6 +1,3 @@
-using HomeTaxMaster.CaptchaHandle;
-using HomeTaxMaster.Interface;
-using HomeTaxMaster.Main;
 using HomeTaxMaster.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -55,7 +55,6 @@ namespace HomeTaxMaster
         string path_month;
         string path_month_gani;
         public string path_month_log;
-        public delegate void modechangeDele(string value);
         internal event modechangeDele modeChange;
         public bool isWoncheonOption;//마감여부와 상관없이 신고
         public bool isWoncheonOption2;//마감여부 지방소득세 사업장 전체신고
@@ -309,7 +308,7 @@ namespace HomeTaxMaster
             else if (cmd.Equals("UpdateSuimcheo"))
             {
                 MessageUpdate("수임처 리스트 분석 시작");
-                dicWehagoItem.Clear();
+                dicWehagoItem_data.Clear();
                 bwUpdateSuimcheo.RunWorkerAsync();
             }
             else if (cmd.Equals("UpdateSuimcheoGani"))
@@ -792,6 +791,11 @@ namespace HomeTaxMaster
                 bool oldcheck = dic.Value.isGani;
                 // Only items whose flag changed are rewritten to their json file.
                 dic.Value.isGani = param[dic.Key];
+                // The marked clients make the 간이지급 list that the completed handler shows.
+                if (dic.Value.isGani)
+                    dicWehagoItem_gani[dic.Key] = dic.Value;
+                else
+                    dicWehagoItem_gani.Remove(dic.Key);
 
                 if (oldcheck != dic.Value.isGani)
                 {
