@@ -13,6 +13,9 @@ export SITES_PORT="${SITES_PORT:-8443}" SITES_DATA="${SITES_DATA:-$PWD/bin/sites
 mkdir -p "$SITES_DATA" && cp -rn stubs/sites/example/. "$SITES_DATA"/
 python3 stubs/sites/server.py 9>&- &
 trap 'kill $! 2>/dev/null' EXIT
+# The office API (SALibrary.RestApi, setting apiurl) is served by the site stand-in as well.
+sed -i -e 's|<add key="apiurl"[^>]*>||' -e "s|<appSettings>|&<add key=\"apiurl\" value=\"https://127.0.0.1:$SITES_PORT\" />|" \
+  bin/Release/HomeTaxMaster.exe.config
 cd bin/Release
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
