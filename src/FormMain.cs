@@ -12,6 +12,7 @@ namespace HomeTaxMaster
     {
         private FormSetting formSetting;
         private FormJigeub formJigeub;
+        private FormSubWg formSubWg;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -31,6 +32,12 @@ namespace HomeTaxMaster
             AddTab(new Form7(), "지방세납부서");
             formJigeub = new FormJigeub();
             AddTab(formJigeub, "지급명세서");
+
+            formSubWg = new FormSubWg();
+            // FormSubWg raises modeChange("S") as a browser job starts, with no null check; the main
+            // window has nothing to change for it.
+            formSubWg.modeChange += mode => { };
+            AddTab(formSubWg, "위하고");
         }
 
         /// <summary>
