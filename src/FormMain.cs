@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using SALibrary;
@@ -11,6 +12,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormEDINHIS formEDINHIS;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -27,6 +29,23 @@ namespace HomeTaxMaster
 
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
+
+            formEDINHIS = new FormEDINHIS();
+            formEDINHIS.sendCommand += formEDINHIS_sendCommand;
+            AddTab(formEDINHIS, "건강보험EDI");
+        }
+
+        /// <summary>
+        /// Commands of the 건강보험 EDI screen. "DeleteList": the saved 위임사업장 list goes and the grid is
+        /// emptied. "updateItem" (the list was made anew) needs nothing here: no other view shows the list.
+        /// </summary>
+        private void formEDINHIS_sendCommand(String cmd, object param1, object param2)
+        {
+            if (cmd == "DeleteList")
+            {
+                File.Delete("dicNHISItems.txt");
+                formEDINHIS.ClearDatagrid();
+            }
         }
 
         /// <summary>

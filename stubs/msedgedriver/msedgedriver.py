@@ -44,7 +44,20 @@ def chromium(caps):
     return caps
 
 
+def send(method, path, body):
+    forward = urllib.request.Request("http://127.0.0.1:%d%s" % (inner, path), data=body, method=method,
+                                     headers={"Content-Type": "application/json"})
+    try:
+        with urllib.request.urlopen(forward) as answer:
+            return answer.status, answer.read()
+    except urllib.error.HTTPError as error:
+        return error.code, error.read()
+
+
 class Relay(http.server.BaseHTTPRequestHandler):
+    # Kept-alive connections: Mono's HttpClient may reuse a connection that HTTP/1.0 would have closed.
+    protocol_version = "HTTP/1.1"
+
     def log_message(self, *args):
         pass
 
@@ -58,13 +71,14 @@ class Relay(http.server.BaseHTTPRequestHandler):
                 caps["alwaysMatch"] = chromium(caps["alwaysMatch"])
             caps["firstMatch"] = [chromium(c) for c in caps.get("firstMatch", [])]
             body = json.dumps(request).encode()
-        forward = urllib.request.Request("http://127.0.0.1:%d%s" % (inner, self.path), data=body,
-                                         method=self.command, headers={"Content-Type": "application/json"})
-        try:
-            with urllib.request.urlopen(forward) as answer:
-                status, data = answer.status, answer.read()
-        except urllib.error.HTTPError as error:
-            status, data = error.code, error.read()
+        status, data = send(self.command, self.path, body)
+        if status != 200 and self.path.endswith("/window/maximize"):
+            # Without a window manager (Xvfb) chromedriver cannot maximize: the window takes the screen's size.
+            session = self.path[:-len("/window/maximize")]
+            size = json.loads(send("POST", session + "/execute/sync", json.dumps(
+                {"script": "return [screen.availWidth, screen.availHeight]", "args": []}).encode())[1])["value"]
+            status, data = send("POST", session + "/window/rect", json.dumps(
+                {"x": 0, "y": 0, "width": size[0], "height": size[1]}).encode())
         self.send_response(status)
         self.send_header("Content-Type", "application/json; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
