@@ -14,6 +14,7 @@ using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using SALibrary;
 using SeleniumExtras.WaitHelpers;
+using Keys = OpenQA.Selenium.Keys;
 
 namespace HomeTaxMaster
 {
@@ -541,7 +542,7 @@ namespace HomeTaxMaster
             {
                 Console.WriteLine("Print Step 5_1");
                 Thread.Sleep(1000);
-                WindowHandleHelper.ClickPosition(coordinates2.Item1, coordinates2.Item2);
+                WindowHandleHelper.ClickPosition(coordinates.Item1, coordinates.Item2);
             }
 
 
@@ -786,11 +787,11 @@ namespace HomeTaxMaster
         }
 
         /// <summary>
-        /// Opens the folder stored under folderpath in the app configuration in Explorer.
+        /// Opens the folder stored under habfolderpath in the app configuration in Explorer.
         /// </summary>
         private void btnOpenFolder_Click(object sender, EventArgs e)
         {
-            var folderpath = AppConfiguration.GetAppConfig("folderpath");
+            var folderpath = AppConfiguration.GetAppConfig("habfolderpath");
             Process.Start("explorer.exe", folderpath);
         }
     }

@@ -1,4 +1,3 @@
-using HomeTaxMaster.Properties;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Edge;
@@ -12,7 +11,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using UIAutomationClient;
 
 namespace HomeTaxMaster
 {

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
-using HomeTaxMaster.Properties;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Edge;
@@ -30,15 +29,15 @@ namespace HomeTaxMaster
 
                 var mTempCompanyNo = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString()
                     .Replace("-", "");
-                var companyNo1 = driver.FindElement(By.Id(""));
+                var companyNo1 = driver.FindElement(By.Id("bsnoPart1"));
                 companyNo1.Clear();
                 companyNo1.SendKeys(mTempCompanyNo.Substring(0, 3));
 
-                var companyNo2 = driver.FindElement(By.Id(""));
+                var companyNo2 = driver.FindElement(By.Id("bsnoPart2"));
                 companyNo2.Clear();
                 companyNo2.SendKeys(mTempCompanyNo.Substring(3, 2));
 
-                var companyNo3 = driver.FindElement(By.Id(""));
+                var companyNo3 = driver.FindElement(By.Id("bsnoPart3"));
                 companyNo3.Clear();
                 companyNo3.SendKeys(mTempCompanyNo.Substring(5, 5));
 
@@ -419,15 +418,15 @@ namespace HomeTaxMaster
 
                 var mTempCompanyNo = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString()
                     .Replace("-", "");
-                var companyNo1 = driver.FindElement(By.Id(""));
+                var companyNo1 = driver.FindElement(By.Id("bsnoPart1"));
                 companyNo1.Clear();
                 companyNo1.SendKeys(mTempCompanyNo.Substring(0, 3));
 
-                var companyNo2 = driver.FindElement(By.Id(""));
+                var companyNo2 = driver.FindElement(By.Id("bsnoPart2"));
                 companyNo2.Clear();
                 companyNo2.SendKeys(mTempCompanyNo.Substring(3, 2));
 
-                var companyNo3 = driver.FindElement(By.Id(""));
+                var companyNo3 = driver.FindElement(By.Id("bsnoPart3"));
                 companyNo3.Clear();
                 companyNo3.SendKeys(mTempCompanyNo.Substring(5, 5));
 

@@ -321,7 +321,7 @@ namespace HomeTaxMaster
                 Thread.Sleep(1000);
 
                 // 상단 펼치기 버튼 클릭
-                driver.FindElement(By.Id("")).Click();
+                driver.FindElement(By.Id("btnExpand")).Click();
 
                 Thread.Sleep(1000);
 
@@ -347,11 +347,11 @@ namespace HomeTaxMaster
                 //  조건 선택
                 if (radioButton73.Checked)
                 {
-                    driver.FindElement(By.Id("")).Click();
+                    driver.FindElement(By.Id("radioPlan")).Click();
                 }
                 else
                 {
-                    driver.FindElement(By.Id("")).Click();
+                    driver.FindElement(By.Id("radioConfirm")).Click();
                 }
 
                 Thread.Sleep(1000);
@@ -419,7 +419,7 @@ namespace HomeTaxMaster
                 Thread.Sleep(1000);
 
                 // 구매 탭 클릭
-                driver.FindElement(By.Id("")).Click();
+                driver.FindElement(By.Id("tabPurchase")).Click();
                 Thread.Sleep(1000);
 
                 // 조회 클릭

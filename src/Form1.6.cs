@@ -19,12 +19,12 @@ namespace HomeTaxMaster
                 if (radioButton81.Checked)
                 {
                     //도움
-                    driver.FindElement(By.Id("")).Click();
+                    driver.FindElement(By.Id("radioHelp")).Click();
                 }
                 else
                 {
                     // 비교
-                    driver.FindElement(By.Id("")).Click();
+                    driver.FindElement(By.Id("radioCompare")).Click();
                 }
 
                 System.Threading.Thread.Sleep(1000);

@@ -41,7 +41,7 @@ namespace HomeTaxMaster
                 Thread.Sleep(1000);
 
                 driver.FindElement(By.Id("selectbox5")).SendKeys("사업자등록번호" + Keys.Enter);
-                element = driver.FindElement(By.Id(""));
+                element = driver.FindElement(By.Id("inputBsnoSearch"));
                 String SELECT_ETAX_SN_NTPLC_REG_NO = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString();
                 element.SendKeys(SELECT_ETAX_SN_NTPLC_REG_NO);
                 Thread.Sleep(1000);

@@ -28,7 +28,7 @@ namespace HomeTaxMaster
                 Thread.Sleep(500);
 
                 driver.FindElement(By.Id("selectbox5")).SendKeys("사업자등록번호" + OpenQA.Selenium.Keys.Enter);
-                IWebElement element = driver.FindElement(By.Id(""));
+                IWebElement element = driver.FindElement(By.Id("inputBsnoSearch"));
                 string strValue = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString();
                 element.SendKeys(strValue);
 
@@ -1135,6 +1135,58 @@ namespace HomeTaxMaster
             {
                 Console.WriteLine("=== END ===");
             }
+        }
+
+        /// <summary>
+        /// Runs on the UI thread once worker 10, the last option, finishes. The first checked option
+        /// from 01 to 09 starts the next business, auto-run repeats 10 for it, and with none of these
+        /// the run ends, as after option 09.
+        /// </summary>
+        private void bwOption10_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled == true)
+            {
+                driver.Close();
+                return;
+            }
+
+            CheckBox[] options = { cbOption01, cbOption02, cbOption03, cbOption04, cbOption05, cbOption06, cbOption07, cbOption08, cbOption09 };
+            BackgroundWorker[] workers = { bwOption01, bwOption02, bwOption03, bwOption04, bwOption05, bwOption06, bwOption07, bwOption08, bwOption09 };
+            string[] menus = { "sub_a_0601010000", "sub_a_0602010000", "sub_a_0602020000", "sub_a_0602060000", "sub_a_0602070000", "sub_a_0602130000", "sub_a_0602170000", "sub_a_0602190000", "sub_a_0602050000" };
+            string[] titles = { "01 사업자 기본사항 조회", "02 부가가치세 예정고지(부과) 세액조회", "03 부가가치세 신고도움 서비스", "04 신용카드/판매(결제)대행매출자료조회", "05 현금영수증 매출총액 조회",
+                "06 수출실적명세서 조회", "07 내국신용장·구매확인서 전자발급명세서 조회", "08 부가가치세 신고자료 통합조회 서비스", "09 전자(세금)계산서 합계표조회" };
+            int first = Array.FindIndex(options, option => option.Checked);
+
+            if (first >= 0 || chkAutoRun.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                if (first < 0)
+                {
+                    bwOption10.RunWorkerAsync();
+                    return;
+                }
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = titles[first];
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(1000);
+                driver.FindElement(By.Id(menus[first])).Click();
+                workers[first].RunWorkerAsync();
+                return;
+            }
+
+            lbStatus01.Text = "출력종료";
+            lbStatus02.Text = "출력종료";
+            lbCurrentCompany.Text = "출력종료";
+            driver.Close();
         }
     }
 }

@@ -148,8 +148,8 @@ namespace HomeTaxMaster
         {
             string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            this.filename = AppConfiguration.GetAppConfig("filename");
-            this.folderpath = AppConfiguration.GetAppConfig("folderpath");
+            this.filename = AppConfiguration.GetAppConfig("habfilename");
+            this.folderpath = AppConfiguration.GetAppConfig("habfolderpath");
 
             userid1 = AppConfiguration.GetAppConfig("userid1");
             userpw1 = AppConfiguration.GetAppConfig("userpw1");
