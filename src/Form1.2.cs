@@ -15,11 +15,50 @@ using OpenQA.Selenium.Support.UI;
 using SALibrary;
 using SeleniumExtras.WaitHelpers;
 using Keys = OpenQA.Selenium.Keys;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace HomeTaxMaster
 {
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// Reads the chosen client list (its first sheet, headings in the first row) into table on the
+        /// worker thread, every cell as text, up to the first empty row: column 2 holds the company name
+        /// and column 3 the business number. The grid is bound again in RunWorkerCompleted.
+        /// </summary>
+        void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            Excel.Application excelApp = new Excel.Application();
+            Excel.Workbook wb = excelApp.Workbooks.Open(filename);
+            Excel._Worksheet workingSheet = wb.Sheets[1];
+            Excel.Range range = workingSheet.UsedRange;
+            int iRows = range.Rows.Count;
+            int iCols = range.Columns.Count;
+
+            table.Columns.Clear();
+            for (int j = 1; j <= iCols; j++)
+            {
+                var head = range.Cells[1, j].Value2;
+                table.Columns.Add(head == null ? "열" + j : head.ToString().Trim(), typeof(string));
+            }
+            for (int i = 2; i <= iRows; i++)
+            {
+                string[] data = new string[iCols];
+                bool isValid = false;
+                for (int j = 1; j <= iCols; j++)
+                {
+                    var value = range.Cells[i, j].Value2;
+                    data[j - 1] = value == null ? "" : value.ToString().Trim();
+                    isValid |= data[j - 1].Length > 0;
+                }
+                if (!isValid)
+                    break;
+                table.Rows.Add(data);
+            }
+            wb.Close();
+            excelApp.Quit();
+        }
+
         void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }

@@ -211,19 +211,19 @@ namespace HomeTaxMaster
             this.panel4.Controls.Add(this.radioButton32);
             this.panel4.Location = new System.Drawing.Point(950, 96);
             this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(200, 24);
+            this.panel4.Size = new System.Drawing.Size(190, 24);
             // radioButton31
-            this.radioButton31.AutoSize = true;
             this.radioButton31.Checked = true;
-            this.radioButton31.Location = new System.Drawing.Point(3, 3);
+            this.radioButton31.Location = new System.Drawing.Point(3, 2);
             this.radioButton31.Name = "radioButton31";
+            this.radioButton31.Size = new System.Drawing.Size(85, 20);
             this.radioButton31.TabStop = true;
             this.radioButton31.Text = "사업소득";
             this.radioButton31.UseVisualStyleBackColor = true;
             // radioButton32
-            this.radioButton32.AutoSize = true;
-            this.radioButton32.Location = new System.Drawing.Point(90, 3);
+            this.radioButton32.Location = new System.Drawing.Point(95, 2);
             this.radioButton32.Name = "radioButton32";
+            this.radioButton32.Size = new System.Drawing.Size(85, 20);
             this.radioButton32.Text = "기타소득";
             this.radioButton32.UseVisualStyleBackColor = true;
             // comboBox1
@@ -241,19 +241,19 @@ namespace HomeTaxMaster
             this.panel5.Controls.Add(this.radioButton62);
             this.panel5.Location = new System.Drawing.Point(950, 171);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(140, 24);
+            this.panel5.Size = new System.Drawing.Size(190, 24);
             // radioButton61
-            this.radioButton61.AutoSize = true;
             this.radioButton61.Checked = true;
-            this.radioButton61.Location = new System.Drawing.Point(3, 3);
+            this.radioButton61.Location = new System.Drawing.Point(3, 2);
             this.radioButton61.Name = "radioButton61";
+            this.radioButton61.Size = new System.Drawing.Size(85, 20);
             this.radioButton61.TabStop = true;
             this.radioButton61.Text = "분기";
             this.radioButton61.UseVisualStyleBackColor = true;
             // radioButton62
-            this.radioButton62.AutoSize = true;
-            this.radioButton62.Location = new System.Drawing.Point(70, 3);
+            this.radioButton62.Location = new System.Drawing.Point(95, 2);
             this.radioButton62.Name = "radioButton62";
+            this.radioButton62.Size = new System.Drawing.Size(85, 20);
             this.radioButton62.Text = "반기";
             this.radioButton62.UseVisualStyleBackColor = true;
             // comboBox2
@@ -265,7 +265,7 @@ namespace HomeTaxMaster
             "4분기",
             "상반기",
             "하반기"});
-            this.comboBox2.Location = new System.Drawing.Point(1095, 172);
+            this.comboBox2.Location = new System.Drawing.Point(1150, 172);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new System.Drawing.Size(100, 20);
             // comboBox3
@@ -281,19 +281,19 @@ namespace HomeTaxMaster
             this.panel7.Controls.Add(this.radioButton74);
             this.panel7.Location = new System.Drawing.Point(1060, 196);
             this.panel7.Name = "panel7";
-            this.panel7.Size = new System.Drawing.Size(140, 24);
+            this.panel7.Size = new System.Drawing.Size(190, 24);
             // radioButton73
-            this.radioButton73.AutoSize = true;
             this.radioButton73.Checked = true;
-            this.radioButton73.Location = new System.Drawing.Point(3, 3);
+            this.radioButton73.Location = new System.Drawing.Point(3, 2);
             this.radioButton73.Name = "radioButton73";
+            this.radioButton73.Size = new System.Drawing.Size(85, 20);
             this.radioButton73.TabStop = true;
             this.radioButton73.Text = "예정";
             this.radioButton73.UseVisualStyleBackColor = true;
             // radioButton74
-            this.radioButton74.AutoSize = true;
-            this.radioButton74.Location = new System.Drawing.Point(70, 3);
+            this.radioButton74.Location = new System.Drawing.Point(95, 2);
             this.radioButton74.Name = "radioButton74";
+            this.radioButton74.Size = new System.Drawing.Size(85, 20);
             this.radioButton74.Text = "확정";
             this.radioButton74.UseVisualStyleBackColor = true;
             // panel6
@@ -301,19 +301,19 @@ namespace HomeTaxMaster
             this.panel6.Controls.Add(this.radioButton82);
             this.panel6.Location = new System.Drawing.Point(950, 221);
             this.panel6.Name = "panel6";
-            this.panel6.Size = new System.Drawing.Size(200, 24);
+            this.panel6.Size = new System.Drawing.Size(190, 24);
             // radioButton81
-            this.radioButton81.AutoSize = true;
             this.radioButton81.Checked = true;
-            this.radioButton81.Location = new System.Drawing.Point(3, 3);
+            this.radioButton81.Location = new System.Drawing.Point(3, 2);
             this.radioButton81.Name = "radioButton81";
+            this.radioButton81.Size = new System.Drawing.Size(85, 20);
             this.radioButton81.TabStop = true;
             this.radioButton81.Text = "신고도움";
             this.radioButton81.UseVisualStyleBackColor = true;
             // radioButton82
-            this.radioButton82.AutoSize = true;
-            this.radioButton82.Location = new System.Drawing.Point(90, 3);
+            this.radioButton82.Location = new System.Drawing.Point(95, 2);
             this.radioButton82.Name = "radioButton82";
+            this.radioButton82.Size = new System.Drawing.Size(85, 20);
             this.radioButton82.Text = "비교";
             this.radioButton82.UseVisualStyleBackColor = true;
             // groupBox1

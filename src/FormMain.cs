@@ -11,6 +11,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private Form1 form1;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -28,6 +29,9 @@ namespace HomeTaxMaster
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
             AddTab(new Form7(), "지방세납부서");
+            form1 = new Form1();
+            form1.setSerialPort(serialPort);
+            AddTab(form1, "부가세 합계표");
         }
 
         /// <summary>
