@@ -680,7 +680,8 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(3000);
 
-                PrintRoutine();
+                if (chkSkipPrint.Checked == false)
+                    PrintRoutine();
 
                 Thread.Sleep(1000);           // 출력종료 대기
             }

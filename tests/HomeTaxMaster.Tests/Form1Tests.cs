@@ -1,0 +1,215 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using NPOI.XSSF.UserModel;
+using OpenQA.Selenium.Edge;
+using SALibrary;
+using Xunit;
+
+namespace HomeTaxMaster.Tests
+{
+    public class Form1Tests
+    {
+        internal static readonly string[][] Clients = { new[] { "순번", "코드", "거래처명", "사업자번호" }, new[] { "1", "0101", "가나상사", "104-81-12345" },
+            new[] { "2", "0102", "다라 무역(주)", "220-87-65432" }, new[] { "3", "0103", "없는상회", "999-99-99999" } };
+
+        internal static string List(string name, int rows)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Form1Tests", name);
+            Directory.CreateDirectory(folder);
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r <= rows; r++)
+                for (int c = 0; c < 4; c++)
+                    (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(Clients[r][c]);
+            sheet.CreateRow(rows + 2).CreateCell(2).SetCellValue("빈 줄 다음");
+            string path = Path.Combine(folder, "clients.xlsx");
+            using (var stream = File.Create(path)) book.Write(stream);
+            return path;
+        }
+
+        internal static Form1 Open()
+        {
+            AppConfiguration.SetAppConfig("partner", "Form1Tests");
+            var form = new Form1();
+            TestUtil.AnswerMessageBoxes(form.Show);
+            return form;
+        }
+
+        /// <summary>Pumps the UI thread until done() or the time is up, answering message boxes.</summary>
+        internal static void Until(Func<bool> done, int seconds)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            TestUtil.AnswerMessageBoxes(() =>
+            {
+                while (!done() && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(20); }
+            });
+        }
+
+        /// <summary>Picks the list in the open dialog (its FileOk) and waits for the loading worker.</summary>
+        internal static void Load(Form1 form, string path)
+        {
+            TestUtil.Field<OpenFileDialog>(form, "openFileDialog1").FileName = path;
+            TestUtil.Call(form, "openFileDialog1_FileOk", null, new CancelEventArgs());
+            Until(() => !TestUtil.Field<BackgroundWorker>(form, "backgroundWorker1").IsBusy && !TestUtil.Field<Label>(form, "label2").Visible, 30);
+        }
+
+        [Fact]
+        public void LoadsTheListIntoTheGridUpToTheFirstEmptyRowAndStartsAtTheClickedRow()
+        {
+            string path = List("load", 3);
+            var form = Open();
+            Load(form, path);
+            var grid = TestUtil.Field<DataGridView>(form, "dataGridView1");
+            var current = TestUtil.Field<Label>(form, "lbCurrentCompany");
+            Assert.Equal(new[] { "가나상사|104-81-12345", "다라 무역(주)|220-87-65432", "없는상회|999-99-99999" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value));
+            Assert.Equal("총 거래처 수 : 3", TestUtil.Field<Label>(form, "lbTotal").Text);
+            Assert.Equal("0 0101 가나상사", current.Text);
+
+            TestUtil.Call(form, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(2, 1));
+            Assert.Equal(1, TestUtil.Field<int>(form, "currentIndex"));
+            Assert.Equal("2 0102 다라 무역(주)", current.Text);
+            form.Close();
+
+            // The list's file and folder are read back under the keys they were saved with.
+            var again = Open();
+            Assert.Equal(path, TestUtil.Field<string>(again, "filename"));
+            Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, TestUtil.Field<string>(again, "folderpath"));
+            again.Close();
+        }
+
+        [Fact]
+        public void AfterOption10AutoRunGoesOnWithTheNextClientsUntilTheListEnds()
+        {
+            var form = Open();
+            Load(form, List("chain", 3));
+            TestUtil.Field<CheckBox>(form, "cbOption10").Checked = true;
+            TestUtil.Field<CheckBox>(form, "chkAutoRun").Checked = true;
+            var current = TestUtil.Field<Label>(form, "lbCurrentCompany");
+            var seen = new System.Collections.Generic.List<string>();
+
+            // Without a browser each rerun of option 10 fails at once, and its completion goes on as after a client.
+            TestUtil.Call(form, "bwOption10_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
+            Until(() => { if (seen.LastOrDefault() != current.Text) seen.Add(current.Text); return current.Text == "출력종료"; }, 30);
+            form.Close();
+
+            Assert.Equal(new[] { "1 0102 다라 무역(주)", "2 0103 없는상회", "출력종료" }, seen);
+            Assert.Equal(3, TestUtil.Field<int>(form, "currentIndex"));
+        }
+    }
+
+    [Collection("Sites")]
+    public class Form1SiteTests
+    {
+        readonly SitesFixture sites;
+
+        public Form1SiteTests(SitesFixture sites)
+        {
+            this.sites = sites;
+            sites.WriteData("hometax_login.json", "{\"id\":\"semu2023\",\"pw\":\"semu!2023\",\"certs\":[{\"name\":\"세무법인한빛()001120220315123456789\",\"pw\":\"cert!2023\"}],"
+                + "\"agent\":{\"id\":\"P22034\",\"pw\":\"agent!2023\"}}");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "sites", "example", "form1_clients.json"), Path.Combine(sites.DataDir, "form1_clients.json"), true);
+            File.Delete(Path.Combine(sites.DataDir, "form1_queries.json"));
+            foreach (var setting in new[] { "userid1=semu2023", "userpw1=semu!2023", "pbid=", "pbpw=cert!2023", "userid2=P22034", "userpw2=agent!2023" })
+                AppConfiguration.SetAppConfig(setting.Split('=')[0], setting.Split('=')[1]);
+        }
+
+        JObject[] Queries()
+        {
+            string path = Path.Combine(sites.DataDir, "form1_queries.json");
+            try { return File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).Cast<JObject>().ToArray() : new JObject[0]; }
+            catch (IOException) { return new JObject[0]; }
+            catch (Newtonsoft.Json.JsonException) { return new JObject[0]; }
+        }
+
+        static Form1 Start(int rows, Action<Form1> tick)
+        {
+            var form = Form1Tests.Open();
+            Form1Tests.Load(form, Form1Tests.List("site" + rows, rows));
+            TestUtil.Field<CheckBox>(form, "chkSkipPrint").Checked = true;
+            tick(form);
+            Form1Tests.Until(() => { TestUtil.Call(form, "btnPrint_Click", null, EventArgs.Empty); return true; }, 60);
+            return form;
+        }
+
+        [Fact]
+        public void EachTickedOptionRunsForTheClientThenTheNextOptionAndTheNextClient()
+        {
+            var form = Start(2, f =>
+            {
+                for (int i = 1; i <= 10; i++) TestUtil.Field<CheckBox>(f, string.Format("cbOption{0:00}", i)).Checked = true;
+                TestUtil.Field<RadioButton>(f, "radioButton2").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkbox10_1").Checked = true;
+            });
+            try
+            {
+                Form1Tests.Until(() => TestUtil.Field<Label>(form, "lbCurrentCompany").Text == "출력종료", 900);
+                var queries = Queries();
+                int month = DateTime.Today.Month;
+                foreach (var client in new[] { "1048112345", "2208765432" })
+                {
+                    var mine = queries.Where(q => ((string)q["bsno"]).Replace("-", "") == client).ToArray();
+                    string[] expected = { "01", "02", "03", "04", "05", "06", "07", "08", "lookup", "09", "10" };
+                    Assert.Equal(expected.Where(o => o != "04" || month == 7 || month == 10), mine.Select(q => (string)q["opt"]).Distinct());
+                    Assert.Equal(client.Substring(0, 3) + "-" + client.Substring(3, 2) + "-" + client.Substring(5), (string)mine.First(q => (string)q["opt"] == "02")["bsno"]);
+                    Assert.Equal("1분기|3분기", string.Join("|", mine.Where(q => (string)q["opt"] == "05" || (string)q["opt"] == "06").Select(q => (string)q["qrt"])));
+                    Assert.Equal("조회 하반기 2022|구매 하반기 2022", string.Join("|", mine.Where(q => (string)q["opt"] == "07").Select(q => q["tab"] + " " + q["half"] + " " + q["year"])));
+                    Assert.All(mine.Where(q => (string)q["opt"] == "09"), q => Assert.Equal("1기 확정", (string)q["period"]));
+                    Assert.All(mine.Where(q => (string)q["opt"] == "10"), q => Assert.Equal("1기 예정", (string)q["period"]));
+                }
+                Assert.Contains(queries, q => (string)q["opt"] == "10" && (string)q["sort"] == "거래처등록번호");
+
+                string root = TestUtil.Field<string>(form, "mTargetPathStep1") + "\\Form1Tests";
+                foreach (var folder in new[] { "사업자명별\\가나상사", "사업자명별\\다라_무역(주)", "항목별\\01사업자기본사항조회", "항목별\\03부가가치세신고도움서비스", "항목별\\08부가가치세신고자료통합조회서비스", "항목별\\09전자(세금)계산서합계표조회" })
+                    Assert.True(Directory.Exists(root + "\\" + folder), folder);
+                string last = "10부가세신고용합계표조회_전자계산서_매입_합_1기예정.pdf";
+                Assert.Equal(root + "\\사업자명별\\다라_무역(주)\\" + last, TestUtil.Field<string>(form, "mTargetFilePath01"));
+                Assert.Equal(root + "\\항목별\\10부가세신고용합계표조회\\다라_무역(주)_" + last, TestUtil.Field<string>(form, "mTargetFilePath02"));
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AutoRunGoesDownTheListUntilStoppedAndTheFolderOpens()
+        {
+            var form = Start(3, f =>
+            {
+                TestUtil.Field<CheckBox>(f, "cbOption01").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkAutoRun").Checked = true;
+            });
+            try
+            {
+                Form1Tests.Until(() => Queries().Length == 2, 120);
+                TestUtil.Call(form, "button2_Click", null, EventArgs.Empty);
+                Form1Tests.Until(() => TestUtil.Field<Label>(form, "lbStatus02").Text == "출력종료", 120);
+                Assert.Equal(new[] { "1048112345", "2208765432" }, Queries().Select(q => (string)q["bsno"]));
+                Assert.True(TestUtil.Field<Button>(form, "btnPrint").Enabled);
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+            }
+
+            // explorer.exe is Windows's; here a stand-in in the working folder notes the folder it is asked to open.
+            string explorer = Path.Combine(Directory.GetCurrentDirectory(), "explorer.exe"), seen = explorer + ".txt";
+            File.WriteAllText(explorer, "#!/bin/sh\necho \"$1\" > \"$0.txt\"\n");
+            Process.Start("chmod", "+x \"" + explorer + "\"").WaitForExit();
+            TestUtil.Call(form, "btnOpenFolder_Click", null, EventArgs.Empty);
+            Form1Tests.Until(() => File.Exists(seen), 10);
+            form.Close();
+            File.Delete(explorer);
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "Form1Tests", "site3") + "/", File.ReadAllText(seen).Trim());
+            File.Delete(seen);
+        }
+    }
+}
