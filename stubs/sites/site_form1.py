@@ -3,9 +3,12 @@ the pages in www/www.hometax.go.kr/form1/: GET /form1/q?opt=NN&bsno=... answers 
 the run's data file form1_clients.json, {"clients": {"<10 digits>": {...}}}, per business:
 name, owner, open, kind, notice (예정고지 세액), card / cash / export (amounts per quarter 1-4),
 lc ([tab 조회|구매, quarter, document no, amount]) and invoices ([세금계산서|계산서, 매출|매입, quarter,
-partner no, amount]). Every search is added to form1_queries.json, as the site's own record of it.
+partner no, amount]). Every search is added to form1_queries.json, as the site's own record of it. Searches are
+answered to a logged-in session only (site_hometax.py).
 """
 import json
+
+import site_hometax
 
 DATA, LOG = "form1_clients.json", "form1_queries.json"
 PERIODS = {"1기 예정": [1], "1기 확정": [2], "1기 (예정+확정)": [1, 2],
@@ -63,6 +66,8 @@ def handle(req):
     if req.host not in ("www.hometax.go.kr", "hometax.go.kr") or req.path != "/form1/q":
         return None
     q = req.query
+    if not site_hometax.logged_in(req):
+        return 200, "application/json; charset=utf-8", b'{"found": false, "msg": "login"}'
     bsno = q.get("bsno", "").replace("-", "")
     c = req.load(DATA, {"clients": {}})["clients"].get(bsno)
     req.save(LOG, req.load(LOG, []) + [q])
