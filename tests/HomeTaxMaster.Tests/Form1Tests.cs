@@ -141,36 +141,36 @@ namespace HomeTaxMaster.Tests
         [Fact]
         public void EachTickedOptionRunsForTheClientThenTheNextOptionAndTheNextClient()
         {
-            var form = Start(2, f =>
+            var form = Start(3, f =>
             {
                 for (int i = 1; i <= 10; i++) TestUtil.Field<CheckBox>(f, string.Format("cbOption{0:00}", i)).Checked = true;
                 TestUtil.Field<RadioButton>(f, "radioButton2").Checked = true;
-                TestUtil.Field<CheckBox>(f, "chkbox10_1").Checked = true;
+                TestUtil.Call(f, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(2, 1));
             });
+            var paths = new System.Collections.Generic.HashSet<string>();
             try
             {
-                Form1Tests.Until(() => TestUtil.Field<Label>(form, "lbCurrentCompany").Text == "출력종료", 900);
+                Form1Tests.Until(() => { paths.Add(TestUtil.Field<string>(form, "mTargetFilePath01") ?? ""); return TestUtil.Field<Label>(form, "lbCurrentCompany").Text == "출력종료"; }, 900);
                 var queries = Queries();
+                string[] all = { "01", "02", "03", "04", "05", "06", "07", "08", "lookup", "09", "10" };
+                Func<string, string[]> opts = no => queries.Where(q => ((string)q["bsno"]).Replace("-", "") == no).Select(q => (string)q["opt"]).Distinct().ToArray();
                 int month = DateTime.Today.Month;
-                foreach (var client in new[] { "1048112345", "2208765432" })
-                {
-                    var mine = queries.Where(q => ((string)q["bsno"]).Replace("-", "") == client).ToArray();
-                    string[] expected = { "01", "02", "03", "04", "05", "06", "07", "08", "lookup", "09", "10" };
-                    Assert.Equal(expected.Where(o => o != "04" || month == 7 || month == 10), mine.Select(q => (string)q["opt"]).Distinct());
-                    Assert.Equal(client.Substring(0, 3) + "-" + client.Substring(3, 2) + "-" + client.Substring(5), (string)mine.First(q => (string)q["opt"] == "02")["bsno"]);
-                    Assert.Equal("1분기|3분기", string.Join("|", mine.Where(q => (string)q["opt"] == "05" || (string)q["opt"] == "06").Select(q => (string)q["qrt"])));
-                    Assert.Equal("조회 하반기 2022|구매 하반기 2022", string.Join("|", mine.Where(q => (string)q["opt"] == "07").Select(q => q["tab"] + " " + q["half"] + " " + q["year"])));
-                    Assert.All(mine.Where(q => (string)q["opt"] == "09"), q => Assert.Equal("1기 확정", (string)q["period"]));
-                    Assert.All(mine.Where(q => (string)q["opt"] == "10"), q => Assert.Equal("1기 예정", (string)q["period"]));
-                }
-                Assert.Contains(queries, q => (string)q["opt"] == "10" && (string)q["sort"] == "거래처등록번호");
+                Assert.Empty(opts("1048112345"));
+                Assert.Equal(all.Where(o => o != "04" || month == 7 || month == 10), opts("2208765432"));
+                Assert.Equal(all.Where(o => (o != "04" || month == 7 || month == 10) && o != "09" && o != "10"), opts("9999999999"));
+                var mine = queries.Where(q => ((string)q["bsno"]).Replace("-", "") == "2208765432").ToArray();
+                Assert.Equal("2208765432|220-87-65432", mine[0]["bsno"] + "|" + mine[1]["bsno"]);
+                Assert.Equal("1분기|3분기", string.Join("|", mine.Where(q => (string)q["opt"] == "05" || (string)q["opt"] == "06").Select(q => (string)q["qrt"])));
+                Assert.Equal("조회 하반기 2022|구매 하반기 2022", string.Join("|", mine.Where(q => (string)q["opt"] == "07").Select(q => q["tab"] + " " + q["half"] + " " + q["year"])));
+                Assert.All(mine.Where(q => (string)q["opt"] == "09"), q => Assert.Equal("1기 확정", (string)q["period"]));
+                Assert.All(mine.Where(q => (string)q["opt"] == "10"), q => Assert.Equal("1기 예정", (string)q["period"]));
 
-                string root = TestUtil.Field<string>(form, "mTargetPathStep1") + "\\Form1Tests";
-                foreach (var folder in new[] { "사업자명별\\가나상사", "사업자명별\\다라_무역(주)", "항목별\\01사업자기본사항조회", "항목별\\03부가가치세신고도움서비스", "항목별\\08부가가치세신고자료통합조회서비스", "항목별\\09전자(세금)계산서합계표조회" })
-                    Assert.True(Directory.Exists(root + "\\" + folder), folder);
-                string last = "10부가세신고용합계표조회_전자계산서_매입_합_1기예정.pdf";
-                Assert.Equal(root + "\\사업자명별\\다라_무역(주)\\" + last, TestUtil.Field<string>(form, "mTargetFilePath01"));
-                Assert.Equal(root + "\\항목별\\10부가세신고용합계표조회\\다라_무역(주)_" + last, TestUtil.Field<string>(form, "mTargetFilePath02"));
+                string company = TestUtil.Field<string>(form, "mTargetPathStep1") + "\\Form1Tests\\사업자명별\\다라_무역(주)\\";
+                foreach (var name in new[] { "01사업자기본사항조회.pdf", "03부가가치세신고도움서비스.pdf", "07내국신용장구매확인서전자발급명세서_조회_하반기_예정.pdf",
+                    "07내국신용장구매확인서전자발급명세서_구매_하반기_예정.pdf", "09전자(세금)계산서합계표조회_전자세금계산서_매출_합_1기확정.pdf", "10부가세신고용합계표조회_전자계산서_매입_합_1기예정.pdf" })
+                    Assert.Contains(company + name, paths);
+                Assert.True(Directory.Exists(company));
+                Assert.True(Directory.Exists(TestUtil.Field<string>(form, "mTargetPathStep1") + "\\Form1Tests\\항목별\\10부가세신고용합계표조회"));
             }
             finally
             {
