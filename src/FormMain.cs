@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using SALibrary;
@@ -13,6 +14,8 @@ namespace HomeTaxMaster
         private FormSetting formSetting;
         private FormJigeub formJigeub;
         private FormSubWg formSubWg;
+        private Form1 form1;
+        private FormEDINHIS formEDINHIS;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -38,6 +41,26 @@ namespace HomeTaxMaster
             // window has nothing to change for it.
             formSubWg.modeChange += mode => { };
             AddTab(formSubWg, "위하고");
+            form1 = new Form1();
+            form1.setSerialPort(serialPort);
+            AddTab(form1, "부가세 합계표");
+
+            formEDINHIS = new FormEDINHIS();
+            formEDINHIS.sendCommand += formEDINHIS_sendCommand;
+            AddTab(formEDINHIS, "건강보험EDI");
+        }
+
+        /// <summary>
+        /// Commands of the 건강보험 EDI screen. "DeleteList": the saved 위임사업장 list goes and the grid is
+        /// emptied. "updateItem" (the list was made anew) needs nothing here: no other view shows the list.
+        /// </summary>
+        private void formEDINHIS_sendCommand(String cmd, object param1, object param2)
+        {
+            if (cmd == "DeleteList")
+            {
+                File.Delete("dicNHISItems.txt");
+                formEDINHIS.ClearDatagrid();
+            }
         }
 
         /// <summary>
