@@ -183,7 +183,7 @@ namespace HomeTaxMaster
                             IWebElement tElement = yearWindow.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
                             adt.Add(tElement.Text.ToString());
                             Console.WriteLine("--> {0} {1}", i, tElement.Text.ToString());
-                            new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
+                            new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                         }
                         MessageBox.Show("일치하는 인증서가 없습니다.");
 
@@ -210,7 +210,7 @@ namespace HomeTaxMaster
                             break;
                         }
                         else
-                            new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
+                            new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                     }
 
                     if (!id_exist)
@@ -290,7 +290,7 @@ namespace HomeTaxMaster
 
             driver.SwitchTo().ParentFrame();
 
-            new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id(""))).Click();
+            new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("menuTaxAgent"))).Click(); // 세무대리·납세관리 메뉴
             wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
 
             new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("a_2701120000"))).Click(); // 국세청으로 수임동의 대상자 신청

@@ -42,6 +42,8 @@ namespace HomeTaxMaster
             this.radioButton2 = new System.Windows.Forms.RadioButton();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.btnPrintWoncheon = new System.Windows.Forms.Button();
+            this.btnPaymentStop = new System.Windows.Forms.Button();
+            this.btnPrintStop = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.checkBox2 = new System.Windows.Forms.CheckBox();
@@ -108,6 +110,8 @@ namespace HomeTaxMaster
             this.panel1.Controls.Add(this.btnSendWoncheon);
             this.panel1.Controls.Add(this.groupBox1);
             this.panel1.Controls.Add(this.btnPrintWoncheon);
+            this.panel1.Controls.Add(this.btnPaymentStop);
+            this.panel1.Controls.Add(this.btnPrintStop);
             this.panel1.Location = new System.Drawing.Point(31, 34);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(492, 513);
@@ -323,6 +327,26 @@ namespace HomeTaxMaster
             this.btnPrintWoncheon.Text = "원천세신고_납부서출력";
             this.btnPrintWoncheon.UseVisualStyleBackColor = true;
             this.btnPrintWoncheon.Click += new System.EventHandler(this.btnPrintWoncheon_Click);
+            // 
+            // btnPaymentStop
+            // 
+            this.btnPaymentStop.Location = new System.Drawing.Point(384, 136);
+            this.btnPaymentStop.Name = "btnPaymentStop";
+            this.btnPaymentStop.Size = new System.Drawing.Size(75, 23);
+            this.btnPaymentStop.TabIndex = 32;
+            this.btnPaymentStop.Text = "신고중지";
+            this.btnPaymentStop.UseVisualStyleBackColor = true;
+            this.btnPaymentStop.Click += new System.EventHandler(this.btnPaymentStop_Click);
+            // 
+            // btnPrintStop
+            // 
+            this.btnPrintStop.Location = new System.Drawing.Point(384, 392);
+            this.btnPrintStop.Name = "btnPrintStop";
+            this.btnPrintStop.Size = new System.Drawing.Size(75, 23);
+            this.btnPrintStop.TabIndex = 33;
+            this.btnPrintStop.Text = "출력중지";
+            this.btnPrintStop.UseVisualStyleBackColor = true;
+            this.btnPrintStop.Click += new System.EventHandler(this.btnPrintStop_Click);
             // 
             // panel2
             // 
@@ -626,5 +650,7 @@ namespace HomeTaxMaster
         private System.Windows.Forms.RadioButton radioButton10;
         private System.Windows.Forms.Button btnPrintWoncheon;
         private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button btnPaymentStop;
+        private System.Windows.Forms.Button btnPrintStop;
     }
 }

@@ -347,6 +347,11 @@ namespace HomeTaxMaster
                                 filename = string.Format("{0}_{2}_원천징수[국세]_{1}_{3}", webViewTitle, title, webViewComapny.Replace(" ", "_"), webViewREgnumber);
                             }
 
+                            for (int n = 2; dictFilename.ContainsKey(filename); n++)
+                            {
+                                filename = string.Format("{0}_{2}_원천징수[국세]_{1}_{3}_{4}", webViewTitle, title, webViewComapny.Replace(" ", "_"), webViewREgnumber, n);
+                            }
+
                             dictFilename.Add(filename, filename);
 
                             //if File exist
