@@ -11,6 +11,8 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormWoncheon formWoncheon;
+        private FormSuim formSuim;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -27,6 +29,12 @@ namespace HomeTaxMaster
 
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
+
+            formWoncheon = new FormWoncheon();
+            formWoncheon.setSerialPort(serialPort);
+            AddTab(formWoncheon, "원천세");
+            formSuim = new FormSuim();
+            AddTab(formSuim, "수임동의");
         }
 
         /// <summary>

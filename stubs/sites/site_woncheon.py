@@ -6,6 +6,7 @@ A stand-in e-file is UTF-8 text: "WONCHEON|<file password>", then one line per b
 "사업자번호|상호|귀속연월|지급연월|인원|총지급액|소득세|농어촌특별세".
 """
 import datetime, json, urllib.parse
+import site_hometax
 
 DATA = "woncheon.json"
 SLIPS = ("소득세", "농어촌특별세")
@@ -85,6 +86,8 @@ def pdf(lines):
 def handle(req):
     if req.host not in ("www.hometax.go.kr", "hometax.go.kr") or not req.path.startswith("/woncheon/api/"):
         return None
+    if not site_hometax.logged_in(req):
+        return 403, "text/plain; charset=utf-8", "로그인 후 이용하실 수 있습니다.".encode()
     what, q = req.path[len("/woncheon/api/"):], req.query
     data = req.load(DATA, {"filings": []})
     if what == "filings":  # 신고내역: filed from bgn to end (YYYYMMDD), optionally one business
