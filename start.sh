@@ -15,6 +15,9 @@ python3 stubs/sites/server.py 9>&- &
 trap 'kill $! 2>/dev/null' EXIT
 cd bin/Release
 export MONO_IOMAP=all
+# FormWoncheon's e-file folders (C:\Douzone\Wehago\ersData, C:\ersData): Mono maps a lookup of them to
+# C:/... here but would create a folder of the whole name, so they are made here first.
+mkdir -p C:/Douzone/Wehago/ersData C:/ersData
 if [ -z "$DISPLAY" ]; then
   xvfb-run -a -s "-screen 0 1400x900x24" mono HomeTaxMaster.exe
 else
