@@ -9,6 +9,7 @@ namespace HomeTaxMaster.Tests
         [Fact]
         public void StartsWithItsTabsAndComesBackOnShowMe()
         {
+            SALibrary.AppConfiguration.SetAppConfig("delayspeed", ""); // the web tests leave a speed below FormSetting's range
             var form = new FormMain();
             form.Show();
             var tabs = TestUtil.Field<TabControl>(form, "tabControl1");
