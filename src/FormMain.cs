@@ -16,6 +16,8 @@ namespace HomeTaxMaster
         private FormSubWg formSubWg;
         private Form1 form1;
         private FormEDINHIS formEDINHIS;
+        private FormWoncheon formWoncheon;
+        private FormSuim formSuim;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -48,6 +50,12 @@ namespace HomeTaxMaster
             formEDINHIS = new FormEDINHIS();
             formEDINHIS.sendCommand += formEDINHIS_sendCommand;
             AddTab(formEDINHIS, "건강보험EDI");
+
+            formWoncheon = new FormWoncheon();
+            formWoncheon.setSerialPort(serialPort);
+            AddTab(formWoncheon, "원천세");
+            formSuim = new FormSuim();
+            AddTab(formSuim, "수임동의");
         }
 
         /// <summary>

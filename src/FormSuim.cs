@@ -183,7 +183,7 @@ namespace HomeTaxMaster
                             IWebElement tElement = yearWindow.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
                             adt.Add(tElement.Text.ToString());
                             Console.WriteLine("--> {0} {1}", i, tElement.Text.ToString());
-                            new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
+                            new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                         }
                         MessageBox.Show("일치하는 인증서가 없습니다.");
 
@@ -210,7 +210,7 @@ namespace HomeTaxMaster
                             break;
                         }
                         else
-                            new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
+                            new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                     }
 
                     if (!id_exist)
@@ -232,6 +232,7 @@ namespace HomeTaxMaster
                     wait.Until(ExpectedConditions.AlertIsPresent());
                     driver.SwitchTo().Alert().Accept();
 
+                    driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     driver.SwitchTo().ParentFrame();
                     Thread.Sleep((int)(1000 * delayspped * .1));
                     wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
@@ -290,7 +291,7 @@ namespace HomeTaxMaster
 
             driver.SwitchTo().ParentFrame();
 
-            new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id(""))).Click();
+            new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("menuTaxAgent"))).Click(); // 세무대리·납세관리 메뉴
             wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
 
             new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("a_2701120000"))).Click(); // 국세청으로 수임동의 대상자 신청
