@@ -73,22 +73,5 @@ namespace HomeTaxMaster
             File.AppendAllText(path_month_log + @"\resultlog.txt",
                 string.Format("{0}\t{1}\t{2}\t{3}\t{4}\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), uuid, jobgroup, jobfunction, code));
         }
-
-        // 원천세작업 1, 2: written with the 원천세 jobs.
-        private void bwWoncheonJob01_DoWork(object sender, DoWorkEventArgs e)
-        {
-        }
-
-        private void bwWoncheonJob01_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-        }
-
-        private void bwWoncheonJob02_DoWork(object sender, DoWorkEventArgs e)
-        {
-        }
-
-        private void bwWoncheonJob02_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-        }
     }
 }

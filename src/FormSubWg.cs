@@ -338,6 +338,12 @@ namespace HomeTaxMaster
                 MessageUpdate("수임처 리스트 엑셀에서 가져오기");
                 openFileDialog1.ShowDialog();
             }
+            //원천세 리스트 엑셀에서 가져오기
+            else if (cmd.Equals("ReadWoncheonExcel"))
+            {
+                MessageUpdate("원천세 리스트 엑셀에서 가져오기");
+                openFileDialog2.ShowDialog();
+            }
             else if (cmd.Equals("isPrint"))
             {
                 if ((bool)param1)

@@ -24,6 +24,9 @@ namespace HomeTaxMaster
             this.cbOption2 = new System.Windows.Forms.CheckBox();
             this.cbOption3 = new System.Windows.Forms.CheckBox();
             this.lbInfo = new System.Windows.Forms.Label();
+            this.btnReadWoncheonExcel = new System.Windows.Forms.Button();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 18);
@@ -66,6 +69,25 @@ namespace HomeTaxMaster
             this.lbInfo.Location = new System.Drawing.Point(250, 18);
             this.lbInfo.Name = "lbInfo";
             this.lbInfo.Text = "";
+            // 
+            // btnReadWoncheonExcel
+            // 
+            this.btnReadWoncheonExcel.Location = new System.Drawing.Point(548, 138);
+            this.btnReadWoncheonExcel.Name = "btnReadWoncheonExcel";
+            this.btnReadWoncheonExcel.Size = new System.Drawing.Size(185, 41);
+            this.btnReadWoncheonExcel.TabIndex = 22;
+            this.btnReadWoncheonExcel.Text = "원천세 리스트 읽기";
+            this.btnReadWoncheonExcel.UseVisualStyleBackColor = true;
+            this.btnReadWoncheonExcel.Click += new System.EventHandler(this.btnReadWoncheonExcel_Click);
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Location = new System.Drawing.Point(311, 296);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.RowTemplate.Height = 23;
+            this.dataGridView1.Size = new System.Drawing.Size(620, 228);
+            this.dataGridView1.TabIndex = 27;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(950, 660);
@@ -78,9 +100,12 @@ namespace HomeTaxMaster
             this.Controls.Add(this.cbOption2);
             this.Controls.Add(this.cbOption3);
             this.Controls.Add(this.lbInfo);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.btnReadWoncheonExcel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "FormSubWgWoncheon";
             this.Text = "원천세작업";
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -94,5 +119,7 @@ namespace HomeTaxMaster
         private System.Windows.Forms.CheckBox cbOption2;
         private System.Windows.Forms.CheckBox cbOption3;
         private System.Windows.Forms.Label lbInfo;
+        private System.Windows.Forms.Button btnReadWoncheonExcel;
+        private System.Windows.Forms.DataGridView dataGridView1;
     }
 }

@@ -12,6 +12,7 @@ namespace HomeTaxMaster
     {
         private FormSubWg owner;
         private int runIndex;
+        int mSelectedRowIndex, mTotalCount;
 
         internal delegate void sendCommandDele(String cmd, object param1, object param2);
         internal event sendCommandDele sendCommand;
@@ -30,6 +31,25 @@ namespace HomeTaxMaster
         public void setOptionCheck2(bool check)
         {
             cbOption2.Checked = check;
+        }
+
+        /// <summary>
+        /// The 원천세 list FormSubWg read (uuid, 사업자등록번호, 사업자명 of each listed client).
+        /// </summary>
+        public void updateDataGridView(System.Data.DataTable table)
+        {
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dataGridView1.DataSource = table;
+            mSelectedRowIndex = 0;
+
+            dataGridView1.Rows[mSelectedRowIndex].Selected = true;
+            mTotalCount = table.Rows.Count;
+            lbInfo.Text = "원천세 리스트 가져오기 완료";
+        }
+
+        private void btnReadWoncheonExcel_Click(object sender, EventArgs e)
+        {
+            sendCommand("ReadWoncheonExcel", "", "");
         }
 
         public void runNext(int jobNo)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using HomeTaxMaster.Model;
@@ -400,6 +401,252 @@ namespace HomeTaxMaster
             }
         }
 
+        private void bwWoncheonJob01_DoWork(object sender, DoWorkEventArgs e)
+        {
+            JObject jobres = new JObject();
+            jobres["workinfo"] = "사업소득자료입력";
+            jobres["workcode"] = "5555";
+            jobres["resultCd"] = "9999";
+            jobres["islogskip"] = "false";
+            e.Result = jobres;
+
+            try
+            {
+                string file = openWoncheonMenu(jobres, "사업소득관리", "사업소득자료입력");
+                if (file == null)
+                {
+                    return;
+                }
+                //지급연월만 선택
+                selectWoncheonMonth(1);
+
+                // Entered data shows below the three header fields; it is not entered twice.
+                ReadOnlyCollection<IWebElement> memo = driver.FindElements(By.CssSelector("span[class='fakeinput ellipsis']"));
+                if (memo.Count > 3)
+                {
+                    jobres["resultCd"] = "0000";
+                    jobres["resultMsg"] = "이미입력됨";
+                    jobres["memo"] = $"사업소득 {memo[5].Text}원";
+                    return;
+                }
+                //더존 원천세 파일을 올린다
+                clickWoncheonButton("엑셀업로드", file);
+
+                memo = driver.FindElements(By.CssSelector("span[class='fakeinput ellipsis']"));
+                if (memo.Count == 3)
+                {
+                    jobres["resultMsg"] = "사업소득자료없음";
+                    return;
+                }
+                jobres["resultCd"] = "0000";
+                jobres["resultMsg"] = "사업소득자료입력완료";
+                jobres["memo"] = $"사업소득 {memo[5].Text}원";
+            }
+            catch (Exception e1)
+            {
+                jobres["resultCd"] = "9999";
+                jobres["resultMsg"] = e1.ToString();
+            }
+        }
+
+        private void bwWoncheonJob01_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            woncheonJobCompleted((JObject)e.Result, 1);
+        }
+
+        private void bwWoncheonJob02_DoWork(object sender, DoWorkEventArgs e)
+        {
+            JObject jobres = new JObject();
+            jobres["workinfo"] = "원천징수이행상황신고서 마감하기";
+            jobres["workcode"] = "5556";
+            jobres["resultCd"] = "9999";
+            jobres["islogskip"] = "false";
+            e.Result = jobres;
+
+            try
+            {
+                if (openWoncheonMenu(jobres, "세무신고관리", "원천징수이행상황신고서") == null)
+                {
+                    return;
+                }
+                //귀속연월, 지급연월
+                selectWoncheonMonth(2);
+                clickWoncheonButton("불러오기", null);
+
+                ReadOnlyCollection<IWebElement> memo = driver.FindElements(By.CssSelector("span[class='fakeinput ellipsis']"));
+                if (memo.Count == 3) //비어있으면 막는다
+                {
+                    jobres["resultCd"] = "0000";
+                    jobres["resultMsg"] = "원천세0원";
+                    return;
+                }
+                jobres["memo"] = $"원천세 {memo[6].Text}원";
+
+                foreach (IWebElement btn in driver.FindElement(By.CssSelector("div[class='sao sao_fill_container']")).FindElements(By.CssSelector("button[class='WSC_LUXButton']")))
+                {
+                    string txt = btn.GetAttribute("textContent");
+                    if (txt.Equals("마감해제"))
+                    {
+                        if (!isWoncheonOption)
+                        {
+                            jobres["resultCd"] = "0000";
+                            jobres["resultMsg"] = "이미마감됨";
+                            return;
+                        }
+                        //마감여부와 상관없이: 마감해제 후 다시 마감
+                        btn.Click();
+                        Thread.Sleep(1000);
+                        driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDialog']"))[0].FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[0].Click();
+                        Thread.Sleep(1000);
+                        txt = btn.GetAttribute("textContent");
+                    }
+                    if (txt.Equals("마감"))
+                    {
+                        btn.Click();
+                        Thread.Sleep(3000);
+                        // As job03, the fifth draggable dialog; its second button closes it with the 지방소득세 of every 사업장.
+                        IList<IWebElement> arrBtnConfirm1 = driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDraggableDialog']"))[4].FindElements(By.CssSelector("button[class='LUX_basic_btn SAOverConfirm basic']"));
+                        arrBtnConfirm1[isWoncheonOption2 ? 1 : 0].Click();
+                        Thread.Sleep(5000);
+                        driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDialog']"))[0].FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[0].Click();
+                        jobres["resultCd"] = "0000";
+                        jobres["resultMsg"] = "원천징수이행상황신고서마감완료";
+                        return;
+                    }
+                }
+            }
+            catch (Exception e1)
+            {
+                jobres["resultCd"] = "9999";
+                jobres["resultMsg"] = e1.ToString();
+            }
+        }
+
+        private void bwWoncheonJob02_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            woncheonJobCompleted((JObject)e.Result, 2);
+        }
+
+        /// <summary>
+        /// Job03's first steps for jobs 01 and 02: the log skip, the month's 더존 원천세 file, Smart A of the client
+        /// with its 기수, then the left and right menus. Returns the file, or null when the job ends here.
+        /// </summary>
+        private string openWoncheonMenu(JObject jobres, string menu1, string menu2)
+        {
+            TaxJob job = arrTaxJob[currentTaxJobIndex];
+            jobres["uuid"] = job.uuid.Replace("company_", "");
+            jobres["month"] = job.tinfo;
+            string file1 = Path.Combine(path_month_log, jobres["uuid"] + "_" + jobres["workcode"] + ".json");
+            if (File.Exists(file1))
+            {
+                JObject log1 = JObject.Parse(File.ReadAllText(file1));
+                string msg = log1["resultMsg"] == null ? "" : log1["resultMsg"].ToString();
+                if ((log1["resultCd"].ToString().Equals("9999") && msg.Length > 0) || (log1["resultCd"].ToString().Equals("0000") && msg.Equals("이미파일 존재함.")))
+                {
+                    jobres["islogskip"] = "true";
+                    return null;
+                }
+            }
+            string file2 = Path.Combine(path_woncheonexcel, $"{job.tinfo.Replace("-", "")}_{job.incno}.xls");
+            if (!File.Exists(file2))
+            {
+                jobres["resultMsg"] = "거래명세서파일없음";
+                return null;
+            }
+
+            driver.Navigate().GoToUrl($"https://smarta.wehago.com/#/smarta/humanresource?wehagoT&cNum={jobres["uuid"]}&{strtaxNum}");
+            Thread.Sleep(3000);
+            driver.Navigate().Refresh();
+            Thread.Sleep(3000);
+
+            IWebElement btnGisu = driver.FindElement(By.CssSelector("button[class='LS_btn ls_roundselect_btn']"));
+            if (!btnGisu.Text.Equals(cur_year))
+            {
+                if (!isCheckGisu)
+                {
+                    jobres["resultMsg"] = "기수오류";
+                    return null;
+                }
+                // The year these jobs want (job03 picks pre_year here).
+                btnGisu.Click();
+                Thread.Sleep(1000);
+                IWebElement gisu = driver.FindElement(By.CssSelector("div[id='scrollElement']")).FindElements(By.TagName("li")).FirstOrDefault(li => li.Text.Equals(cur_year));
+                if (gisu != null)
+                {
+                    gisu.Click();
+                }
+            }
+
+            string[] menus = { "div[class='left_menu']", menu1, "div[class='right_menu_wrap']", menu2 };
+            for (int m = 0; m < menus.Length; m += 2)
+            {
+                IWebElement li = driver.FindElement(By.CssSelector(menus[m])).FindElements(By.TagName("li")).FirstOrDefault(x => x.Text.StartsWith(menus[m + 1]));
+                if (li == null)
+                {
+                    jobres["resultMsg"] = "해당 메뉴 없음";
+                    return null;
+                }
+                li.Click();
+                Thread.Sleep(m == 0 ? 1000 : 5000);
+            }
+            return file2;
+        }
+
+        /// <summary>
+        /// As job03: the job's month in the first count dropdowns of SearchMain (귀속연월, 지급연월), each the page's
+        /// li[21 + month] and li[22 + month], then 조회.
+        /// </summary>
+        private void selectWoncheonMonth(int count)
+        {
+            IWebElement mainbase = driver.FindElement(By.CssSelector("div[id='SearchMain']"));
+            ReadOnlyCollection<IWebElement> arrSearchBase = mainbase.FindElements(By.CssSelector("div[class='item']"));
+            int month = int.Parse(arrTaxJob[currentTaxJobIndex].tinfo.Substring(5, 2));
+            for (int i = 0; i < count; i++)
+            {
+                arrSearchBase[i].FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[0].Click();
+                Thread.Sleep(1000);
+                driver.FindElements(By.TagName("li"))[21 + month + i].Click();
+                Thread.Sleep(1000);
+            }
+            mainbase.FindElement(By.CssSelector("button[class='LUX_basic_btn Default basic']")).Click();
+            Thread.Sleep(5000);
+        }
+
+        /// <summary>
+        /// As job03's 불러오기: the form's button of that text, then the dialog's second button; with a file, it goes
+        /// into the dialog's file field first.
+        /// </summary>
+        private void clickWoncheonButton(string name, string file)
+        {
+            IWebElement btn = driver.FindElement(By.CssSelector("div[class='sao sao_fill_container']")).FindElements(By.CssSelector("button[class='WSC_LUXButton']")).FirstOrDefault(b => b.GetAttribute("textContent").Equals(name));
+            if (btn == null)
+            {
+                return;
+            }
+            btn.Click();
+            Thread.Sleep(3000);
+            IWebElement dialog = driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDialog']"))[0];
+            if (file != null)
+            {
+                dialog.FindElement(By.CssSelector("input[type='file']")).SendKeys(Path.GetFullPath(file));
+            }
+            dialog.FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[1].Click();
+            Thread.Sleep(5000);
+        }
+
+        /// <summary>
+        /// As job03's: a result that is neither skipped nor 0000 is logged (so the client is skipped next time),
+        /// then the tab goes on to the next client.
+        /// </summary>
+        private void woncheonJobCompleted(JObject returnres, int jobNo)
+        {
+            if (!returnres["islogskip"].ToString().Equals("true") && !returnres["resultCd"].ToString().Equals("0000"))
+            {
+                File.WriteAllText(Path.Combine(path_month_log, returnres["uuid"] + "_" + returnres["workcode"] + ".json"), JsonConvert.SerializeObject(returnres));
+            }
+            formSubWgWoncheon.runNext(jobNo);
+        }
+
         private void saveFileDialog2_FileOk(object sender, CancelEventArgs e)
         {
             mExcelFilePath = saveFileDialog2.FileName;
@@ -530,6 +777,8 @@ namespace HomeTaxMaster
             this.saveFileDialog2 = new System.Windows.Forms.SaveFileDialog();
             this.bwExcelMakeList2 = new System.ComponentModel.BackgroundWorker();
             this.bwUpdateSuimcheoGani = new System.ComponentModel.BackgroundWorker();
+            this.bwExcelReadWoncheon = new System.ComponentModel.BackgroundWorker();
+            this.openFileDialog2 = new System.Windows.Forms.OpenFileDialog();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -628,6 +877,16 @@ namespace HomeTaxMaster
             // 
             this.bwUpdateSuimcheoGani.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwUpdateSuimcheoGani_DoWork);
             this.bwUpdateSuimcheoGani.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwUpdateSuimcheoGani_RunWorkerCompleted);
+            // 
+            // bwExcelReadWoncheon
+            // 
+            this.bwExcelReadWoncheon.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwExcelReadWoncheon_DoWork);
+            this.bwExcelReadWoncheon.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwExcelReadWoncheon_RunWorkerCompleted);
+            // 
+            // openFileDialog2
+            // 
+            this.openFileDialog2.FileName = "openFileDialog2";
+            this.openFileDialog2.FileOk += new System.ComponentModel.CancelEventHandler(this.openFileDialog2_FileOk);
             // 
             // FormSubWg
             // 

@@ -19,29 +19,8 @@ namespace HomeTaxMaster
 {
     public partial class FormWeago : System.Windows.Forms.Form
     {
-        private void bwExcelReadWoncheon_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            dataGridView1.DataSource = table;
-            mSelectedRowIndex = 0;
-
-            dataGridView1.Rows[mSelectedRowIndex].Selected = true;
-            mTotalCount = table.Rows.Count;
-            lbInfo.Text = "원천세 리스트 가져오기 완료";
-        }
-
         private void btnWoncheonJibangMagam_Click(object sender, EventArgs e)
         {
-            String directoryPath = path_wehago_user + "\\" + tbYearMonth.Text.ToString();//지급년월
-            if (!System.IO.Directory.Exists(directoryPath))
-            {
-                System.IO.Directory.CreateDirectory(directoryPath);
-            }
-            path_wehago_user_month_woncheo = directoryPath + "\\" + "원천세";
-            if (!System.IO.Directory.Exists(path_wehago_user_month_woncheo))
-            {
-                System.IO.Directory.CreateDirectory(path_wehago_user_month_woncheo);
-            }
             // A non-numeric start number throws here on the UI thread. An index outside arrTaxJob
             // throws on the next lines.
             currentTaxJobIndex = int.Parse(tbJobIndex.Text.ToString());
@@ -265,16 +244,11 @@ namespace HomeTaxMaster
             this.bwSaeob002 = new System.ComponentModel.BackgroundWorker();
             this.btnWoncheonMagam = new System.Windows.Forms.Button();
             this.btnWoncheonJibangMagam = new System.Windows.Forms.Button();
-            this.btnReadWoncheonExcel = new System.Windows.Forms.Button();
-            this.bwExcelReadWoncheon = new System.ComponentModel.BackgroundWorker();
-            this.openFileDialog2 = new System.Windows.Forms.OpenFileDialog();
             this.bwWoncheonMagam = new System.ComponentModel.BackgroundWorker();
             this.bwWoncheonJibangMagam = new System.ComponentModel.BackgroundWorker();
             this.tbJobIndex = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
             // btnLogin
@@ -538,26 +512,6 @@ namespace HomeTaxMaster
             this.btnWoncheonJibangMagam.UseVisualStyleBackColor = true;
             this.btnWoncheonJibangMagam.Click += new System.EventHandler(this.btnWoncheonJibangMagam_Click);
             // 
-            // btnReadWoncheonExcel
-            // 
-            this.btnReadWoncheonExcel.Location = new System.Drawing.Point(548, 138);
-            this.btnReadWoncheonExcel.Name = "btnReadWoncheonExcel";
-            this.btnReadWoncheonExcel.Size = new System.Drawing.Size(185, 41);
-            this.btnReadWoncheonExcel.TabIndex = 22;
-            this.btnReadWoncheonExcel.Text = "원천세 리스트 읽기";
-            this.btnReadWoncheonExcel.UseVisualStyleBackColor = true;
-            this.btnReadWoncheonExcel.Click += new System.EventHandler(this.btnReadWoncheonExcel_Click);
-            // 
-            // bwExcelReadWoncheon
-            // 
-            this.bwExcelReadWoncheon.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwExcelReadWoncheon_DoWork);
-            this.bwExcelReadWoncheon.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwExcelReadWoncheon_RunWorkerCompleted);
-            // 
-            // openFileDialog2
-            // 
-            this.openFileDialog2.FileName = "openFileDialog2";
-            this.openFileDialog2.FileOk += new System.ComponentModel.CancelEventHandler(this.openFileDialog2_FileOk);
-            // 
             // bwWoncheonMagam
             // 
             this.bwWoncheonMagam.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwWoncheonMagam_DoWork);
@@ -584,24 +538,13 @@ namespace HomeTaxMaster
             this.label2.TabIndex = 25;
             this.label2.Text = "시작번호";
             // 
-            // dataGridView1
-            // 
-            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new System.Drawing.Point(311, 296);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.RowTemplate.Height = 23;
-            this.dataGridView1.Size = new System.Drawing.Size(620, 228);
-            this.dataGridView1.TabIndex = 27;
-            // 
             // FormWeago
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1300, 736);
-            this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.tbJobIndex);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.btnReadWoncheonExcel);
             this.Controls.Add(this.btnWoncheonJibangMagam);
             this.Controls.Add(this.btnWoncheonMagam);
             this.Controls.Add(this.btnSaeob002);
@@ -626,7 +569,6 @@ namespace HomeTaxMaster
             this.Load += new System.EventHandler(this.FormWeago_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace HomeTaxMaster
 {
-    public partial class FormWeago : Form
+    public partial class FormSubWg : Form
     {
         /// <summary>
         /// Reads the first sheet into dicRemanItem, keyed by the column-3 registration number. It
@@ -108,6 +108,10 @@ namespace HomeTaxMaster
                             {
                                 uuid = item.Value.uuid,
                                 companyno = companyno,
+                                // 월과 원천세 파일번호는 리먼택스 행에서 (job03의 {tinfo}_{incno}.xls)
+                                companyname = item.Value.companyname,
+                                tinfo = dicRemanItem[companyno].Month,
+                                incno = dicRemanItem[companyno].AgentNo,
                                 jobgroup = "5000",
                                 jobfunction = "0001"
                             };
@@ -131,6 +135,33 @@ namespace HomeTaxMaster
             releaseObject(workbook);
             application.Quit();
             releaseObject(application);
+        }
+
+        // 원천세 리스트: the 원천세작업 tab asks for it (ReadWoncheonExcel); the grid is the tab's.
+        System.Data.DataTable table = new System.Data.DataTable();
+        private System.ComponentModel.BackgroundWorker bwExcelReadWoncheon;
+        private System.Windows.Forms.OpenFileDialog openFileDialog2;
+
+        private void openFileDialog2_FileOk(object sender, CancelEventArgs e)
+        {
+            String directoryPath = path_wehago_user + "\\" + strYearMonth;//지급년월
+            if (!System.IO.Directory.Exists(directoryPath))
+            {
+                System.IO.Directory.CreateDirectory(directoryPath);
+            }
+            path_wehago_user_month_woncheo = directoryPath + "\\" + "원천세";
+            if (!System.IO.Directory.Exists(path_wehago_user_month_woncheo))
+            {
+                System.IO.Directory.CreateDirectory(path_wehago_user_month_woncheo);
+            }
+            //더존 원천세 파일 {월}_{AgentNo}.xls
+            path_woncheonexcel = path_wehago_user_month_woncheo + "\\더존원천세";
+            bwExcelReadWoncheon.RunWorkerAsync();
+        }
+
+        private void bwExcelReadWoncheon_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            formSubWgWoncheon.updateDataGridView(table);
         }
     }
 }

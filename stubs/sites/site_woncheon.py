@@ -1,0 +1,43 @@
+"""Stand-in for Smart A's 원천세 work (smarta.wehago.com), used by www/smarta.wehago.com/woncheon.js:
+POST /__smarta/woncheon {"uuid", "month" (귀속연월), "pay" (지급연월), "step", "file" | "scope"} with step
+"view", "upload" (사업소득자료입력's 엑셀업로드 of the file named {yyyyMM}_..), "close" / "reopen" (원천징수이행상황신고서,
+scope "one" | "all" 사업장) and "local_close" / "local_reopen" (지방소득세특별징수납부서). The month's business-income
+payments come from the data file woncheon.json ({uuid: {"yyyy-MM": [{"name", "amount"}]}}); what was done is kept in
+woncheon_state.json ({uuid: {"yyyy-MM": {"upload": file, "closed": scope, "local": true}}}), which a run may supply
+too (a client already closed). Answers the month's state, its summary once uploaded, and an error text."""
+import threading
+
+from server import reply_json
+
+lock = threading.Lock()
+
+
+def handle(req):
+    if req.method != "POST" or req.path != "/__smarta/woncheon":
+        return None
+    q = req.json()
+    step, month, error = q["step"], q["month"], None
+    pays = req.load("woncheon.json", {}).get(q["uuid"], {}).get(month, [])
+    with lock:
+        states = req.load("woncheon_state.json", {})
+        state = states.setdefault(q["uuid"], {}).setdefault(month, {})
+        if q.get("pay", month) != month:
+            error = "귀속연월과 지급연월이 다릅니다."
+        elif step == "upload":
+            if not q["file"].startswith(month.replace("-", "") + "_"):
+                error = "지급연월이 다른 파일입니다."
+            elif not pays:
+                error = "업로드할 사업소득 자료가 없습니다."
+            else:
+                state["upload"] = q["file"]
+        elif step in ("close", "local_close"):
+            if "upload" not in state or (step == "local_close" and "closed" not in state):
+                error = "마감할 자료가 없습니다."
+            else:
+                state["closed" if step == "close" else "local"] = q.get("scope", True)
+        elif step in ("reopen", "local_reopen"):
+            state.pop("closed" if step == "reopen" else "local", None)
+        req.save("woncheon_state.json", states)
+    tax = sum(p["amount"] * 3 // 1000 * 10 for p in pays)
+    summary = {"count": len(pays), "total": sum(p["amount"] for p in pays), "tax": tax, "local": tax // 100 * 10}
+    return reply_json(dict(state, summary=summary if "upload" in state else None, error=error))
