@@ -21,7 +21,8 @@ namespace HomeTaxMaster.Tests
     public class FormSubWgWoncheonTests
     {
         const string Wid = "wc_user";
-        static readonly string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "CYTEVEL", "위하고", Wid);
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "FormSubWgWoncheonTests");
+        static readonly string User = Path.Combine(Dir, "위하고", Wid);
         readonly SitesFixture sites;
 
         public FormSubWgWoncheonTests(SitesFixture sites)
@@ -33,7 +34,7 @@ namespace HomeTaxMaster.Tests
             AppConfiguration.SetAppConfig("delayspeed", "3");
             foreach (var key in new[] { "isWoncheonOption", "isWoncheonOption2" })
                 AppConfiguration.SetAppConfig(key, "False");
-            if (Directory.Exists(User)) Directory.Delete(User, true);
+            if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
             Directory.CreateDirectory(Path.Combine(User, "data"));
             // Two WEHAGO clients (as 수임처정보분석 keeps them) and their Smart A.
             foreach (var c in new[] { new[] { "600201", "한결상회", "101-81-11111" }, new[] { "600202", "다온식품", "202-81-22222" } })
@@ -57,6 +58,8 @@ namespace HomeTaxMaster.Tests
         {
             var host = new FormSubWg();
             host.modeChange += mode => { };
+            // Its user folder in Dir, not in Documents.
+            typeof(FormSubWg).GetField("cytevel_appfolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(host, Dir);
             host.Show();
             var book = new XSSFWorkbook();
             var sheet = book.CreateSheet("Sheet1");
