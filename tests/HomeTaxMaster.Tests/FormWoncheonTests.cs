@@ -90,7 +90,8 @@ namespace HomeTaxMaster.Tests
             var form = new FormWoncheon();
             form.Show();
             Assert.Equal("12345678", TestUtil.Field<TextBox>(form, "tbFilePass").Text);
-            Assert.Equal(Path.GetFullPath(efile), TestUtil.Field<TextBox>(form, "tbFilePath").Text);
+            // Mono finds C:\... either as one folder name or as nested folders, whichever a run made.
+            Assert.Equal(Path.GetFullPath(efile).Replace('\\', '/'), TestUtil.Field<TextBox>(form, "tbFilePath").Text.Replace('\\', '/'));
 
             var send = TestUtil.Field<Button>(form, "btnSendWoncheon");
             var worker = TestUtil.Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorker2");
