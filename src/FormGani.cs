@@ -224,7 +224,7 @@ namespace HomeTaxMaster
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
 #pragma warning disable CS8600
-            Excel.Application app = Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"))) as Excel.Application;
+            Excel.Application app = new Excel.Application();
 #pragma warning restore CS8600
             Excel.Workbook workbook = app.Workbooks.Open(mExcelFilePath);
             Excel._Worksheet workSheet = workbook.Sheets[1];   //1번째 시트 가져오기
@@ -567,11 +567,13 @@ namespace HomeTaxMaster
                     }
                     else if (MinorState == 13)
                     {
+                        this.Invoke(new MethodInvoker(delegate () {
                         if (Clipboard.ContainsText(TextDataFormat.Text))
                         {
                             string clipboardText = Clipboard.GetText(TextDataFormat.Text);
                             Console.WriteLine("clipboardText {0}", clipboardText);
                         }
+                        }));
                     }
                     else if (MinorState == 14)
                     {
@@ -1822,7 +1824,7 @@ namespace HomeTaxMaster
             table.Columns.Add("사업자번호", typeof(string));
 
             mCompanyNoIndex = 3;
-            mCompanyNameIndex = 2;
+            mCompanyNameIndex = 1;
             mDZCodeIndex = -1;
 
             JArray jarr = JArray.Parse(response.Content.ToString());
@@ -1868,7 +1870,7 @@ namespace HomeTaxMaster
             {
                 int width = Screen.PrimaryScreen.Bounds.Width;
                 int height = Screen.PrimaryScreen.Bounds.Height;
-                Size size = new Size(width, height);
+                System.Drawing.Size size = new System.Drawing.Size(width, height);
                 bmp = new Bitmap(width, height, PixelFormat.Format32bppRgb);
                 Graphics g = Graphics.FromImage(bmp);
                 g.CopyFromScreen(0, 0, 0, 0, size);
@@ -1972,7 +1974,7 @@ namespace HomeTaxMaster
 
                             if (rowselements.Count == 3)
                             {
-                                var body = driver.FindElement(By.Id(""));
+                                var body = driver.FindElement(By.Id("ganiMonth_input"));
 
                                 string sMonth = tboxMonth.Text.ToString().Trim();
                                 Console.WriteLine("xxxxxxxxxxxx {0}", sMonth);
@@ -2058,7 +2060,7 @@ namespace HomeTaxMaster
                                 Thread.Sleep((int)(1000 * nDelaySpeed * 0.1));
 
                                 string sMonth = tboxMonth.Text.ToString().Trim();
-                                var body = driver.FindElement(By.Id(""));
+                                var body = driver.FindElement(By.Id("ganiMonth_input"));
 
                                 Console.WriteLine("xxxxxxxxxxxx {0}", sMonth);
                                 if (sMonth.Length == 2)
@@ -2138,14 +2140,14 @@ namespace HomeTaxMaster
                             new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("trigger121"))).Click();//내용진단
                             Thread.Sleep(2000);
 
-                            string str_error = driver.FindElement(By.Id("")).GetAttribute("textContent");
+                            string str_error = driver.FindElement(By.Id("ganiErrorCount")).GetAttribute("textContent");
                             Console.WriteLine("xxxx str_error [{0}]", str_error);
 
                             if (!str_error.Equals("0 (0)"))
                             {
                                 Console.WriteLine("xxxx111 str_error [{0}]", str_error);
 
-                                driver.FindElement(By.Id("")).Click();//확인 버튼
+                                driver.FindElement(By.Id("ganiErrorConfirm")).Click();//확인 버튼
                                 Thread.Sleep(2000);
 
                                 driver.FindElement(By.Id("trigger401")).Click();//뒤로가기 버튼
@@ -2219,7 +2221,7 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(1000);
 
-                var xp01 = driver.FindElement(By.Id(""));
+                var xp01 = driver.FindElement(By.Id("sbmsYmStrt_UTESFAAA08_input"));
                 xp01.Clear();
                 xp01.SendKeys(yyyyMM + Keys.Enter);
 
@@ -2339,7 +2341,7 @@ namespace HomeTaxMaster
                         new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("trigger15"))).Click();
 
                         Thread.Sleep((int)(1000 * nDelaySpeed * 0.1));
-                        driver.SwitchTo().Frame("txppIframe");
+                        driver.SwitchTo().ParentFrame();
 
                     }
                     if (pageIndex < totalPage - 1)
@@ -2609,7 +2611,7 @@ namespace HomeTaxMaster
                 string sPreMonth = startMonth.ToString("yyyyMM");
                 DateTime endMonth = DateTime.Now;
                 string sCurrMonth = endMonth.ToString("yyyyMM");
-                var xp01 = driver.FindElement(By.Id(""));
+                var xp01 = driver.FindElement(By.Id("input_rtnDtBgng_UTERNAAZ31_input"));
                 xp01.Clear();
                 xp01.SendKeys(sPreMonth+"11");
 
