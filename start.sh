@@ -13,6 +13,15 @@ export SITES_PORT="${SITES_PORT:-8443}" SITES_DATA="${SITES_DATA:-$PWD/bin/sites
 mkdir -p "$SITES_DATA" && cp -rn stubs/sites/example/. "$SITES_DATA"/
 python3 stubs/sites/server.py 9>&- &
 trap 'kill $! 2>/dev/null' EXIT
+# The serial keyboard / mouse device stand-in (stubs/serialhid) on the port name $SERIAL_HID, when set
+# (the setting `serialport` names the same).
+if [ -n "$SERIAL_HID" ]; then
+  cc -shared -fPIC -o bin/libptyserial.so stubs/serialhid/ptyserial.c -ldl
+  SITES_PID=$!
+  python3 stubs/serialhid/serialhid.py "$SERIAL_HID" 9>&- &
+  trap "kill $SITES_PID $! 2>/dev/null" EXIT
+  export LD_PRELOAD="$PWD/bin/libptyserial.so"
+fi
 cd bin/Release
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then

@@ -11,6 +11,7 @@ namespace HomeTaxMaster
     public partial class FormMain : Form
     {
         private FormSetting formSetting;
+        private FormGani formGani;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -28,6 +29,10 @@ namespace HomeTaxMaster
             formSetting = new FormSetting();
             AddTab(formSetting, "설정");
             AddTab(new Form7(), "지방세납부서");
+
+            formGani = new FormGani();
+            formGani.setSerialPort(serialPort);
+            AddTab(formGani, "간이지급(거주자)");
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the serial keyboard / mouse device that FormMain opens (setting `serialport`) and the screens
 write to. It makes a pseudo-terminal, links its device name to LINK (the port name to set), and does what
-the device does with the ASCII stream, here on the X display with xdotool:
+the device does with the ASCII stream, here on the X display with xdotool (and xclip):
   mm{x},{y}  move the mouse to the screen point    mcl        left click
   ks{text}\\n type the text                         kf{key}\\n  press the key (enter, tab, esc, f4, ctrlv ...)
 Usage: serialhid.py LINK
@@ -26,7 +26,7 @@ while True:
             break  # a command not whole yet (a move may still be getting digits)
         pending = pending[m.end():]
         if m.group(1):
-            args = ["mousemove", m.group(1), m.group(2)]
+            args = ["mousemove", m.group(1).decode(), m.group(2).decode()]
         elif m.group(0) == b"mcl":
             args = ["click", "1"]
         elif m.group(3) is not None:
@@ -34,5 +34,9 @@ while True:
         else:
             key = m.group(4).decode()
             args = ["key", KEYS.get(key, key.upper() if re.fullmatch(r"f\d+", key) else key)]
+        if args == ["key", "ctrl+v"]:
+            # Windows keeps what is copied; under X the program that copied serves it, and only while its UI
+            # thread is free: wait until it answers, as the pasted text is there at once on Windows.
+            subprocess.run(["xclip", "-o", "-selection", "clipboard"], stdout=subprocess.DEVNULL)
         print(" ".join(args), flush=True)
         subprocess.run(["xdotool"] + args)

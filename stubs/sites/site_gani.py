@@ -1,5 +1,7 @@
 """HomeTax stand-in, 간이지급명세서 (FormGani): the e-file upload with its password, the content check and the
-submission, the submission history with its receipts, and the 원천세 return history (www/www.hometax.go.kr/gani/).
+submission, the submission history with its receipts, and the 원천세 return history: the top menu pages
+www/www.hometax.go.kr/websquare/menu/anchor160.html and textbox81212962.html, the rest in www/.../gani/.
+It answers only a logged-in browser (site_hometax).
 
 Records: gani_records.json in the data folder ({"draft": the file loaded and not yet submitted,
 "submissions": [...]}). The 원천세 returns listed come from the run's data file gani_woncheon.json
@@ -9,6 +11,7 @@ The save-as and file-open boxes of the pages stand in for the Windows dialogs: t
 written on this machine, '\\' taken as a separator as Windows does.
 """
 import datetime, json, os, re, zlib
+import site_hometax
 from server import reply_json
 
 RECORDS = "gani_records.json"
@@ -58,6 +61,8 @@ def pdf(lines):
 def handle(req):
     if req.host not in ("www.hometax.go.kr", "hometax.go.kr") or not req.path.startswith("/gani/api/"):
         return None
+    if not site_hometax.logged_in(req):
+        return reply_json({"ok": False, "msg": "로그인 후 이용하실 수 있습니다."}, 403)
     name = req.path[len("/gani/api/"):]
     records = req.load(RECORDS, {"draft": None, "submissions": []})
     args = req.form() if req.method == "POST" else req.query
