@@ -12,6 +12,7 @@ namespace HomeTaxMaster
     {
         private FormSetting formSetting;
         private FormGani formGani;
+        private FormSubWg formSubWg;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -33,6 +34,11 @@ namespace HomeTaxMaster
             formGani = new FormGani();
             formGani.setSerialPort(serialPort);
             AddTab(formGani, "간이지급(거주자)");
+            formSubWg = new FormSubWg();
+            // FormSubWg raises modeChange("S") as a browser job starts, with no null check; the main
+            // window has nothing to change for it.
+            formSubWg.modeChange += mode => { };
+            AddTab(formSubWg, "위하고");
         }
 
         /// <summary>
