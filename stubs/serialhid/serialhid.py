@@ -6,7 +6,7 @@ the device does with the ASCII stream, here on the X display with xdotool (and x
   ks{text}\\n type the text                         kf{key}\\n  press the key (enter, tab, esc, f4, ctrlv ...)
 Usage: serialhid.py LINK
 """
-import os, pty, re, subprocess, sys, tty
+import os, pty, re, subprocess, sys, time, tty
 
 KEYS = {"enter": "Return", "tab": "Tab", "esc": "Escape", "ctrlc": "ctrl+c", "ctrlv": "ctrl+v"}
 COMMAND = re.compile(rb"mm(\d+),(\d+)(?=m|k|$)|mcl|ks([^\n]*)\n|kf([^\n]*)\n")
@@ -37,6 +37,10 @@ while True:
         if args == ["key", "ctrl+v"]:
             # Windows keeps what is copied; under X the program that copied serves it, and only while its UI
             # thread is free: wait until it answers, as the pasted text is there at once on Windows.
-            subprocess.run(["xclip", "-o", "-selection", "clipboard"], stdout=subprocess.DEVNULL)
+            for _ in range(40):
+                if subprocess.run(["xclip", "-o", "-selection", "clipboard"], stdout=subprocess.DEVNULL,
+                                  stderr=subprocess.DEVNULL).returncode == 0:
+                    break
+                time.sleep(0.25)
         print(" ".join(args), flush=True)
         subprocess.run(["xdotool"] + args)
