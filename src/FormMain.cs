@@ -13,6 +13,7 @@ namespace HomeTaxMaster
         private FormSetting formSetting;
         private FormGani formGani;
         private FormSubWg formSubWg;
+        private FormJigeub formJigeub;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -39,6 +40,8 @@ namespace HomeTaxMaster
             // window has nothing to change for it.
             formSubWg.modeChange += mode => { };
             AddTab(formSubWg, "위하고");
+            formJigeub = new FormJigeub();
+            AddTab(formJigeub, "지급명세서");
         }
 
         /// <summary>
