@@ -16,6 +16,15 @@ trap 'kill $! 2>/dev/null' EXIT
 # The office API (SALibrary.RestApi, setting apiurl) is served by the site stand-in as well.
 sed -i -e 's|<add key="apiurl"[^>]*>||' -e "s|<appSettings>|&<add key=\"apiurl\" value=\"https://127.0.0.1:$SITES_PORT\" />|" \
   bin/Release/HomeTaxMaster.exe.config
+# The serial keyboard / mouse device stand-in (stubs/serialhid) on the port name $SERIAL_HID, when set
+# (the setting `serialport` names the same).
+if [ -n "$SERIAL_HID" ]; then
+  cc -shared -fPIC -o bin/libptyserial.so stubs/serialhid/ptyserial.c -ldl
+  SITES_PID=$!
+  python3 stubs/serialhid/serialhid.py "$SERIAL_HID" 9>&- &
+  trap "kill $SITES_PID $! 2>/dev/null" EXIT
+  export LD_PRELOAD="$PWD/bin/libptyserial.so"
+fi
 cd bin/Release
 export MONO_IOMAP=all
 # FormWoncheon's e-file folders (C:\Douzone\Wehago\ersData, C:\ersData): Mono maps a lookup of them to

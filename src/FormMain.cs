@@ -18,6 +18,7 @@ namespace HomeTaxMaster
         private FormEDINHIS formEDINHIS;
         private FormWoncheon formWoncheon;
         private FormSuim formSuim;
+        private FormGani formGani;
         // The serial keyboard / mouse device, handed to the screens that drive the desktop with it.
         private SerialPort serialPort = new SerialPort();
 
@@ -38,6 +39,9 @@ namespace HomeTaxMaster
             formJigeub = new FormJigeub();
             AddTab(formJigeub, "지급명세서");
 
+            formGani = new FormGani();
+            formGani.setSerialPort(serialPort);
+            AddTab(formGani, "간이지급(거주자)");
             formSubWg = new FormSubWg();
             // FormSubWg raises modeChange("S") as a browser job starts, with no null check; the main
             // window has nothing to change for it.
