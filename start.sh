@@ -30,6 +30,11 @@ export MONO_IOMAP=all
 # FormWoncheon's e-file folders (C:\Douzone\Wehago\ersData, C:\ersData): Mono maps a lookup of them to
 # C:/... here but would create a folder of the whole name, so they are made here first.
 mkdir -p C:/Douzone/Wehago/ersData C:/ersData
+# FormGani finds HomeTax's file-password dialog on the screen by images\hometax_file_*.png: here the stand-in dialog's pictures.
+mkdir -p images
+for name in password confirm; do
+  cp ../../stubs/sites/www/www.hometax.go.kr/gani/file_$name.png images/hometax_file_$name.png
+done
 if [ -z "$DISPLAY" ]; then
   xvfb-run -a -s "-screen 0 1400x900x24" mono HomeTaxMaster.exe
 else

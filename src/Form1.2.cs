@@ -39,7 +39,14 @@ namespace HomeTaxMaster
             for (int j = 1; j <= iCols; j++)
             {
                 var head = range.Cells[1, j].Value2;
-                table.Columns.Add(head == null ? "열" + j : head.ToString().Trim(), typeof(string));
+                if (head == null)
+                {
+                    table.Columns.Add("열" + j, typeof(string));
+                }
+                else
+                {
+                    table.Columns.Add(head.ToString().Trim(), typeof(string));
+                }
             }
             for (int i = 2; i <= iRows; i++)
             {
@@ -48,7 +55,11 @@ namespace HomeTaxMaster
                 for (int j = 1; j <= iCols; j++)
                 {
                     var value = range.Cells[i, j].Value2;
-                    data[j - 1] = value == null ? "" : value.ToString().Trim();
+                    data[j - 1] = "";
+                    if (value != null)
+                    {
+                        data[j - 1] = value.ToString().Trim();
+                    }
                     isValid |= data[j - 1].Length > 0;
                 }
                 if (!isValid)
@@ -581,7 +592,7 @@ namespace HomeTaxMaster
             {
                 Console.WriteLine("Print Step 5_1");
                 Thread.Sleep(1000);
-                WindowHandleHelper.ClickPosition(coordinates.Item1, coordinates.Item2);
+                WindowHandleHelper.ClickPosition(coordinates2.Item1, coordinates2.Item2);
             }
 
 

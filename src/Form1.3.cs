@@ -1,3 +1,4 @@
+using HomeTaxMaster.Properties;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Edge;
@@ -680,8 +681,7 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(3000);
 
-                if (chkSkipPrint.Checked == false)
-                    PrintRoutine();
+                PrintRoutine();
 
                 Thread.Sleep(1000);           // 출력종료 대기
             }

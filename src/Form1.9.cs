@@ -1150,14 +1150,7 @@ namespace HomeTaxMaster
                 return;
             }
 
-            CheckBox[] options = { cbOption01, cbOption02, cbOption03, cbOption04, cbOption05, cbOption06, cbOption07, cbOption08, cbOption09 };
-            BackgroundWorker[] workers = { bwOption01, bwOption02, bwOption03, bwOption04, bwOption05, bwOption06, bwOption07, bwOption08, bwOption09 };
-            string[] menus = { "sub_a_0601010000", "sub_a_0602010000", "sub_a_0602020000", "sub_a_0602060000", "sub_a_0602070000", "sub_a_0602130000", "sub_a_0602170000", "sub_a_0602190000", "sub_a_0602050000" };
-            string[] titles = { "01 사업자 기본사항 조회", "02 부가가치세 예정고지(부과) 세액조회", "03 부가가치세 신고도움 서비스", "04 신용카드/판매(결제)대행매출자료조회", "05 현금영수증 매출총액 조회",
-                "06 수출실적명세서 조회", "07 내국신용장·구매확인서 전자발급명세서 조회", "08 부가가치세 신고자료 통합조회 서비스", "09 전자(세금)계산서 합계표조회" };
-            int first = Array.FindIndex(options, option => option.Checked);
-
-            if (first >= 0 || chkAutoRun.Checked)
+            if (cbOption01.Checked)
             {
                 currentIndex++;
                 if (currentIndex == dataGridView1.Rows.Count)
@@ -1168,25 +1161,196 @@ namespace HomeTaxMaster
                 lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
                 dataGridView1.Rows[currentIndex].Selected = true;
 
-                if (first < 0)
-                {
-                    bwOption10.RunWorkerAsync();
-                    return;
-                }
                 driver.Navigate().Refresh();
                 Thread.Sleep(1000);
-                lbStatus01.Text = titles[first];
+                lbStatus01.Text = "01 사업자 기본사항 조회";
                 driver.SwitchTo().Frame("txppIframe");
                 Thread.Sleep(1000);
-                driver.FindElement(By.Id(menus[first])).Click();
-                workers[first].RunWorkerAsync();
+                driver.FindElement(By.Id("sub_a_0601010000")).Click();
+                bwOption01.RunWorkerAsync();
                 return;
             }
+            else if (cbOption02.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
 
-            lbStatus01.Text = "출력종료";
-            lbStatus02.Text = "출력종료";
-            lbCurrentCompany.Text = "출력종료";
-            driver.Close();
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "02 부가가치세 예정고지(부과) 세액조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(500);
+                driver.FindElement(By.Id("sub_a_0602010000")).Click();
+                bwOption02.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption03.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "03 부가가치세 신고도움 서비스";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(500);
+                driver.FindElement(By.Id("sub_a_0602020000")).Click();
+                bwOption03.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption04.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "04 신용카드/판매(결제)대행매출자료조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(500);
+                driver.FindElement(By.Id("sub_a_0602060000")).Click();
+                bwOption04.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption05.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "05 현금영수증 매출총액 조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(500);
+                driver.FindElement(By.Id("sub_a_0602070000")).Click();
+                bwOption05.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption06.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "06 수출실적명세서 조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(1000);
+                driver.FindElement(By.Id("sub_a_0602130000")).Click();
+                bwOption06.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption07.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "07 내국신용장·구매확인서 전자발급명세서 조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(1000);
+                driver.FindElement(By.Id("sub_a_0602170000")).Click();
+                bwOption07.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption08.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "08 부가가치세 신고자료 통합조회 서비스";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(1000);
+                driver.FindElement(By.Id("sub_a_0602190000")).Click();
+                bwOption08.RunWorkerAsync();
+                return;
+            }
+            else if (cbOption09.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+
+                driver.Navigate().Refresh();
+                Thread.Sleep(1000);
+                lbStatus01.Text = "09 전자(세금)계산서 합계표조회";
+                driver.SwitchTo().Frame("txppIframe");
+                Thread.Sleep(1000);
+                driver.FindElement(By.Id("sub_a_0602050000")).Click();
+                bwOption09.RunWorkerAsync();
+                return;
+            }
+            else if (chkAutoRun.Checked)
+            {
+                currentIndex++;
+                if (currentIndex == dataGridView1.Rows.Count)
+                {
+                    lbCurrentCompany.Text = "출력종료";
+                    return;
+                }
+                lbCurrentCompany.Text = string.Format("{0} {1} {2}", currentIndex, dataGridView1.Rows[currentIndex].Cells[1].Value.ToString(), dataGridView1.Rows[currentIndex].Cells[2].Value.ToString());
+                dataGridView1.Rows[currentIndex].Selected = true;
+                bwOption10.RunWorkerAsync();
+                return;
+            }
+            else
+            {
+                lbStatus01.Text = "출력종료";
+                lbStatus02.Text = "출력종료";
+                lbCurrentCompany.Text = "출력종료";
+                driver.Close();
+                return;
+            }
         }
     }
 }

@@ -294,7 +294,7 @@ namespace HomeTaxMaster
                             }
                         }
                     }
-                    string tempnewpath = SAUtil.NextAvailableFilename(terminatePath.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".pdf");
+                    string tempnewpath = SAUtil.NextAvailableFilename(terminatePath + ".pdf");
                     System.IO.File.Move(files[i].ToString(), tempnewpath);
                     // DoWork runs off the UI thread, so the label is updated through Invoke.
                     if (InvokeRequired)

@@ -97,10 +97,14 @@ namespace HomeTaxMaster
             label5.Text = "";
             // The office server: the setting apiurl (a server it names may use its own certificate), else url.
             string apiurl = AppConfiguration.GetAppConfig("apiurl");
-            mClient = new RestClient(apiurl.Length > 0 ? apiurl : url);
             if (apiurl.Length > 0)
             {
+                mClient = new RestClient(apiurl);
                 mClient.RemoteCertificateValidationCallback = (s, certificate, chain, errors) => true;
+            }
+            else
+            {
+                mClient = new RestClient(url);
             }
             userid1 = AppConfiguration.GetAppConfig("userid1");
             userpw1 = AppConfiguration.GetAppConfig("userpw1");
@@ -573,12 +577,13 @@ namespace HomeTaxMaster
                     }
                     else if (MinorState == 13)
                     {
-                        this.Invoke(new MethodInvoker(delegate () {
-                        if (Clipboard.ContainsText(TextDataFormat.Text))
+                        this.Invoke(new MethodInvoker(delegate ()
                         {
-                            string clipboardText = Clipboard.GetText(TextDataFormat.Text);
-                            Console.WriteLine("clipboardText {0}", clipboardText);
-                        }
+                            if (Clipboard.ContainsText(TextDataFormat.Text))
+                            {
+                                string clipboardText = Clipboard.GetText(TextDataFormat.Text);
+                                Console.WriteLine("clipboardText {0}", clipboardText);
+                            }
                         }));
                     }
                     else if (MinorState == 14)
@@ -1876,7 +1881,7 @@ namespace HomeTaxMaster
             {
                 int width = Screen.PrimaryScreen.Bounds.Width;
                 int height = Screen.PrimaryScreen.Bounds.Height;
-                System.Drawing.Size size = new System.Drawing.Size(width, height);
+                Size size = new Size(width, height);
                 bmp = new Bitmap(width, height, PixelFormat.Format32bppRgb);
                 Graphics g = Graphics.FromImage(bmp);
                 g.CopyFromScreen(0, 0, 0, 0, size);

@@ -232,7 +232,6 @@ namespace HomeTaxMaster
                     wait.Until(ExpectedConditions.AlertIsPresent());
                     driver.SwitchTo().Alert().Accept();
 
-                    driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     driver.SwitchTo().ParentFrame();
                     Thread.Sleep((int)(1000 * delayspped * .1));
                     wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));

@@ -37,7 +37,11 @@ namespace SALibrary
                 var doc = new XmlDocument();
                 doc.Load(ConfigFile);
                 var setting = FindSetting(doc, key);
-                return setting == null ? "" : setting.GetAttribute("value");
+                if (setting == null)
+                {
+                    return "";
+                }
+                return setting.GetAttribute("value");
             }
         }
 

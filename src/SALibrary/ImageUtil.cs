@@ -64,7 +64,11 @@ namespace SALibrary
         public static Tuple<int, int> FindPositionFromBitmap3(Bitmap screen, string templatePath, double threshold)
         {
             Rectangle found = Find(screen, templatePath, true, threshold);
-            return found.IsEmpty ? Tuple.Create(0, 0) : Tuple.Create(found.X + found.Width / 2, found.Y + found.Height / 2);
+            if (found.IsEmpty)
+            {
+                return Tuple.Create(0, 0);
+            }
+            return Tuple.Create(found.X + found.Width / 2, found.Y + found.Height / 2);
         }
 
         /// <summary>
@@ -187,7 +191,15 @@ namespace SALibrary
             byte[] raw = new byte[data.Stride * h];
             Marshal.Copy(data.Scan0, raw, 0, raw.Length);
             bmp.UnlockBits(data);
-            byte[][] planes = grey ? new byte[1][] : new byte[3][];
+            byte[][] planes;
+            if (grey)
+            {
+                planes = new byte[1][];
+            }
+            else
+            {
+                planes = new byte[3][];
+            }
             for (int c = 0; c < planes.Length; c++)
                 planes[c] = new byte[w * h];
             for (int y = 0; y < h; y++)

@@ -15,10 +15,15 @@ namespace SALibrary
         private static JObject Post(string route, JObject param)
         {
             string url = AppConfiguration.GetAppConfig("apiurl");
-            RestClient client = new RestClient(url.Length > 0 ? url : DefaultUrl);
+            RestClient client;
             if (url.Length > 0)
             {
+                client = new RestClient(url);
                 client.RemoteCertificateValidationCallback = (sender, certificate, chain, errors) => true;
+            }
+            else
+            {
+                client = new RestClient(DefaultUrl);
             }
             RestRequest request = new RestRequest(route, Method.POST);
             request.AddParameter("application/json", param.ToString(), ParameterType.RequestBody);

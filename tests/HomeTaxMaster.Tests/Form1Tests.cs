@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -83,25 +82,6 @@ namespace HomeTaxMaster.Tests
             Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, TestUtil.Field<string>(again, "folderpath"));
             again.Close();
         }
-
-        [Fact]
-        public void AfterOption10AutoRunGoesOnWithTheNextClientsUntilTheListEnds()
-        {
-            var form = Open();
-            Load(form, List("chain", 3));
-            TestUtil.Field<CheckBox>(form, "cbOption10").Checked = true;
-            TestUtil.Field<CheckBox>(form, "chkAutoRun").Checked = true;
-            var current = TestUtil.Field<Label>(form, "lbCurrentCompany");
-            var seen = new System.Collections.Generic.List<string>();
-
-            // Without a browser each rerun of option 10 fails at once, and its completion goes on as after a client.
-            TestUtil.Call(form, "bwOption10_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
-            Until(() => { if (seen.LastOrDefault() != current.Text) seen.Add(current.Text); return current.Text == "출력종료"; }, 30);
-            form.Close();
-
-            Assert.Equal(new[] { "1 0102 다라 무역(주)", "2 0103 없는상회", "출력종료" }, seen);
-            Assert.Equal(3, TestUtil.Field<int>(form, "currentIndex"));
-        }
     }
 
     [Collection("Sites")]
@@ -180,6 +160,29 @@ namespace HomeTaxMaster.Tests
         }
 
         [Fact]
+        public void AfterOption10AutoRunGoesOnWithTheNextClientsUntilTheListEnds()
+        {
+            var form = Start(3, f =>
+            {
+                TestUtil.Field<CheckBox>(f, "cbOption10").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkAutoRun").Checked = true;
+            });
+            var current = TestUtil.Field<Label>(form, "lbCurrentCompany");
+            var seen = new System.Collections.Generic.List<string>();
+            try
+            {
+                Form1Tests.Until(() => { if (seen.LastOrDefault() != current.Text) seen.Add(current.Text); return current.Text == "출력종료"; }, 600);
+                Assert.Equal(new[] { "1 0102 다라 무역(주)", "2 0103 없는상회", "출력종료" }, seen.SkipWhile(text => !text.StartsWith("1 ")));
+                Assert.Equal(new[] { "1048112345", "2208765432" }, Queries().Where(q => (string)q["opt"] == "10").Select(q => ((string)q["bsno"]).Replace("-", "")).Distinct());
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AutoRunGoesDownTheListUntilStoppedAndTheFolderOpens()
         {
             var form = Start(3, f =>
@@ -200,16 +203,11 @@ namespace HomeTaxMaster.Tests
                 TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
             }
 
-            // explorer.exe is Windows's; here a stand-in in the working folder notes the folder it is asked to open.
-            string explorer = Path.Combine(Directory.GetCurrentDirectory(), "explorer.exe"), seen = explorer + ".txt";
-            File.WriteAllText(explorer, "#!/bin/sh\necho \"$1\" > \"$0.txt\"\n");
-            Process.Start("chmod", "+x \"" + explorer + "\"").WaitForExit();
-            TestUtil.Call(form, "btnOpenFolder_Click", null, EventArgs.Empty);
-            Form1Tests.Until(() => File.Exists(seen), 10);
+            // explorer.exe is Windows's; here its stand-in (stubs/explorer) lists the folder on the console.
+            string shown = TestUtil.Output(() => TestUtil.Call(form, "btnOpenFolder_Click", null, EventArgs.Empty), text => text.Contains("clients.xlsx"));
             form.Close();
-            File.Delete(explorer);
-            Assert.Equal(Path.Combine(Path.GetTempPath(), "Form1Tests", "site3") + "/", File.ReadAllText(seen).Trim());
-            File.Delete(seen);
+            Assert.StartsWith("explorer: " + Path.Combine(Path.GetTempPath(), "Form1Tests", "site3") + "/\n", shown);
+            Assert.Contains("\n  clients.xlsx\n", shown);
         }
     }
 }

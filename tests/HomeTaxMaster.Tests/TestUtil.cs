@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace HomeTaxMaster.Tests
@@ -44,6 +46,38 @@ namespace HomeTaxMaster.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts.ToArray();
+        }
+
+        [DllImport("libc")] static extern int dup(int fd);
+        [DllImport("libc")] static extern int dup2(int fd, int to);
+        [DllImport("libc")] static extern int open(string path, int flags, int mode);
+        [DllImport("libc")] static extern int close(int fd);
+
+        /// <summary>
+        /// Runs action with the process's standard output, which the programs it starts share, going to a file, until
+        /// done holds for what was written there (10 seconds at most); returns it.
+        /// </summary>
+        public static string Output(Action action, Func<string, bool> done)
+        {
+            string path = Path.GetTempFileName();
+            Console.Out.Flush();
+            int saved = dup(1), file = open(path, 577, 420); // O_WRONLY | O_CREAT | O_TRUNC, 0644
+            dup2(file, 1);
+            close(file);
+            try
+            {
+                action();
+                var until = DateTime.Now.AddSeconds(10);
+                while (!done(File.ReadAllText(path)) && DateTime.Now < until) System.Threading.Thread.Sleep(50);
+                return File.ReadAllText(path);
+            }
+            finally
+            {
+                Console.Out.Flush();
+                dup2(saved, 1);
+                close(saved);
+                File.Delete(path);
+            }
         }
     }
 }
