@@ -21,20 +21,20 @@ namespace HomeTaxMaster.Tests
     public class FormSubWgWoncheonTests
     {
         const string Wid = "wc_user";
-        static readonly string Dir = Path.Combine(Path.GetTempPath(), "FormSubWgWoncheonTests");
-        static readonly string User = Path.Combine(Dir, "위하고", Wid);
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "FormSubWgWoncheonTests", Guid.NewGuid().ToString("N"));
+        readonly string User;
         readonly SitesFixture sites;
 
         public FormSubWgWoncheonTests(SitesFixture sites)
         {
             this.sites = sites;
+            User = Path.Combine(Dir, "위하고", Wid);
             AppConfiguration.SetAppConfig("wid", Wid);
             AppConfiguration.SetAppConfig("wpw", "wc!pw");
             AppConfiguration.SetAppConfig(Wid + "_taxNum", "taxNum=8800001");
             AppConfiguration.SetAppConfig("delayspeed", "3");
             foreach (var key in new[] { "isWoncheonOption", "isWoncheonOption2" })
                 AppConfiguration.SetAppConfig(key, "False");
-            if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
             Directory.CreateDirectory(Path.Combine(User, "data"));
             // Two WEHAGO clients (as 수임처정보분석 keeps them) and their Smart A.
             foreach (var c in new[] { new[] { "600201", "한결상회", "101-81-11111" }, new[] { "600202", "다온식품", "202-81-22222" } })
@@ -54,13 +54,20 @@ namespace HomeTaxMaster.Tests
         }
 
         /// <summary>FormSubWg as FormMain shows it, with the 원천세 list of these rows picked in its dialog.</summary>
-        static FormSubWg Host(params string[][] rows)
+        FormSubWg Host(params string[][] rows)
         {
             var host = new FormSubWg();
             host.modeChange += mode => { };
             // Its user folder in Dir, not in Documents.
             typeof(FormSubWg).GetField("cytevel_appfolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(host, Dir);
             host.Show();
+            Read(host, rows);
+            return host;
+        }
+
+        /// <summary>원천세 리스트 읽기 of these rows, picked in its dialog.</summary>
+        void Read(FormSubWg host, string[][] rows)
+        {
             var book = new XSSFWorkbook();
             var sheet = book.CreateSheet("Sheet1");
             var all = new[] { new[] { "Month", "AgentNo", "AgentCompanyNo", "AgentName", "Name" } }.Concat(rows).ToArray();
@@ -72,7 +79,6 @@ namespace HomeTaxMaster.Tests
             TestUtil.Field<OpenFileDialog>(host, "openFileDialog2").FileName = list;
             TestUtil.Call(host, "openFileDialog2_FileOk", null, new CancelEventArgs());
             Pump(() => TestUtil.Field<BackgroundWorker>(host, "bwExcelReadWoncheon").IsBusy);
-            return host;
         }
 
         static FormSubWgWoncheon Tab(FormSubWg host)
@@ -130,6 +136,7 @@ namespace HomeTaxMaster.Tests
             Assert.Equal(2, TestUtil.Field<DataGridView>(Tab(host), "dataGridView1").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
             Assert.Equal("원천세 리스트 가져오기 완료", TestUtil.Field<Label>(Tab(host), "lbInfo").Text);
             Assert.True(Directory.Exists(host.path_wehago_user_month_woncheo));
+
             host.Close();
         }
 
