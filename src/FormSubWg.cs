@@ -434,11 +434,7 @@ namespace HomeTaxMaster
                 job.jobfunction = "0001";
                 job.tinfo = param2.ToString();
                 arrTaxJob.Add(job);
-
-                if (arrTaxJob.Count == 0)
-                {
-                    currentTaxJobIndex = 0;
-                }
+                currentTaxJobIndex = arrTaxJob.Count - 1;
 
                 MessageUpdate("간이지급 마감하기 실행");
                 bwGanijigeob.RunWorkerAsync();

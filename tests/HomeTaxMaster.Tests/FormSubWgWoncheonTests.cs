@@ -192,5 +192,22 @@ namespace HomeTaxMaster.Tests
             Run(host, "btnJob01", false);
             Assert.Equal("기수오류", (string)JObject.Parse(File.ReadAllText(log))["resultMsg"]);
         }
+   
+        [Fact]
+        public void GaniClosingAfterTheListRunsEachGaniClient()
+        {
+            AppConfiguration.SetAppConfig("apiurl", "https://127.0.0.1:1");
+            var host = Host(new[] { "2024-05", "1001", "101-81-11111", "한결상회", "김" });
+            var gani = TestUtil.Field<FormSubWgGani>(host, "formSubWgGani");
+            gani.isLogin = true;
+            // No browser: each client's job ends in its own failure log.
+            TestUtil.AnswerMessageBoxes(() =>
+            {
+                TestUtil.Call(gani, "btnRun_Click", null, EventArgs.Empty);
+                Pump(() => TestUtil.Field<Label>(gani, "lbInfo").Text != "간이지급 마감 끝");
+            });
+            Assert.Equal(new[] { "600201_3333.json", "600202_3333.json" }, Logs());
+            host.Close();
+        }
     }
 }
