@@ -17,6 +17,10 @@ namespace HomeTaxMaster
         /// </summary>
         private void bwExcelReadWoncheon_DoWork(object sender, DoWorkEventArgs e)
         {
+            // Each read starts from an empty list; the grid gets the new table.
+            table = new System.Data.DataTable();
+            arrTaxJob.Clear();
+            dicRemanItem.Clear();
             Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
             Workbook workbook = application.Workbooks.Open(this.openFileDialog2.FileName);
             _Worksheet worksheet = workbook.Sheets[1];
@@ -86,8 +90,6 @@ namespace HomeTaxMaster
                 num++;
             }
             Thread.Sleep(1000);
-            // Columns.Add throws on a duplicate name, so table must not already have these columns
-            // when this runs.
             table.Columns.Add("uuid", typeof(string));
             table.Columns.Add("사업자등록번호", typeof(string));
             table.Columns.Add("사업자명", typeof(string));

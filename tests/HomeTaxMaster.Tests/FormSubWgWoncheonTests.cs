@@ -137,6 +137,11 @@ namespace HomeTaxMaster.Tests
             Assert.Equal("원천세 리스트 가져오기 완료", TestUtil.Field<Label>(Tab(host), "lbInfo").Text);
             Assert.True(Directory.Exists(host.path_wehago_user_month_woncheo));
 
+            // A second list of another client: the grid and the jobs are that list's.
+            Read(host, new[] { new[] { "2024-06", "1009", "202-81-22222", "다온식품", "박" } });
+            Assert.Equal("company_600202 2024-06 1009", string.Join(" ", host.arrTaxJob.Select(j => string.Join(" ", j.uuid, j.tinfo, j.incno))));
+            Assert.Equal(new[] { "company_600202" }, TestUtil.Field<DataGridView>(Tab(host), "dataGridView1").Rows.Cast<DataGridViewRow>()
+                .Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value.ToString()));
             host.Close();
         }
 
