@@ -23,7 +23,14 @@ namespace HomeTaxMaster
         {
             InitializeComponent();
             //10일까지는 전월
-            tbYearMonth.Text = DateTime.Now.AddMonths(DateTime.Now.Day < 11 ? -1 : 0).ToString("yyyy-MM");
+            if (DateTime.Now.Day < 11)
+            {
+                tbYearMonth.Text = DateTime.Now.AddMonths(-1).ToString("yyyy-MM");
+            }
+            else
+            {
+                tbYearMonth.Text = DateTime.Now.ToString("yyyy-MM");
+            }
         }
 
         public void updateDataGridView(ref Dictionary<string, WehagoItem> dic)

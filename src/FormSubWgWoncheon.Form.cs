@@ -12,7 +12,7 @@ namespace HomeTaxMaster
     {
         private FormSubWg owner;
         private int runIndex;
-        int mSelectedRowIndex, mTotalCount;
+        int mSelectedRowIndex;
 
         internal delegate void sendCommandDele(String cmd, object param1, object param2);
         internal event sendCommandDele sendCommand;
@@ -43,7 +43,6 @@ namespace HomeTaxMaster
             mSelectedRowIndex = 0;
 
             dataGridView1.Rows[mSelectedRowIndex].Selected = true;
-            mTotalCount = table.Rows.Count;
             lbInfo.Text = "원천세 리스트 가져오기 완료";
         }
 
@@ -74,7 +73,18 @@ namespace HomeTaxMaster
         private void btnJob_Click(object sender, EventArgs e)
         {
             runIndex = int.Parse(tbStart.Text) - 1;
-            runJob(sender == btnJob01 ? 1 : sender == btnJob02 ? 2 : 3);
+            if (sender == btnJob01)
+            {
+                runJob(1);
+            }
+            else if (sender == btnJob02)
+            {
+                runJob(2);
+            }
+            else
+            {
+                runJob(3);
+            }
         }
 
         private void cbOption_CheckedChanged(object sender, EventArgs e)
