@@ -506,7 +506,14 @@ namespace HomeTaxMaster
                         Thread.Sleep(3000);
                         // As job03, the fifth draggable dialog; its second button closes it with the 지방소득세 of every 사업장.
                         IList<IWebElement> arrBtnConfirm1 = driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDraggableDialog']"))[4].FindElements(By.CssSelector("button[class='LUX_basic_btn SAOverConfirm basic']"));
-                        arrBtnConfirm1[isWoncheonOption2 ? 1 : 0].Click();
+                        if (isWoncheonOption2)
+                        {
+                            arrBtnConfirm1[1].Click();
+                        }
+                        else
+                        {
+                            arrBtnConfirm1[0].Click();
+                        }
                         Thread.Sleep(5000);
                         driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDialog']"))[0].FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[0].Click();
                         jobres["resultCd"] = "0000";
@@ -536,18 +543,22 @@ namespace HomeTaxMaster
             TaxJob job = arrTaxJob[currentTaxJobIndex];
             jobres["uuid"] = job.uuid.Replace("company_", "");
             jobres["month"] = job.tinfo;
-            string file1 = Path.Combine(path_month_log, jobres["uuid"] + "_" + jobres["workcode"] + ".json");
+            string file1 = path_month_log + @"\" + jobres["uuid"] + "_" + jobres["workcode"] + ".json";
             if (File.Exists(file1))
             {
                 JObject log1 = JObject.Parse(File.ReadAllText(file1));
-                string msg = log1["resultMsg"] == null ? "" : log1["resultMsg"].ToString();
+                string msg = "";
+                if (log1["resultMsg"] != null)
+                {
+                    msg = log1["resultMsg"].ToString();
+                }
                 if ((log1["resultCd"].ToString().Equals("9999") && msg.Length > 0) || (log1["resultCd"].ToString().Equals("0000") && msg.Equals("이미파일 존재함.")))
                 {
                     jobres["islogskip"] = "true";
                     return null;
                 }
             }
-            string file2 = Path.Combine(path_woncheonexcel, $"{job.tinfo.Replace("-", "")}_{job.incno}.xls");
+            string file2 = path_woncheonexcel + @"\" + $"{job.tinfo.Replace("-", "")}_{job.incno}.xls";
             if (!File.Exists(file2))
             {
                 jobres["resultMsg"] = "거래명세서파일없음";
@@ -570,24 +581,43 @@ namespace HomeTaxMaster
                 // The year these jobs want (job03 picks pre_year here).
                 btnGisu.Click();
                 Thread.Sleep(1000);
-                IWebElement gisu = driver.FindElement(By.CssSelector("div[id='scrollElement']")).FindElements(By.TagName("li")).FirstOrDefault(li => li.Text.Equals(cur_year));
-                if (gisu != null)
+                ReadOnlyCollection<IWebElement> arrGisu = driver.FindElement(By.CssSelector("div[id='scrollElement']")).FindElements(By.TagName("li"));
+                for (int i = 0; i < arrGisu.Count; i++)
                 {
-                    gisu.Click();
+                    if (arrGisu[i].Text.Equals(cur_year))
+                    {
+                        arrGisu[i].Click();
+                        break;
+                    }
                 }
             }
 
             string[] menus = { "div[class='left_menu']", menu1, "div[class='right_menu_wrap']", menu2 };
             for (int m = 0; m < menus.Length; m += 2)
             {
-                IWebElement li = driver.FindElement(By.CssSelector(menus[m])).FindElements(By.TagName("li")).FirstOrDefault(x => x.Text.StartsWith(menus[m + 1]));
+                IWebElement li = null;
+                foreach (IWebElement x in driver.FindElement(By.CssSelector(menus[m])).FindElements(By.TagName("li")))
+                {
+                    if (x.Text.StartsWith(menus[m + 1]))
+                    {
+                        li = x;
+                        break;
+                    }
+                }
                 if (li == null)
                 {
                     jobres["resultMsg"] = "해당 메뉴 없음";
                     return null;
                 }
                 li.Click();
-                Thread.Sleep(m == 0 ? 1000 : 5000);
+                if (m == 0)
+                {
+                    Thread.Sleep(1000);
+                }
+                else
+                {
+                    Thread.Sleep(5000);
+                }
             }
             return file2;
         }
@@ -618,7 +648,15 @@ namespace HomeTaxMaster
         /// </summary>
         private void clickWoncheonButton(string name, string file)
         {
-            IWebElement btn = driver.FindElement(By.CssSelector("div[class='sao sao_fill_container']")).FindElements(By.CssSelector("button[class='WSC_LUXButton']")).FirstOrDefault(b => b.GetAttribute("textContent").Equals(name));
+            IWebElement btn = null;
+            foreach (IWebElement b in driver.FindElement(By.CssSelector("div[class='sao sao_fill_container']")).FindElements(By.CssSelector("button[class='WSC_LUXButton']")))
+            {
+                if (b.GetAttribute("textContent").Equals(name))
+                {
+                    btn = b;
+                    break;
+                }
+            }
             if (btn == null)
             {
                 return;
@@ -642,7 +680,7 @@ namespace HomeTaxMaster
         {
             if (!returnres["islogskip"].ToString().Equals("true") && !returnres["resultCd"].ToString().Equals("0000"))
             {
-                File.WriteAllText(Path.Combine(path_month_log, returnres["uuid"] + "_" + returnres["workcode"] + ".json"), JsonConvert.SerializeObject(returnres));
+                File.WriteAllText(path_month_log + @"\" + returnres["uuid"] + "_" + returnres["workcode"] + ".json", JsonConvert.SerializeObject(returnres));
             }
             formSubWgWoncheon.runNext(jobNo);
         }
