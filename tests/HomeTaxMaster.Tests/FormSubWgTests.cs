@@ -197,8 +197,8 @@ namespace HomeTaxMaster.Tests
         [Fact]
         public void GaniClosingFilesEachClientInTurnWithoutPrinting()
         {
-            WriteWehago("{\"uuid\":\"company_8001\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\",\"gani\":{\"2024-05\":2}}," +
-                "{\"uuid\":\"company_8002\",\"name\":\"푸른나무\",\"no\":\"214-87-10293\",\"year\":\"2024\",\"gani\":{\"2024-05\":1}}," +
+            WriteWehago("{\"uuid\":\"company_8001\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\",\"gani\":{\"2024-05\":{\"count\":2,\"amount\":3100000,\"tax\":93000,\"local\":9300}}}," +
+                "{\"uuid\":\"company_8002\",\"name\":\"푸른나무\",\"no\":\"214-87-10293\",\"year\":\"2024\",\"gani\":{\"2024-05\":{\"count\":1,\"amount\":2300000,\"tax\":69000,\"local\":6900}}}," +
                 "{\"uuid\":\"company_8003\",\"name\":\"새봄\",\"no\":\"412-33-90817\",\"year\":\"2024\",\"nobiz\":true}");
             sites.WriteData("officeapi.json", "{\"month_gani\":[{\"wuuid\":\"company_8002\",\"wmonth\":\"2024-05\",\"reguser\":\"demo_user\",\"wprinted\":\"1\"}]}");
             sites.WriteData("wehago_filed.json", "{}");

@@ -1,7 +1,7 @@
 // Smart A's 사업소득관리 > 거주자 사업소득간이지급명세서 view (stand-in): pick the month (신고대상 필터), 삭제 후
-// 재작성 loads the month's payments from wehago.json (company.gani["yyyy-MM"] = 지급건수; a month in
-// company.errors shows an error image), 마감 then 신고하기 files it (POST /__smarta/file, kept in
-// wehago_filed.json); a filed month is not written again.
+// 재작성 loads the month's payments from wehago.json (company.gani["yyyy-MM"] = {count: 지급건수, amount: 지급액,
+// tax: 소득세, local: 지방소득세}; a month in company.errors shows an error image), 마감 then 신고하기 files it
+// (POST /__smarta/file, kept in wehago_filed.json); a filed month is not written again.
 MENUS['사업소득관리']['거주자 사업소득간이지급명세서'] = view => {
   let month = null, loaded = false, closed = false;
   view.innerHTML = '<div class="sao_head_menu"><button id="print">인쇄</button></div>' +
@@ -31,9 +31,9 @@ MENUS['사업소득관리']['거주자 사업소득간이지급명세서'] = vie
   tips[1].onclick = () => {
     if (!month || filed.includes(month)) return;
     ask(month + ' 자료를 삭제 후 다시 작성하시겠습니까?', () => {
-      const count = (company.gani || {})[month] || 0;
+      const g = (company.gani || {})[month] || {};
       view.querySelector('#rows').innerHTML = '';
-      [month, month, count, count * 1000000, count * 30000, count * 3000].forEach(v =>
+      [month, month, g.count || 0, g.amount || 0, g.tax || 0, g.local || 0].forEach(v =>
         text(view.querySelector('#rows').appendChild(el('<div class="LS_ngh_input2"></div>')), String(v)));
       box.innerHTML = (company.errors || []).includes(month) ? '오류 <img src="data:," alt="오류">' : '오류';
       loaded = true;
