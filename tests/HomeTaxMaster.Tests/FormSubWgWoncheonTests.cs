@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using HomeTaxMaster.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using OpenQA.Selenium.Edge;
 using SALibrary;
@@ -43,8 +44,6 @@ namespace HomeTaxMaster.Tests
             sites.WriteData("wehago.json", "{\"users\":{\"wc_user\":{\"pw\":\"wc!pw\",\"taxNum\":\"8800001\",\"companies\":[" +
                 "{\"uuid\":\"company_600201\",\"name\":\"한결상회\",\"no\":\"101-81-11111\",\"year\":\"2024\"}," +
                 "{\"uuid\":\"company_600202\",\"name\":\"다온식품\",\"no\":\"202-81-22222\",\"year\":\"2024\"}]}}}");
-            sites.WriteData("smarta_woncheon.json", "{\"company_600201\":{\"2024-05\":[{\"name\":\"김하늘\",\"amount\":1500000}]}," +
-                "\"company_600202\":{\"2024-05\":[{\"name\":\"박소리\",\"amount\":2300000}]}}");
         }
 
         static void Pump(Func<bool> busy)
@@ -86,11 +85,19 @@ namespace HomeTaxMaster.Tests
             return TestUtil.Field<FormSubWgWoncheon>(host, "formSubWgWoncheon");
         }
 
-        /// <summary>The month's 더존 원천세 file of each client, where the jobs look for it.</summary>
-        static void Files(FormSubWg host, params string[] names)
+        /// <summary>A client's month's 더존 원천세 file where the jobs look for it: .xls, from row 2 성명 and 지급액 of each payee.</summary>
+        static void Xls(FormSubWg host, string name, params object[] payees)
         {
+            var book = new HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            var all = new object[] { "성명", "지급액" }.Concat(payees).ToArray();
+            for (int i = 0; i < all.Length; i++)
+            {
+                var cell = (sheet.GetRow(i / 2) ?? sheet.CreateRow(i / 2)).CreateCell(i % 2);
+                if (all[i] is int) cell.SetCellValue((int)all[i]); else cell.SetCellValue((string)all[i]);
+            }
             Directory.CreateDirectory(host.path_woncheonexcel);
-            foreach (var name in names) File.WriteAllText(Path.Combine(host.path_woncheonexcel, name), "xls");
+            using (var stream = File.Create(Path.Combine(host.path_woncheonexcel, name))) book.Write(stream);
         }
 
         /// <summary>Logs in as the 설정 tab does, then runs the tab's job button from the first client to the end.</summary>
@@ -146,13 +153,15 @@ namespace HomeTaxMaster.Tests
         }
 
         [Fact]
-        public void Job01UploadsTheMonthsFileIntoSmartA()
+        public void Job01UploadsEachClientsFileIntoSmartA()
         {
             sites.WriteData("smarta_woncheon_state.json", "{}");
-            var host = Host(new[] { "2024-05", "1001", "101-81-11111", "한결상회", "김" });
-            Files(host, "202405_1001.xls");
+            var host = Host(new[] { "2024-05", "1001", "101-81-11111", "한결상회", "김" }, new[] { "2024-05", "1003", "202-81-22222", "다온식품", "박" });
+            Xls(host, "202405_1001.xls", "김하늘", 1500000, "이바다", 820000);
+            Xls(host, "202405_1003.xls", "박소리", 2300000);
             Run(host, "btnJob01");
-            Assert.Equal("202405_1001.xls", (string)State("company_600201")["upload"]);
+            Assert.Equal(new[] { "202405_1001.xls 김하늘 1500000 이바다 820000", "202405_1003.xls 박소리 2300000" }, new[] { "company_600201", "company_600202" }
+                .Select(c => State(c)["upload"] + " " + string.Join(" ", State(c)["pays"].Select(p => p["name"] + " " + p["amount"]))));
             Assert.Empty(Logs());
         }
 
@@ -162,7 +171,8 @@ namespace HomeTaxMaster.Tests
             sites.WriteData("smarta_woncheon_state.json", "{\"company_600201\":{\"2024-05\":{\"upload\":\"202405_1001.xls\",\"closed\":\"one\"}}," +
                 "\"company_600202\":{\"2024-05\":{\"upload\":\"202405_1003.xls\"}}}");
             var host = Host(new[] { "2024-05", "1001", "101-81-11111", "한결상회", "김" }, new[] { "2024-05", "1003", "202-81-22222", "다온식품", "박" });
-            Files(host, "202405_1001.xls", "202405_1003.xls");
+            Xls(host, "202405_1001.xls");
+            Xls(host, "202405_1003.xls");
             TestUtil.Field<CheckBox>(Tab(host), "cbOption2").Checked = true;
             Run(host, "btnJob02");
             Assert.Equal("one", (string)State("company_600201")["closed"]);
@@ -175,7 +185,7 @@ namespace HomeTaxMaster.Tests
         {
             sites.WriteData("smarta_woncheon_state.json", "{\"company_600202\":{\"2024-05\":{\"upload\":\"202405_1003.xls\",\"closed\":\"all\"}}}");
             var host = Host(new[] { "2024-05", "1003", "202-81-22222", "다온식품", "박" });
-            Files(host, "202405_1003.xls");
+            Xls(host, "202405_1003.xls");
             Run(host, "btnJob03");
             Assert.True((bool)State("company_600202")["local"]);
             Assert.Empty(Logs());
@@ -193,7 +203,7 @@ namespace HomeTaxMaster.Tests
             // With the file there now, the logged client is still skipped: no browser is needed for it.
             File.WriteAllText(log, File.ReadAllText(log).Replace("거래명세서파일없음", "기수오류"));
             host = Host(new[] { "2024-05", "1003", "202-81-22222", "다온식품", "박" });
-            Files(host, "202405_1003.xls");
+            Xls(host, "202405_1003.xls");
             Run(host, "btnJob01", false);
             Assert.Equal("기수오류", (string)JObject.Parse(File.ReadAllText(log))["resultMsg"]);
         }

@@ -61,8 +61,12 @@
       post('view').then(show);
     };
     if (kind === 'income') {
-      button('엑셀업로드', () => dialog('올릴 원천세 파일을 고르세요.', [['취소'], ['확인', f =>
-        f && post('upload', {file: f.name}).then(show)]], true));
+      button('엑셀업로드', () => dialog('올릴 원천세 파일을 고르세요.', [['취소'], ['확인', f => {
+        if (!f) return;
+        const reader = new FileReader();  // the file's contents go up as base64
+        reader.onload = () => post('upload', {file: f.name, data: reader.result.split(',')[1]}).then(show);
+        reader.readAsDataURL(f);
+      }]], true));
       return;
     }
     button('불러오기', () => dialog('신고서를 다시 불러오시겠습니까?', [['취소'], ['확인', () => { loaded = true; show(); }]]));
