@@ -8,6 +8,8 @@ cd "$(dirname "$0")"
 exec 9>"${TMPDIR:-/tmp}/HomeTaxMaster.lock"
 flock -n 9 || { echo "HomeTaxMaster is already running."; exit 0; }
 dotnet build HomeTaxMaster.csproj -c Release -v q -nologo
+# The stand-ins run on Debian's python3, which has python3-xlrd.
+export PATH="/usr/bin:$PATH"
 # The sites' data: the run's own folder, seeded with the examples in stubs/sites/example.
 export SITES_PORT="${SITES_PORT:-8443}" SITES_DATA="${SITES_DATA:-$PWD/bin/sites-data}"
 mkdir -p "$SITES_DATA" && cp -rn stubs/sites/example/. "$SITES_DATA"/
