@@ -207,7 +207,7 @@ namespace HomeTaxMaster.Tests
             Run(host, "btnJob01", false);
             Assert.Equal("기수오류", (string)JObject.Parse(File.ReadAllText(log))["resultMsg"]);
         }
-   
+
         [Fact]
         public void GaniClosingAfterTheListRunsEachGaniClient()
         {
