@@ -35,15 +35,15 @@ namespace HomeTaxMaster
             try
             {
                 // isStop is checked between steps so a stop request takes effect within a few
-                // seconds. Returning here leaves the rest of this row undone.
-                if (this.isStop == true) return;       // 취소
+                // seconds. Returning here cancels the worker, so the completion handler ends the
+                // chain.
+                if (this.isStop == true) { e.Cancel = true; return; }       // 취소
 
                 Thread.Sleep(1000);
 
                 // Hyphens are removed and the ten digits are split 3/2/5 across the three inputs.
                 // For example, "123-45-67890" gives "123", "45" and "67890". A value shorter than
-                // ten characters makes Substring throw, and the catch below then skips the rest of
-                // this row.
+                // ten characters makes Substring throw, and the catch below then ends the run.
                 string lData = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString().Replace("-", "");
                 IWebElement w01 = driver.FindElement(By.Id("bsno1"));
                 w01.Clear();
@@ -57,17 +57,17 @@ namespace HomeTaxMaster
                 w03.Clear();
                 w03.SendKeys(lData.Substring(5, 5));            // 사업자번호 3
 
-                if (this.isStop == true) return;       // 취소
+                if (this.isStop == true) { e.Cancel = true; return; }       // 취소
 
                 Thread.Sleep(500);
                 driver.FindElement(By.Id("btnSearch")).Click(); // 조회
 
                 Thread.Sleep(3000);
-                // This throws if no alert is open after the wait, and the catch then ends this
-                // row's work before anything is printed.
+                // This throws if no alert is open after the wait, and the catch then ends the run
+                // before anything is printed.
                 driver.SwitchTo().Alert().Accept();             //alert Ok
 
-                if (this.isStop == true) return;       // 취소
+                if (this.isStop == true) { e.Cancel = true; return; }       // 취소
 
                 Thread.Sleep(3000);
                 // Folder and file work runs on the UI thread through Invoke, which blocks this
@@ -146,7 +146,7 @@ namespace HomeTaxMaster
                 // This waits for the folder work before printing starts.
                 Thread.Sleep(1000);
 
-                if (this.isStop == true) return;       // 취소
+                if (this.isStop == true) { e.Cancel = true; return; }       // 취소
 
                 PrintRoutine2("1. 사업자 기본사항 조회");
 
@@ -155,9 +155,10 @@ namespace HomeTaxMaster
             }
             catch (Exception ex)
             {
-                // Failures are only written to the console. The worker still completes normally,
-                // and the completion handler goes on with the next option or row.
+                // Failures are written to the console and thrown on, so the completion handler
+                // sees them in e.Error and ends the chain.
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
 
@@ -169,6 +170,14 @@ namespace HomeTaxMaster
         /// </summary>
         private void bwOption01_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.ToString());
+                this.btnPrint.Enabled = true;
+                this.button2.Enabled = false;
+                return;
+            }
+
             // Closing the driver window ends the chain, and no further worker is started.
             if (e.Cancelled)
             {
