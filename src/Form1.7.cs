@@ -404,6 +404,7 @@ namespace HomeTaxMaster
                     {
                         Console.WriteLine(ex.ToString());
                         Thread.Sleep(1000);
+                        throw;
                     }
 
                     Thread.Sleep(1000);

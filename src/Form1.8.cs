@@ -21,6 +21,14 @@ namespace HomeTaxMaster
         /// </summary>
         private void bwOption09_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.ToString());
+                this.btnPrint.Enabled = true;
+                this.button2.Enabled = false;
+                return;
+            }
+
             // A cancelled run closes the browser and starts no further worker, which ends the
             // chain.
             if (e.Cancelled == true)

@@ -928,6 +928,7 @@ namespace HomeTaxMaster
                     {
                         Console.WriteLine(e8.ToString());
                         Thread.Sleep(1000);
+                        throw;
                     }
 
                     driver.FindElement(By.Id("radio2_input_1")).Click();
@@ -1144,6 +1145,14 @@ namespace HomeTaxMaster
         /// </summary>
         private void bwOption10_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.ToString());
+                this.btnPrint.Enabled = true;
+                this.button2.Enabled = false;
+                return;
+            }
+
             if (e.Cancelled == true)
             {
                 driver.Close();
