@@ -230,6 +230,8 @@ namespace HomeTaxMaster
 
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
+
             filename = openFileDialog1.FileName;
             int slen = openFileDialog1.SafeFileName.Length;
             // Strips the bare file name to leave the folder with a trailing backslash. For
