@@ -335,7 +335,7 @@ namespace HomeTaxMaster
 
                 IWebElement edtYear = driver.FindElement(By.Id("edtYear"));
                 edtYear.Clear();
-                edtYear.SendKeys("2022");
+                edtYear.SendKeys(DateTime.Today.Year.ToString());
                 Thread.Sleep(500);
 
                 comboBox3.Invoke(new MethodInvoker(() =>
@@ -397,6 +397,10 @@ namespace HomeTaxMaster
                     }
 
                     string tStr = "예정";
+                    if (radioButton73.Checked == false)
+                    {
+                        tStr = "확정";
+                    }
                     mTargetFilePath01 = targetPath_Office_sub + "\\" + "07내국신용장구매확인서전자발급명세서" + "_" + "조회" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
                     mTargetFilePath02 = targetPath_Item_sub + "\\" + cname + "_" + "조회" + "_" + "07내국신용장구매확인서전자발급명세서" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
 
