@@ -150,6 +150,7 @@ namespace HomeTaxMaster
                 option.BinaryLocation = "C:\\Program Files (x86)\\Microsoft\\Edge\\Application\\msedge.exe";
                 var service = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), this.eddriver_path);
                 service.HideCommandPromptWindow = true;
+                if (driver != null) driver.Quit();
                 driver = new EdgeDriver(service, option);
                 // Later print steps match images on the primary screen, so the browser is
                 // maximized.
@@ -230,7 +231,7 @@ namespace HomeTaxMaster
                         }
 
                         MessageBox.Show("일치하는 인증서가 없습니다.");
-                        driver.Close();
+                        driver.Quit();
                         return;
                     }
                 }
@@ -259,7 +260,7 @@ namespace HomeTaxMaster
                     if (isOk == false)
                     {
                         MessageBox.Show("일치하는 인증서가 없습니다.");
-                        driver.Close();
+                        driver.Quit();
                         return;
                     }
                 }
@@ -592,7 +593,7 @@ namespace HomeTaxMaster
             {
                 Console.WriteLine("Print Step 5_1");
                 Thread.Sleep(1000);
-                WindowHandleHelper.ClickPosition(coordinates2.Item1, coordinates2.Item2);
+                WindowHandleHelper.ClickPosition(coordinates.Item1, coordinates.Item2);
             }
 
 
@@ -736,7 +737,7 @@ namespace HomeTaxMaster
                     // Clicks the first 인쇄 button once it becomes clickable, waiting up to 1 s.
                     new WebDriverWait(driver, TimeSpan.FromSeconds(1)).Until(ExpectedConditions.ElementToBeClickable(By.XPath("//button[@title='인쇄']"))).Click();
                 }
-                catch (NoSuchElementException)
+                catch (WebDriverTimeoutException)
                 {
                 }
 
@@ -764,7 +765,10 @@ namespace HomeTaxMaster
                 string filename1 = $@"{Directory.GetCurrentDirectory()}\images\hometax_print_03.png";
                 var coordinates = ImageUtil.FindPositionFromBitmap3(bitmap, filename1, 0.9);
                 Console.WriteLine("print3 -------------------------------5  clcik");
-                WindowHandleHelper.ClickPosition(coordinates.Item1, coordinates.Item2);
+                if (coordinates.Item1 > 0 && coordinates.Item2 > 0)
+                {
+                    WindowHandleHelper.ClickPosition(coordinates.Item1, coordinates.Item2);
+                }
 
                 Console.WriteLine("print3 -------------------------------6");
                 Thread.Sleep(3000);
