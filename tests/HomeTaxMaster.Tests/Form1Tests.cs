@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -40,11 +41,11 @@ namespace HomeTaxMaster.Tests
             return form;
         }
 
-        /// <summary>Pumps the UI thread until done() or the time is up, answering message boxes.</summary>
-        internal static void Until(Func<bool> done, int seconds)
+        /// <summary>Pumps the UI thread until done() or the time is up, answering message boxes; returns their texts.</summary>
+        internal static string[] Until(Func<bool> done, int seconds)
         {
             var until = DateTime.Now.AddSeconds(seconds);
-            TestUtil.AnswerMessageBoxes(() =>
+            return TestUtil.AnswerMessageBoxes(() =>
             {
                 while (!done() && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(20); }
             });
@@ -82,6 +83,19 @@ namespace HomeTaxMaster.Tests
             Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, TestUtil.Field<string>(again, "folderpath"));
             again.Close();
         }
+
+        [Fact]
+        public void AListPickedWhileTheLastOneIsStillLoadingIsIgnored()
+        {
+            string first = List("busy", 3);
+            var form = Open();
+            TestUtil.Field<OpenFileDialog>(form, "openFileDialog1").FileName = first;
+            TestUtil.Call(form, "openFileDialog1_FileOk", null, new CancelEventArgs());
+            Load(form, List("busy2", 1));
+            Assert.Equal(first, TestUtil.Field<string>(form, "filename"));
+            Assert.Equal(3, TestUtil.Field<DataGridView>(form, "dataGridView1").Rows.Count);
+            form.Close();
+        }
     }
 
     [Collection("Sites")]
@@ -106,6 +120,11 @@ namespace HomeTaxMaster.Tests
             try { return File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).Cast<JObject>().ToArray() : new JObject[0]; }
             catch (IOException) { return new JObject[0]; }
             catch (Newtonsoft.Json.JsonException) { return new JObject[0]; }
+        }
+
+        static bool Busy(Form1 form, string worker)
+        {
+            return TestUtil.Field<BackgroundWorker>(form, worker).IsBusy;
         }
 
         static Form1 Start(int rows, Action<Form1> tick)
@@ -141,7 +160,7 @@ namespace HomeTaxMaster.Tests
                 var mine = queries.Where(q => ((string)q["bsno"]).Replace("-", "") == "2208765432").ToArray();
                 Assert.Equal("2208765432|220-87-65432", mine[0]["bsno"] + "|" + mine[1]["bsno"]);
                 Assert.Equal("1분기|3분기", string.Join("|", mine.Where(q => (string)q["opt"] == "05" || (string)q["opt"] == "06").Select(q => (string)q["qrt"])));
-                Assert.Equal("조회 하반기 2022|구매 하반기 2022", string.Join("|", mine.Where(q => (string)q["opt"] == "07").Select(q => q["tab"] + " " + q["half"] + " " + q["year"])));
+                Assert.Equal(string.Format("조회 하반기 {0}|구매 하반기 {0}", DateTime.Today.Year), string.Join("|", mine.Where(q => (string)q["opt"] == "07").Select(q => q["tab"] + " " + q["half"] + " " + q["year"])));
                 Assert.All(mine.Where(q => (string)q["opt"] == "09"), q => Assert.Equal("1기 확정", (string)q["period"]));
                 Assert.All(mine.Where(q => (string)q["opt"] == "10"), q => Assert.Equal("1기 예정", (string)q["period"]));
 
@@ -151,6 +170,75 @@ namespace HomeTaxMaster.Tests
                     Assert.Contains(company + name, paths);
                 Assert.True(Directory.Exists(company));
                 Assert.True(Directory.Exists(TestUtil.Field<string>(form, "mTargetPathStep1") + "\\Form1Tests\\항목별\\10부가세신고용합계표조회"));
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AStopDuringOption01EndsTheRunBeforeTheNextOption()
+        {
+            var form = Start(3, f =>
+            {
+                TestUtil.Field<CheckBox>(f, "cbOption01").Checked = true;
+                TestUtil.Field<CheckBox>(f, "cbOption02").Checked = true;
+            });
+            try
+            {
+                Form1Tests.Until(() => Queries().Length == 1, 120);
+                TestUtil.Call(form, "button2_Click", null, EventArgs.Empty);
+                Form1Tests.Until(() => Queries().Length > 1 || (!Busy(form, "bwOption01") && !Busy(form, "bwOption02")), 120);
+                Assert.Equal(new[] { "01" }, Queries().Select(q => (string)q["opt"]));
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AShortBusinessNumberInOption01IsShownAndEndsTheRun()
+        {
+            var form = Start(3, f =>
+            {
+                TestUtil.Field<DataTable>(f, "table").Rows[0][3] = "104-81-123";
+                TestUtil.Field<CheckBox>(f, "cbOption01").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkAutoRun").Checked = true;
+            });
+            try
+            {
+                string[] shown = Form1Tests.Until(() => Queries().Length > 0 || !Busy(form, "bwOption01"), 120);
+                Assert.Empty(Queries());
+                Assert.Contains(shown, text => text.Contains("ArgumentOutOfRangeException"));
+                Assert.True(TestUtil.Field<Button>(form, "btnPrint").Enabled);
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AFailureInOption09IsShownAndEndsTheRun()
+        {
+            // With 출력 건너뛰기 off the print steps look for the print dialog's screen images, which are not here, and throw.
+            var form = Start(3, f =>
+            {
+                TestUtil.Field<CheckBox>(f, "cbOption09").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkAutoRun").Checked = true;
+                TestUtil.Field<CheckBox>(f, "chkSkipPrint").Checked = false;
+            });
+            try
+            {
+                string[] shown = Form1Tests.Until(() => Queries().Any(q => ((string)q["bsno"]).Replace("-", "") != "1048112345") || !Busy(form, "bwOption09"), 180);
+                Assert.Equal(new[] { "1048112345" }, Queries().Select(q => ((string)q["bsno"]).Replace("-", "")).Distinct());
+                Assert.NotEmpty(shown);
+                Assert.True(TestUtil.Field<Button>(form, "btnPrint").Enabled);
             }
             finally
             {
@@ -194,7 +282,7 @@ namespace HomeTaxMaster.Tests
             {
                 Form1Tests.Until(() => Queries().Length == 2, 120);
                 TestUtil.Call(form, "button2_Click", null, EventArgs.Empty);
-                Form1Tests.Until(() => TestUtil.Field<Label>(form, "lbStatus02").Text == "출력종료", 120);
+                Form1Tests.Until(() => !Busy(form, "bwOption01"), 120);
                 Assert.Equal(new[] { "1048112345", "2208765432" }, Queries().Select(q => (string)q["bsno"]));
                 Assert.True(TestUtil.Field<Button>(form, "btnPrint").Enabled);
             }
