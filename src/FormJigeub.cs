@@ -44,6 +44,7 @@ namespace HomeTaxMaster
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || backgroundWorker1.IsBusy) return;
             this.lbInfo.Text = "지급명세서 조회 시작";
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
@@ -69,6 +70,7 @@ namespace HomeTaxMaster
             EdgeDriverService edge = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), eddriver_path);
             edge.HideCommandPromptWindow = true;
 
+            if (driver != null) driver.Quit();
             driver = new EdgeDriver(edge, options);
 
             try
@@ -150,6 +152,7 @@ namespace HomeTaxMaster
                         driver.Close();
                         FormPBList f1 = new FormPBList(pbNames);
                         f1.ShowDialog();
+                        e.Cancel = true;
                         return;
                     }
 
@@ -181,6 +184,7 @@ namespace HomeTaxMaster
                         driver.Close();
                         FormPBList f1 = new FormPBList(pbNames);
                         f1.ShowDialog();
+                        e.Cancel = true;
 
                         return;
                     }
@@ -228,16 +232,23 @@ namespace HomeTaxMaster
             catch (ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
 
         }
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                this.lbInfo.Text = "홈택스 로그인 실패";
+                return;
+            }
             this.lbInfo.Text = "홈택스 로그인 완료";
             Console.WriteLine("");
             selectedName = this.comboBox1.SelectedItem.ToString();
@@ -321,7 +332,7 @@ namespace HomeTaxMaster
 
                 Thread.Sleep((int)(5000));
                 //page count 
-                int maxPageCount = int.Parse(driver.FindElement(By.Id("pglNavi10_totalCount")).GetAttribute("textContent")) / 20 + 1;
+                int maxPageCount = (int.Parse(driver.FindElement(By.Id("pglNavi10_totalCount")).GetAttribute("textContent")) + 19) / 20;
 
                 for (int k = 0; k < maxPageCount; k++)
                 {
@@ -371,24 +382,25 @@ namespace HomeTaxMaster
                                 Thread.Sleep((int)(1000 * delayspeed * 0.1));
                                 driver.SwitchTo().Frame("reportFrame_0");
                                 Thread.Sleep((int)(1000 * delayspeed * 0.1));
+                                DateTime saveTime = DateTime.Now;
                                 try
                                 {
                                     new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(ExpectedConditions.ElementToBeClickable(By.XPath("//button[@title='PDF 저장']"))).Click();
                                 }
-                                catch (OpenQA.Selenium.NoSuchElementException)
+                                catch (WebDriverTimeoutException)
                                 {
 
                                 }
                                 //pdf파일
                                 Thread.Sleep((int)(5000 * delayspeed * 0.1));
-                                string downloadFilepath = new DirectoryInfo(PATH_DOWNLOADS).GetFiles("*.pdf").OrderByDescending(f => f.LastWriteTime).ToList()[0].FullName;
+                                string downloadFilepath = new DirectoryInfo(PATH_DOWNLOADS).GetFiles("*.pdf").Where(f => f.LastWriteTime >= saveTime).OrderByDescending(f => f.LastWriteTime).Select(f => f.FullName).FirstOrDefault();
                                 string newFilename = PATH_DOWNLOADS + "\\" + payDateInfo1_txt + "_" + dataName_txt + "_" + bizcode1_txt + "_" + bizcode2_txt + ".pdf";
-                                if (File.Exists(newFilename) == false)
+                                if (downloadFilepath != null && File.Exists(newFilename) == false)
                                 {
                                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
                                     File.Move(downloadFilepath, newFilename);
                                 }
-                                else
+                                else if (downloadFilepath != null)
                                 {
                                     File.Delete(newFilename);
                                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
@@ -433,18 +445,19 @@ namespace HomeTaxMaster
                                     Thread.Sleep((int)(5000 * delayspeed * 0.1));
                                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                                     Thread.Sleep((int)(2000 * delayspeed * 0.1));
+                                    DateTime saveTime = DateTime.Now;
                                     try
                                     {
                                         new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(ExpectedConditions.ElementToBeClickable(By.XPath("//button[@title='PDF 저장']"))).Click();
                                     }
-                                    catch (OpenQA.Selenium.NoSuchElementException)
+                                    catch (WebDriverTimeoutException)
                                     {
 
                                     }
                                     //pdf파일
                                     Thread.Sleep((int)(5000 * delayspeed * 0.1));
-                                    string downloadFilepath1 = new DirectoryInfo(PATH_DOWNLOADS).GetFiles("(지급)*.pdf").OrderByDescending(f => f.LastWriteTime).ToList()[0].FullName;
-                                    if (File.Exists(newFilename0) == false)
+                                    string downloadFilepath1 = new DirectoryInfo(PATH_DOWNLOADS).GetFiles("(지급)*.pdf").Where(f => f.LastWriteTime >= saveTime).OrderByDescending(f => f.LastWriteTime).Select(f => f.FullName).FirstOrDefault();
+                                    if (downloadFilepath1 != null && File.Exists(newFilename0) == false)
                                     {
                                         Thread.Sleep((int)(1000 * delayspeed * 0.1));
                                         File.Move(downloadFilepath1, newFilename0);
@@ -492,6 +505,7 @@ namespace HomeTaxMaster
             catch (Exception er)
             {
                 Console.WriteLine("{0}", er.ToString());
+                throw;
             }
 
 
@@ -501,7 +515,10 @@ namespace HomeTaxMaster
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            if (e.Error != null)
+            {
+                this.lbInfo.Text = "지급명세서 조회 실패: " + e.Error.Message;
+            }
         }
 
         private void btnWoncheonInfoUpdate_Click(object sender, EventArgs e)

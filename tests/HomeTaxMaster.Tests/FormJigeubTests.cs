@@ -112,10 +112,11 @@ namespace HomeTaxMaster.Tests
             return Path.Combine(Downloads, "2026-09_" + kind + "_" + biz + "_2208512345.pdf");
         }
 
-        /// <summary>조회하기 on the form (직접입력 2026-09..2026-10) through its handler and workers.</summary>
-        static Tuple<string[], string[]> Search(string kind)
+        /// <summary>조회하기 on the form (직접입력 2026-09..2026-10) through its handler and workers; setup gets the form first.</summary>
+        static Tuple<string[], string[]> Search(string kind, Action<FormJigeub> setup = null)
         {
             var form = NewForm();
+            if (setup != null) setup(form);
             TestUtil.Field<RadioButton>(form, "rb04").Checked = true;
             TestUtil.Field<TextBox>(form, "tbtinfo01").Text = "202609";
             TestUtil.Field<TextBox>(form, "tbtinfo02").Text = "202610";
@@ -166,6 +167,46 @@ namespace HomeTaxMaster.Tests
             Assert.Equal(new[] { "일치하는 인증서가 없습니다." }, shown.Item1);
             Assert.Equal(new[] { Cert1, Cert2 }, shown.Item2);
             Assert.Equal(before, Directory.Exists(Downloads) ? Directory.GetFiles(Downloads).Length : 0);
+        }
+
+        [Fact]
+        public void LoginFailureStopsTheSearchAndSaysSo()
+        {
+            WriteLogin(false, false);
+            AppConfiguration.SetAppConfig("userpw1", "wrong!pw");
+            FormJigeub form = null;
+            Search(Business, f => form = f);
+            Assert.Equal("홈택스 로그인 실패", TestUtil.Field<Label>(form, "lbInfo").Text);
+        }
+
+        [Fact]
+        public void BrowserClosedDuringTheSearchIsReported()
+        {
+            WriteLogin(false, false);
+            WriteStatements();
+            FormJigeub form = null;
+            Search(Business, f =>
+            {
+                form = f;
+                TestUtil.Field<BackgroundWorker>(f, "backgroundWorkerLOGIN").RunWorkerCompleted += (s, e) => TestUtil.Field<EdgeDriver>(f, "driver").Close();
+            });
+            Assert.StartsWith("지급명세서 조회 실패", TestUtil.Field<Label>(form, "lbInfo").Text);
+        }
+
+        [Fact]
+        public void SearchClickedAgainWhileItRunsStartsNoSecondRun()
+        {
+            WriteLogin(true, false);
+            var form = NewForm();
+            var button = TestUtil.Field<Button>(form, "btnSearch");
+            var login = TestUtil.Field<BackgroundWorker>(form, "backgroundWorkerLOGIN");
+            var job = TestUtil.Field<BackgroundWorker>(form, "backgroundWorker1");
+            Exception second = null;
+            var shown = Run(() => { button.PerformClick(); second = Record.Exception(button.PerformClick); }, () => login.IsBusy || job.IsBusy);
+            TestUtil.Field<EdgeDriver>(form, "driver").Quit();
+            form.Close();
+            Assert.Null(second);
+            Assert.Equal(new[] { "일치하는 인증서가 없습니다." }, shown.Item1);
         }
 
         [Fact]
