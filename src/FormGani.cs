@@ -273,12 +273,12 @@ namespace HomeTaxMaster
                 bool isValied = false;
                 for (int j = 1; j <= FirstColumnNumber; j++)
                 {
-                    if (range.Cells[i, j] != null && range.Cells[i, j].Value2 != null)
+                    if ((range.Cells[i, j] != null && range.Cells[i, j].Value2 != null) || (j == FirstColumnNumber && isValied))
                     {
                         isValied = true;
                         if (j == FirstColumnNumber)
                         {
-                            data[j - 1] = range.Cells[i, j].Value2.ToString();
+                            data[j - 1] = Convert.ToString(range.Cells[i, j].Value2);
 
                             table.Rows.Add(data);
                             loadcount++;
@@ -287,7 +287,7 @@ namespace HomeTaxMaster
                             {
                                 this.Invoke(new MethodInvoker(delegate () {
 
-                                    label2.Text = string.Format("{0} {1} {2}", data[0], data[1], data[2]);
+                                    label2.Text = string.Join(" ", data.Take(3));
                                 }));
                             }
                         }
@@ -445,7 +445,7 @@ namespace HomeTaxMaster
                             MajorState = 0;
                             MinorState = 0;
                             MessageBox.Show("전체 화면 모드로 smartA가 동작하나요?");
-                            
+                            isWorkerRunning = false;
                             return;
                         }
                     }
@@ -454,6 +454,7 @@ namespace HomeTaxMaster
                         if (dataGridView1.SelectedRows[0].Index == dataGridView1.Rows.Count - 1)
                         {
                             MessageBox.Show("1111");
+                            isWorkerRunning = false;
                             return;
                         }
                         this.mCompanyNo = this.dataGridView1.SelectedRows[0].Cells[this.mCompanyNoIndex].Value.ToString();
@@ -497,6 +498,7 @@ namespace HomeTaxMaster
                         else
                         {
                             MessageBox.Show("2222");
+                            isWorkerRunning = false;
                             return;
                         }   
                     }
@@ -673,7 +675,7 @@ namespace HomeTaxMaster
 
                         String year = retsvalue[2];
                         String ki = retsvalue[1].ToString().Split(new char[] { ' ' })[0].Replace("기", ""); //텍스트 숫자로 변경
-                        if (year.Equals("(2023년도)"))
+                        if (year.Equals(String.Format("({0}년도)", DateTime.Now.Year - 1)))
                         {
                             if (chkGisu.Checked)
                             {
@@ -1808,6 +1810,7 @@ namespace HomeTaxMaster
 
         private void btnGetDataFromServer_Click(object sender, EventArgs e)
         {
+            dataGridView1.DataSource = null;
             backgroundWorker3.RunWorkerAsync();
         }
 
@@ -1896,6 +1899,7 @@ namespace HomeTaxMaster
 
         private void btnHometaxReport_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || backgroundWorker4.IsBusy) return;
             goMenu = 4;
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
@@ -1956,6 +1960,10 @@ namespace HomeTaxMaster
                             lbCurrentInfo2.Text = string.Format("{0} {1}", dataGridView1.Rows[idx].Cells[mCompanyNoIndex].Value, dataGridView1.Rows[idx].Cells[mCompanyNameIndex].Value);
                         }));
                         mCompanyNo = dataGridView1.SelectedRows[0].Cells[mCompanyNoIndex].Value.ToString();
+                        if (mCompanyNo.Length == 10)
+                        {
+                            mCompanyNo = mCompanyNo.Substring(0, 3) + "-" + mCompanyNo.Substring(3, 2) + "-" + mCompanyNo.Substring(5, 5);
+                        }
                         var dir = new DirectoryInfo(mFileMovePath);
                         FileInfo[] files = dir.GetFiles("*.*");
 
@@ -2203,6 +2211,7 @@ namespace HomeTaxMaster
 
         private void btnGetList_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || backgroundWorker5.IsBusy) return;
             goMenu = 5;
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
@@ -2395,6 +2404,7 @@ namespace HomeTaxMaster
 
             var driverService = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), eddriver_path);
             driverService.HideCommandPromptWindow = true;
+            if (driver != null) driver.Quit();
             driver = new EdgeDriver(driverService, options);
 
             try
@@ -2481,6 +2491,7 @@ namespace HomeTaxMaster
                             driver.Close();
                             FormPBList fpbl = new FormPBList(arrItem);
                             fpbl.ShowDialog();
+                            e.Cancel = true;
                             return;
                         }
                     }
@@ -2513,6 +2524,7 @@ namespace HomeTaxMaster
                             driver.Close();
                             FormPBList fpbl = new FormPBList(arrItem);
                             fpbl.ShowDialog();
+                            e.Cancel = true;
                              return;
                         }
                     }
@@ -2559,15 +2571,26 @@ namespace HomeTaxMaster
             }catch(ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" +osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" +ex.ToString());
+                throw;
             }
         }
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("홈택스 로그인 실패");
+                return;
+            }
+            if (e.Cancelled)
+            {
+                return;
+            }
             if(goMenu == 4)
             {
                 backgroundWorker4.RunWorkerAsync();
@@ -2585,6 +2608,7 @@ namespace HomeTaxMaster
 
         private void btnGetPreMonthWoncheon_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || bgWorkerPreMonthWoncheon.IsBusy || bgWokerPreMonthWoncheon2.IsBusy) return;
             goMenu = 100;
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
