@@ -314,6 +314,12 @@ namespace HomeTaxMaster
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             lbInfo.Visible = false;
+            if (e.Error != null)
+            {
+                btnPdfDivide.Enabled = true;
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             if (arrJiBangSeItem.Count < 1)
             {
                 btnPdfDivide.Enabled = true;
@@ -503,6 +509,13 @@ namespace HomeTaxMaster
             Marshal.ReleaseComObject(excelApp);
             Console.WriteLine("끝ㄴ");
         }
+        private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -663,6 +676,7 @@ namespace HomeTaxMaster
             // backgroundWorker3
             // 
             this.backgroundWorker3.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker3_DoWork);
+            this.backgroundWorker3.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker3_RunWorkerCompleted);
             // 
             // openFileDialog2
             // 
