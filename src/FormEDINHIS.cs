@@ -191,6 +191,7 @@ namespace HomeTaxMaster
         // 위임리스트 불러오기
         private void button2_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
             if (currentState == 0)
             {
                 setLabelInfo("로그인 버튼을 눌러주세요.");
@@ -224,8 +225,8 @@ namespace HomeTaxMaster
                 // 페이지  총 13건 | 1/1페이지
                 IWebElement searchbox = driver.FindElement(By.CssSelector("div[class='search_box']"));
                 // The first line of the search box reads like "총 13건 | 1/1페이지". This gives vals0
-                // "13", curPage "1" and pagesize 1. Any other layout throws, and the exception is
-                // swallowed below, leaving the list as far as it got.
+                // "13", curPage "1" and pagesize 1. Any other layout throws, and the completed
+                // handler then reports the failure and keeps the list shown and saved before.
                 string[] vals = searchbox.Text.Split('\n')[0].Trim().Split('|');
                 string vals0 = vals[0].Replace("총", "").Replace("건", "").Trim();
                 string[] vals2 = vals[1].Replace("페이지", "").Split('/');//
@@ -295,16 +296,23 @@ namespace HomeTaxMaster
             catch (OpenQA.Selenium.ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
         }
 
         // 위임사업자 리스트 완료
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                return;
+            }
             setLabelInfo("위임사업자 정보 가져오기를 완료 하였습니다.");
             DataTable dt1 = new DataTable();
             dt1.Columns.Add("번호", typeof(string));
@@ -452,18 +460,24 @@ namespace HomeTaxMaster
             catch (OpenQA.Selenium.ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
         }
 
         // 로그인 완료하기
         private void bwLogin_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The state becomes logged in even when DoWork failed, because DoWork catches every
-            // exception and the completed event always runs.
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                button1.Enabled = true;
+                return;
+            }
             currentState = 1;
             setLabelInfo("로그인하기 - 완료");
             button1.Enabled = true;
@@ -769,6 +783,8 @@ namespace HomeTaxMaster
                 }
                 else
                 {
+                    // Back to the last row run, the one shown as selected, which the run button takes next.
+                    mSelectedRowIndex--;
                     MakeWindowActive("HomeTaxMaster");
                     Console.WriteLine("end");
                 }
@@ -808,6 +824,7 @@ namespace HomeTaxMaster
         private string mExcelFilePath = "";
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (bwExcelLoad.IsBusy) return;
             mExcelFilePath = openFileDialog1.FileName;
             dataGridView1.DataSource = null;
             // The Excel path is read by the worker from mExcelFilePath, so it is set before the
