@@ -156,78 +156,84 @@ namespace HomeTaxMaster
             item.Uuid = System.Guid.NewGuid().ToString();
             iText.Kernel.Pdf.PdfReader pdfReader = new iText.Kernel.Pdf.PdfReader(filename);
             iText.Kernel.Pdf.PdfDocument pdfDocument = new iText.Kernel.Pdf.PdfDocument(pdfReader);
-            for (int pageNum = 1; pageNum <= pdfDocument.GetNumberOfPages(); pageNum++)
+            try
             {
-                ITextExtractionStrategy its = new SimpleTextExtractionStrategy();
-                String[] lines = iText.Kernel.Pdf.Canvas.Parser.PdfTextExtractor.GetTextFromPage(pdfDocument.GetPage(pageNum), its).Split('\n');
-                Console.WriteLine("lines count {0}", lines.Length);
-                // The first ten extracted lines are never examined. Each label branch reads up to
-                // five following lines, so a label near the end of the page text throws
-                // IndexOutOfRangeException.
-                for (int i = 10; i < lines.Length; i++)
+                for (int pageNum = 1; pageNum <= pdfDocument.GetNumberOfPages(); pageNum++)
                 {
-                    lines[i] = lines[i].Trim();
-                    Console.WriteLine("{0} {1}", i, lines[i]);
-                    if (lines[i].StartsWith("(납세자용)"))
+                    ITextExtractionStrategy its = new SimpleTextExtractionStrategy();
+                    String[] lines = iText.Kernel.Pdf.Canvas.Parser.PdfTextExtractor.GetTextFromPage(pdfDocument.GetPage(pageNum), its).Split('\n');
+                    Console.WriteLine("lines count {0}", lines.Length);
+                    // The first ten extracted lines are never examined. Each label branch reads up to
+                    // five following lines, so a label near the end of the page text throws
+                    // IndexOutOfRangeException.
+                    for (int i = 10; i < lines.Length; i++)
                     {
+                        lines[i] = lines[i].Trim();
                         Console.WriteLine("{0} {1}", i, lines[i]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 1]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 2]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 3]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 4]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 5]);
-                        item.City = lines[i + 1];
-                        string v1 = lines[i + 3].Replace("지방소득세", "");
-                        // Removes the label and then drops the final character of what remains.
-                        item.Value1 = v1.Substring(0, v1.Length - 1); /// 뒤에서 1셉
-                        item.Value2 = lines[i + 4].Replace("가감조정금액", "");
-                        // The total and the due date share one line separated by ':'. Without a
-                        // ':', v[1] throws.
-                        string[] v = lines[i + 5].Split(':'); // 합계 : 납부기한
-                        Console.WriteLine("{0} {1}", v[0].Replace("납부기한", "").Replace("합계", ""), v[1]);
-                        item.Value3 = v[0].Replace("납부기한", "").Replace("합계", "");
-                        item.Limit = v[1];
-                    }
-                    else if (lines[i].StartsWith("과세표준"))
-                    {
-                        Console.WriteLine("{0} {1}", i, lines[i]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 1]);
-                        item.Value4 = lines[i + 1];
-                    }
-                    else if (lines[i].Length == 4 && lines[i].StartsWith("전자납부"))
-                    {
-                        Console.WriteLine("{0} {1}", i, lines[i]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 1]);
-                        Console.WriteLine("{0} {1}", i, lines[i + 2]);
-                        item.No = lines[i + 2];
-                    }
-                    else if (lines[i].StartsWith("납세자"))
-                    {
-                        // The name is either on the same line as the label or, when the label
-                        // stands alone, on the next line.
-                        sTemp = lines[i].Replace("납세자", "");
-                        if (sTemp.Length == 0)
+                        if (lines[i].StartsWith("(납세자용)"))
                         {
-                            item.Name = lines[i + 1].Trim(); ;
+                            Console.WriteLine("{0} {1}", i, lines[i]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 1]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 2]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 3]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 4]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 5]);
+                            item.City = lines[i + 1];
+                            string v1 = lines[i + 3].Replace("지방소득세", "");
+                            // Removes the label and then drops the final character of what remains.
+                            item.Value1 = v1.Substring(0, v1.Length - 1); /// 뒤에서 1셉
+                            item.Value2 = lines[i + 4].Replace("가감조정금액", "");
+                            // The total and the due date share one line separated by ':'. Without a
+                            // ':', v[1] throws.
+                            string[] v = lines[i + 5].Split(':'); // 합계 : 납부기한
+                            Console.WriteLine("{0} {1}", v[0].Replace("납부기한", "").Replace("합계", ""), v[1]);
+                            item.Value3 = v[0].Replace("납부기한", "").Replace("합계", "");
+                            item.Limit = v[1];
                         }
-                        else
+                        else if (lines[i].StartsWith("과세표준"))
                         {
-                            item.Name = sTemp.Trim(); ;
+                            Console.WriteLine("{0} {1}", i, lines[i]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 1]);
+                            item.Value4 = lines[i + 1];
                         }
-                    }
-                    else if (lines[i].StartsWith("과세대상"))
-                    {
-                        // Each label becomes '|'. The leading label leaves v[0] empty, so v[3] is
-                        // the text between "납세자번호" and the masked "-*******" tail. For example,
-                        // "과세대상A지방소득세특별징수 납세자B납세자번호C-*******" splits into "", "A", "B", "C", "",
-                        // which gives "C".
-                        string[] v = lines[i].Replace("과세대상", "|").Replace("지방소득세특별징수 납세자", "|").Replace("납세자번호", "|").Replace("-*******", "|").Split('|');
-                        item.Jumin1 = v[3];
+                        else if (lines[i].Length == 4 && lines[i].StartsWith("전자납부"))
+                        {
+                            Console.WriteLine("{0} {1}", i, lines[i]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 1]);
+                            Console.WriteLine("{0} {1}", i, lines[i + 2]);
+                            item.No = lines[i + 2];
+                        }
+                        else if (lines[i].StartsWith("납세자"))
+                        {
+                            // The name is either on the same line as the label or, when the label
+                            // stands alone, on the next line.
+                            sTemp = lines[i].Replace("납세자", "");
+                            if (sTemp.Length == 0)
+                            {
+                                item.Name = lines[i + 1].Trim(); ;
+                            }
+                            else
+                            {
+                                item.Name = sTemp.Trim(); ;
+                            }
+                        }
+                        else if (lines[i].StartsWith("과세대상"))
+                        {
+                            // Each label becomes '|'. The leading label leaves v[0] empty, so v[3] is
+                            // the text between "납세자번호" and the masked "-*******" tail. For example,
+                            // "과세대상A지방소득세특별징수 납세자B납세자번호C-*******" splits into "", "A", "B", "C", "",
+                            // which gives "C".
+                            string[] v = lines[i].Replace("과세대상", "|").Replace("지방소득세특별징수 납세자", "|").Replace("납세자번호", "|").Replace("-*******", "|").Split('|');
+                            item.Jumin1 = v[3];
+                        }
                     }
                 }
             }
-            pdfDocument.Close();
-            pdfReader.Close();
+            finally
+            {
+                pdfDocument.Close();
+                pdfReader.Close();
+            }
             return item;
         }
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
@@ -279,7 +285,7 @@ namespace HomeTaxMaster
                     {
                         if (item.Name != null && dicCustomers.ContainsKey(item.Name))
                         {
-                            terminatePath = string.Format("{0}\\{1}원천징수[지방세]", pdfFolderPath, dicCustomers[item.Name].Companyname);
+                            terminatePath = string.Format("{0}\\{1}_원천징수[지방세]", pdfFolderPath, dicCustomers[item.Name].Companyname);
                             if (checkBox1.Checked)
                             {
                                 terminatePath = string.Format("{0}\\{1}_{2}_원천징수[지방세]", pdfFolderPath, dicCustomers[item.Name].Companyname, item.City);
@@ -353,6 +359,7 @@ namespace HomeTaxMaster
         }
         private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (backgroundWorker2.IsBusy) return;
             backgroundWorker2.RunWorkerAsync();
         }
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
@@ -407,6 +414,7 @@ namespace HomeTaxMaster
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
             finally
             {
@@ -420,6 +428,10 @@ namespace HomeTaxMaster
         }
         private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                return;
+            }
             MessageBox.Show("엑셀 저장 완료.");
         }
         private void btnExcelRead_Click(object sender, EventArgs e)
@@ -428,6 +440,7 @@ namespace HomeTaxMaster
         }
         private void openFileDialog2_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (backgroundWorker3.IsBusy) return;
 
             backgroundWorker3.RunWorkerAsync();
         }
@@ -438,75 +451,80 @@ namespace HomeTaxMaster
             Excel.Workbook wb = excelApp.Workbooks.Open(openFileDialog2.FileName);
             Excel._Worksheet workingSheet = wb.Sheets[1];
             Excel.Range range = workingSheet.UsedRange;
-            // UsedRange rows plus one, so the loop also reads the first row past the data. That
-            // row is empty and stops the loop.
-            int iRows = range.Rows.Count + 1;
-            int iCols = range.Columns.Count;
-            // Only this index is reset. The others keep their values from an earlier load when a
-            // header is absent.
-            mPartnerNameIndex = 0;
-
-            for (int i = 1; i <= iCols; i++)
+            try
             {
-                if (range.Cells[1, i] != null && range.Cells[1, i].Value2 != null)
+                // UsedRange rows plus one, so the loop also reads the first row past the data. That
+                // row is empty and stops the loop.
+                int iRows = range.Rows.Count + 1;
+                int iCols = range.Columns.Count;
+                // Every index is reset, so a header that this list lacks leaves its index 0 and that
+                // field unread.
+                mCompanyNoIndex = mCompanyNameIndex = mOwnerNameIndex = mJuminNo1Index = mPartnerNameIndex = 0;
+
+                for (int i = 1; i <= iCols; i++)
                 {
-                    // Spaces are removed so that headers such as "사업자 번호" still match.
-                    string temp = range.Cells[1, i].Value2.ToString().Trim().Replace(" ", "");
-                    if (temp.Equals("사업자번호") || temp.Equals("사업자등록번호")) { mCompanyNoIndex = i; }
-                    else if (temp.Equals("거래처명") || temp.Equals("상호") || temp.Equals("사업자명")) { mCompanyNameIndex = i; }
-                    else if (temp.Equals("대표자") || temp.Equals("성함") || temp.Equals("이름")) { mOwnerNameIndex = i; }
-                    else if (temp.Equals("주민등록번호") || temp.Equals("주민번호")) { mJuminNo1Index = i; }
-                    else if (temp.Equals("담당자")) { mPartnerNameIndex = i; }
+                    if (range.Cells[1, i] != null && range.Cells[1, i].Value2 != null)
+                    {
+                        // Spaces are removed so that headers such as "사업자 번호" still match.
+                        string temp = range.Cells[1, i].Value2.ToString().Trim().Replace(" ", "");
+                        if (temp.Equals("사업자번호") || temp.Equals("사업자등록번호")) { mCompanyNoIndex = i; }
+                        else if (temp.Equals("거래처명") || temp.Equals("상호") || temp.Equals("사업자명")) { mCompanyNameIndex = i; }
+                        else if (temp.Equals("대표자") || temp.Equals("성함") || temp.Equals("이름")) { mOwnerNameIndex = i; }
+                        else if (temp.Equals("주민등록번호") || temp.Equals("주민번호")) { mJuminNo1Index = i; }
+                        else if (temp.Equals("담당자")) { mPartnerNameIndex = i; }
+                    }
+                }
+                for (int i = 2; i <= iRows; i++)
+                {
+                    // 사업자명, 사업장명
+                    CustomerInfoItem item = new CustomerInfoItem();
+                    if (mCompanyNameIndex > 0 && range.Cells[i, mCompanyNameIndex] != null && range.Cells[i, mCompanyNameIndex].Value2 != null)
+                    {
+                        // Spaces become '_' because the company name goes into output file names.
+                        item.Companyname = range.Cells[i, mCompanyNameIndex].Value2.ToString().Trim().Replace(" ", "_");
+                    }
+                    if (mOwnerNameIndex > 0 && range.Cells[i, mOwnerNameIndex] != null && range.Cells[i, mOwnerNameIndex].Value2 != null)
+                    {
+                        item.Name = range.Cells[i, mOwnerNameIndex].Value2.ToString().Trim();
+                    }
+                    if (mCompanyNoIndex > 0 && range.Cells[i, mCompanyNoIndex] != null && range.Cells[i, mCompanyNoIndex].Value2 != null)
+                    {
+                        item.Companyno = range.Cells[i, mCompanyNoIndex].Value2.ToString().Trim();
+                    }
+                    if (mJuminNo1Index > 0 && range.Cells[i, mJuminNo1Index] != null && range.Cells[i, mJuminNo1Index].Value2 != null)
+                    {
+                        // Keeps the first six characters. A shorter value throws
+                        // ArgumentOutOfRangeException.
+                        item.Jumin1 = range.Cells[i, mJuminNo1Index].Value2.ToString().Trim().Substring(0, 6);
+                    }
+                    Console.WriteLine("주민번호{0}", item.Name);
+                    // The first row without a name ends the read, so rows after a blank name are
+                    // ignored.
+                    if (item.Name == null || item.Name.Length == 0)
+                    {
+                        break;
+                    }
+                    // A duplicate name keeps the first row. The dictionary is never cleared, so
+                    // loading another list adds to the current one.
+                    if (!dicCustomers.ContainsKey(item.Name))
+                    {
+                        dicCustomers.Add(item.Name, item);
+                    }
                 }
             }
-            for (int i = 2; i <= iRows; i++)
+            finally
             {
-                // 사업자명, 사업장명
-                CustomerInfoItem item = new CustomerInfoItem();
-                if (range.Cells[i, mCompanyNameIndex] != null && range.Cells[i, mCompanyNameIndex].Value2 != null)
-                {
-                    // Spaces become '_' because the company name goes into output file names.
-                    item.Companyname = range.Cells[i, mCompanyNameIndex].Value2.ToString().Trim().Replace(" ", "_");
-                }
-                if (range.Cells[i, mOwnerNameIndex] != null && range.Cells[i, mOwnerNameIndex].Value2 != null)
-                {
-                    item.Name = range.Cells[i, mOwnerNameIndex].Value2.ToString().Trim();
-                }
-                if (range.Cells[i, mCompanyNoIndex] != null && range.Cells[i, mCompanyNoIndex].Value2 != null)
-                {
-                    item.Companyno = range.Cells[i, mCompanyNoIndex].Value2.ToString().Trim();
-                }
-                if (mJuminNo1Index > 0 && range.Cells[i, mJuminNo1Index] != null && range.Cells[i, mJuminNo1Index].Value2 != null)
-                {
-                    // Keeps the first six characters. A shorter value throws
-                    // ArgumentOutOfRangeException.
-                    item.Jumin1 = range.Cells[i, mJuminNo1Index].Value2.ToString().Trim().Substring(0, 6);
-                }
-                Console.WriteLine("주민번호{0}", item.Name);
-                // The first row without a name ends the read, so rows after a blank name are
-                // ignored.
-                if (item.Name == null || item.Name.Length == 0)
-                {
-                    break;
-                }
-                // A duplicate name keeps the first row. The dictionary is never cleared, so
-                // loading another list adds to the current one.
-                if (!dicCustomers.ContainsKey(item.Name))
-                {
-                    dicCustomers.Add(item.Name, item);
-                }
+                // Collecting first releases the runtime wrappers created by the Cells accesses, so the
+                // explicit releases and Quit can let Excel exit.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Marshal.ReleaseComObject(range);
+                Marshal.ReleaseComObject(workingSheet);
+                wb.Close(Type.Missing, Type.Missing, Type.Missing);
+                Marshal.ReleaseComObject(wb);
+                excelApp.Quit();
+                Marshal.ReleaseComObject(excelApp);
             }
-
-            // Collecting first releases the runtime wrappers created by the Cells accesses, so the
-            // explicit releases and Quit can let Excel exit.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            Marshal.ReleaseComObject(range);
-            Marshal.ReleaseComObject(workingSheet);
-            wb.Close(Type.Missing, Type.Missing, Type.Missing);
-            Marshal.ReleaseComObject(wb);
-            excelApp.Quit();
-            Marshal.ReleaseComObject(excelApp);
             Console.WriteLine("끝ㄴ");
         }
         private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -994,6 +994,7 @@ namespace HomeTaxMaster
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
             finally
             {
@@ -1005,6 +1006,10 @@ namespace HomeTaxMaster
         private void bwExcelSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSaveExcel.Enabled = true;
+            if (e.Error != null)
+            {
+                return;
+            }
             setLabelInfo("엑셀로 저장되었습니다.");
         }
 
