@@ -842,85 +842,96 @@ namespace HomeTaxMaster
             Microsoft.Office.Interop.Excel.Worksheet xlWorksheet = xlWorkbook.Sheets[1];
             Microsoft.Office.Interop.Excel.Range xlRange = xlWorksheet.UsedRange;
 
-            // The +1 makes the loop's upper bound inclusive. Row 1 is the header. With 14 used
-            // rows, rows 2 to 14 are read, giving 13 items.
-            int rowCount = xlRange.Rows.Count + 1; // xlRange.Rows.Count 1,05,6416 까지 인식
-            int colCount = xlRange.Columns.Count;
-
-            dt = new DataTable();
-            dt.Columns.Add("번호", typeof(string));
-            dt.Columns.Add("사업장명", typeof(string));
-            dt.Columns.Add("사업장관리번호", typeof(string));
-            dt.Columns.Add("단위사업장기호", typeof(string));
-
-            dicNHISItems.Clear();
-            // row -2 는 excel의 row position과 상수를 맞추기 위해서.
-            // 헤더를 읽지 않겠다는 의미
-            for (int i = 2; i < rowCount; i++)
+            try
             {
-                string[] itemArea = new string[4];
+                // The +1 makes the loop's upper bound inclusive. Row 1 is the header. With 14 used
+                // rows, rows 2 to 14 are read, giving 13 items.
+                int rowCount = xlRange.Rows.Count + 1; // xlRange.Rows.Count 1,05,6416 까지 인식
+                int colCount = xlRange.Columns.Count;
 
-                if (xlRange.Cells[i, 1] != null && xlRange.Cells[i, 1].Value2 != null)
+                dt = new DataTable();
+                dt.Columns.Add("번호", typeof(string));
+                dt.Columns.Add("사업장명", typeof(string));
+                dt.Columns.Add("사업장관리번호", typeof(string));
+                dt.Columns.Add("단위사업장기호", typeof(string));
+
+                dicNHISItems.Clear();
+                // row -2 는 excel의 row position과 상수를 맞추기 위해서.
+                // 헤더를 읽지 않겠다는 의미
+                for (int i = 2; i < rowCount; i++)
                 {
-                    itemArea[0] = xlRange.Cells[i, 1].Value2.ToString();
-                }
+                    string[] itemArea = new string[4];
 
-                if (xlRange.Cells[i, 2] != null && xlRange.Cells[i, 2].Value2 != null)
-                {
-                    itemArea[1] = xlRange.Cells[i, 2].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 1] != null && xlRange.Cells[i, 1].Value2 != null)
+                    {
+                        itemArea[0] = xlRange.Cells[i, 1].Value2.ToString();
+                    }
 
-                if (xlRange.Cells[i, 3] != null && xlRange.Cells[i, 3].Value2 != null)
-                {
-                    itemArea[2] = xlRange.Cells[i, 3].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 2] != null && xlRange.Cells[i, 2].Value2 != null)
+                    {
+                        itemArea[1] = xlRange.Cells[i, 2].Value2.ToString();
+                    }
 
-                if (xlRange.Cells[i, 4] != null && xlRange.Cells[i, 4].Value2 != null)
-                {
-                    itemArea[3] = xlRange.Cells[i, 4].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 3] != null && xlRange.Cells[i, 3].Value2 != null)
+                    {
+                        itemArea[2] = xlRange.Cells[i, 3].Value2.ToString();
+                    }
 
-                // 정보 가입하기
-                NhisItem nItem = new NhisItem();
-                // Column A must hold an integer on every row. An empty cell leaves null, and Parse
-                // then throws.
-                nItem.IDX = Int32.Parse(itemArea[0]);
-                nItem.COMPANYNAME = itemArea[1];
-                nItem.COMPANYMANAGENO = itemArea[2];
-                nItem.GIHO = itemArea[3];
-                if (!dicNHISItems.ContainsKey(nItem.COMPANYMANAGENO))
-                {
-                    dicNHISItems.Add(nItem.COMPANYMANAGENO, nItem);
-                }
+                    if (xlRange.Cells[i, 4] != null && xlRange.Cells[i, 4].Value2 != null)
+                    {
+                        itemArea[3] = xlRange.Cells[i, 4].Value2.ToString();
+                    }
 
-                // 화면출력용
-                dt.Rows.Add(itemArea);//계산된 값으로 배열에 할당
+                    // 정보 가입하기
+                    NhisItem nItem = new NhisItem();
+                    // Column A must hold an integer on every row. An empty cell leaves null, and Parse
+                    // then throws.
+                    nItem.IDX = Int32.Parse(itemArea[0]);
+                    nItem.COMPANYNAME = itemArea[1];
+                    nItem.COMPANYMANAGENO = itemArea[2];
+                    nItem.GIHO = itemArea[3];
+                    if (!dicNHISItems.ContainsKey(nItem.COMPANYMANAGENO))
+                    {
+                        dicNHISItems.Add(nItem.COMPANYMANAGENO, nItem);
+                    }
+
+                    // 화면출력용
+                    dt.Rows.Add(itemArea);//계산된 값으로 배열에 할당
+                }
             }
-            // Collecting first lets the temporary cell objects created in the loop be released, so
-            // Excel can exit after Quit.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            finally
+            {
+                // Collecting first lets the temporary cell objects created in the loop be released, so
+                // Excel can exit after Quit.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
 
-            //rule of thumb for releasing com objects:
-            //  never use two dots, all COM objects must be referenced and released individually
-            //  ex: [somthing].[something].[something] is bad
+                //rule of thumb for releasing com objects:
+                //  never use two dots, all COM objects must be referenced and released individually
+                //  ex: [somthing].[something].[something] is bad
 
-            //release com objects to fully kill excel process from running in the background
-            Marshal.ReleaseComObject(xlRange);
-            Marshal.ReleaseComObject(xlWorksheet);
+                //release com objects to fully kill excel process from running in the background
+                Marshal.ReleaseComObject(xlRange);
+                Marshal.ReleaseComObject(xlWorksheet);
 
-            //close and release
-            xlWorkbook.Close();
-            Marshal.ReleaseComObject(xlWorkbook);
+                //close and release
+                xlWorkbook.Close();
+                Marshal.ReleaseComObject(xlWorkbook);
 
-            //quit and release
-            xlApp.Quit();
-            Marshal.ReleaseComObject(xlApp);
+                //quit and release
+                xlApp.Quit();
+                Marshal.ReleaseComObject(xlApp);
+            }
 
         }
 
         private void bwExcelLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                return;
+            }
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView1.DataSource = dt;
             setLabelInfo("엑셀로 부터 읽어왔습니다.");
