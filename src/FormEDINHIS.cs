@@ -191,6 +191,7 @@ namespace HomeTaxMaster
         // 위임리스트 불러오기
         private void button2_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
             if (currentState == 0)
             {
                 setLabelInfo("로그인 버튼을 눌러주세요.");
@@ -224,8 +225,8 @@ namespace HomeTaxMaster
                 // 페이지  총 13건 | 1/1페이지
                 IWebElement searchbox = driver.FindElement(By.CssSelector("div[class='search_box']"));
                 // The first line of the search box reads like "총 13건 | 1/1페이지". This gives vals0
-                // "13", curPage "1" and pagesize 1. Any other layout throws, and the exception is
-                // swallowed below, leaving the list as far as it got.
+                // "13", curPage "1" and pagesize 1. Any other layout throws, and the completed
+                // handler then reports the failure and keeps the list shown and saved before.
                 string[] vals = searchbox.Text.Split('\n')[0].Trim().Split('|');
                 string vals0 = vals[0].Replace("총", "").Replace("건", "").Trim();
                 string[] vals2 = vals[1].Replace("페이지", "").Split('/');//
@@ -295,16 +296,23 @@ namespace HomeTaxMaster
             catch (OpenQA.Selenium.ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
         }
 
         // 위임사업자 리스트 완료
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                return;
+            }
             setLabelInfo("위임사업자 정보 가져오기를 완료 하였습니다.");
             DataTable dt1 = new DataTable();
             dt1.Columns.Add("번호", typeof(string));
@@ -452,18 +460,24 @@ namespace HomeTaxMaster
             catch (OpenQA.Selenium.ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
         }
 
         // 로그인 완료하기
         private void bwLogin_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The state becomes logged in even when DoWork failed, because DoWork catches every
-            // exception and the completed event always runs.
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                button1.Enabled = true;
+                return;
+            }
             currentState = 1;
             setLabelInfo("로그인하기 - 완료");
             button1.Enabled = true;
@@ -769,6 +783,8 @@ namespace HomeTaxMaster
                 }
                 else
                 {
+                    // Back to the last row run, the one shown as selected, which the run button takes next.
+                    mSelectedRowIndex--;
                     MakeWindowActive("HomeTaxMaster");
                     Console.WriteLine("end");
                 }
@@ -808,6 +824,7 @@ namespace HomeTaxMaster
         private string mExcelFilePath = "";
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (bwExcelLoad.IsBusy) return;
             mExcelFilePath = openFileDialog1.FileName;
             dataGridView1.DataSource = null;
             // The Excel path is read by the worker from mExcelFilePath, so it is set before the
@@ -825,85 +842,96 @@ namespace HomeTaxMaster
             Microsoft.Office.Interop.Excel.Worksheet xlWorksheet = xlWorkbook.Sheets[1];
             Microsoft.Office.Interop.Excel.Range xlRange = xlWorksheet.UsedRange;
 
-            // The +1 makes the loop's upper bound inclusive. Row 1 is the header. With 14 used
-            // rows, rows 2 to 14 are read, giving 13 items.
-            int rowCount = xlRange.Rows.Count + 1; // xlRange.Rows.Count 1,05,6416 까지 인식
-            int colCount = xlRange.Columns.Count;
-
-            dt = new DataTable();
-            dt.Columns.Add("번호", typeof(string));
-            dt.Columns.Add("사업장명", typeof(string));
-            dt.Columns.Add("사업장관리번호", typeof(string));
-            dt.Columns.Add("단위사업장기호", typeof(string));
-
-            dicNHISItems.Clear();
-            // row -2 는 excel의 row position과 상수를 맞추기 위해서.
-            // 헤더를 읽지 않겠다는 의미
-            for (int i = 2; i < rowCount; i++)
+            try
             {
-                string[] itemArea = new string[4];
+                // The +1 makes the loop's upper bound inclusive. Row 1 is the header. With 14 used
+                // rows, rows 2 to 14 are read, giving 13 items.
+                int rowCount = xlRange.Rows.Count + 1; // xlRange.Rows.Count 1,05,6416 까지 인식
+                int colCount = xlRange.Columns.Count;
 
-                if (xlRange.Cells[i, 1] != null && xlRange.Cells[i, 1].Value2 != null)
+                dt = new DataTable();
+                dt.Columns.Add("번호", typeof(string));
+                dt.Columns.Add("사업장명", typeof(string));
+                dt.Columns.Add("사업장관리번호", typeof(string));
+                dt.Columns.Add("단위사업장기호", typeof(string));
+
+                dicNHISItems.Clear();
+                // row -2 는 excel의 row position과 상수를 맞추기 위해서.
+                // 헤더를 읽지 않겠다는 의미
+                for (int i = 2; i < rowCount; i++)
                 {
-                    itemArea[0] = xlRange.Cells[i, 1].Value2.ToString();
-                }
+                    string[] itemArea = new string[4];
 
-                if (xlRange.Cells[i, 2] != null && xlRange.Cells[i, 2].Value2 != null)
-                {
-                    itemArea[1] = xlRange.Cells[i, 2].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 1] != null && xlRange.Cells[i, 1].Value2 != null)
+                    {
+                        itemArea[0] = xlRange.Cells[i, 1].Value2.ToString();
+                    }
 
-                if (xlRange.Cells[i, 3] != null && xlRange.Cells[i, 3].Value2 != null)
-                {
-                    itemArea[2] = xlRange.Cells[i, 3].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 2] != null && xlRange.Cells[i, 2].Value2 != null)
+                    {
+                        itemArea[1] = xlRange.Cells[i, 2].Value2.ToString();
+                    }
 
-                if (xlRange.Cells[i, 4] != null && xlRange.Cells[i, 4].Value2 != null)
-                {
-                    itemArea[3] = xlRange.Cells[i, 4].Value2.ToString();
-                }
+                    if (xlRange.Cells[i, 3] != null && xlRange.Cells[i, 3].Value2 != null)
+                    {
+                        itemArea[2] = xlRange.Cells[i, 3].Value2.ToString();
+                    }
 
-                // 정보 가입하기
-                NhisItem nItem = new NhisItem();
-                // Column A must hold an integer on every row. An empty cell leaves null, and Parse
-                // then throws.
-                nItem.IDX = Int32.Parse(itemArea[0]);
-                nItem.COMPANYNAME = itemArea[1];
-                nItem.COMPANYMANAGENO = itemArea[2];
-                nItem.GIHO = itemArea[3];
-                if (!dicNHISItems.ContainsKey(nItem.COMPANYMANAGENO))
-                {
-                    dicNHISItems.Add(nItem.COMPANYMANAGENO, nItem);
-                }
+                    if (xlRange.Cells[i, 4] != null && xlRange.Cells[i, 4].Value2 != null)
+                    {
+                        itemArea[3] = xlRange.Cells[i, 4].Value2.ToString();
+                    }
 
-                // 화면출력용
-                dt.Rows.Add(itemArea);//계산된 값으로 배열에 할당
+                    // 정보 가입하기
+                    NhisItem nItem = new NhisItem();
+                    // Column A must hold an integer on every row. An empty cell leaves null, and Parse
+                    // then throws.
+                    nItem.IDX = Int32.Parse(itemArea[0]);
+                    nItem.COMPANYNAME = itemArea[1];
+                    nItem.COMPANYMANAGENO = itemArea[2];
+                    nItem.GIHO = itemArea[3];
+                    if (!dicNHISItems.ContainsKey(nItem.COMPANYMANAGENO))
+                    {
+                        dicNHISItems.Add(nItem.COMPANYMANAGENO, nItem);
+                    }
+
+                    // 화면출력용
+                    dt.Rows.Add(itemArea);//계산된 값으로 배열에 할당
+                }
             }
-            // Collecting first lets the temporary cell objects created in the loop be released, so
-            // Excel can exit after Quit.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            finally
+            {
+                // Collecting first lets the temporary cell objects created in the loop be released, so
+                // Excel can exit after Quit.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
 
-            //rule of thumb for releasing com objects:
-            //  never use two dots, all COM objects must be referenced and released individually
-            //  ex: [somthing].[something].[something] is bad
+                //rule of thumb for releasing com objects:
+                //  never use two dots, all COM objects must be referenced and released individually
+                //  ex: [somthing].[something].[something] is bad
 
-            //release com objects to fully kill excel process from running in the background
-            Marshal.ReleaseComObject(xlRange);
-            Marshal.ReleaseComObject(xlWorksheet);
+                //release com objects to fully kill excel process from running in the background
+                Marshal.ReleaseComObject(xlRange);
+                Marshal.ReleaseComObject(xlWorksheet);
 
-            //close and release
-            xlWorkbook.Close();
-            Marshal.ReleaseComObject(xlWorkbook);
+                //close and release
+                xlWorkbook.Close();
+                Marshal.ReleaseComObject(xlWorkbook);
 
-            //quit and release
-            xlApp.Quit();
-            Marshal.ReleaseComObject(xlApp);
+                //quit and release
+                xlApp.Quit();
+                Marshal.ReleaseComObject(xlApp);
+            }
 
         }
 
         private void bwExcelLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                setLabelInfo("문제가 발생했습니다. 멈춤");
+                return;
+            }
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView1.DataSource = dt;
             setLabelInfo("엑셀로 부터 읽어왔습니다.");
@@ -977,6 +1005,7 @@ namespace HomeTaxMaster
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
             finally
             {
@@ -988,6 +1017,10 @@ namespace HomeTaxMaster
         private void bwExcelSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSaveExcel.Enabled = true;
+            if (e.Error != null)
+            {
+                return;
+            }
             setLabelInfo("엑셀로 저장되었습니다.");
         }
 
