@@ -236,7 +236,7 @@ namespace HomeTaxMaster
                 driver.FindElement(By.Id("edtGrdRowNum")).SendKeys("20건" + OpenQA.Selenium.Keys.Enter);
 
                 IWebElement webViewPages = driver.FindElement(By.Id("txtTotal887"));
-                int totalPage = int.Parse(webViewPages.GetAttribute("textContent")) / 20 + 1;
+                int totalPage = (int.Parse(webViewPages.GetAttribute("textContent")) + 19) / 20;
                 Console.WriteLine("Total Page :: {0}", totalPage);
 
                 if (isStopPrint) return;
@@ -460,6 +460,7 @@ namespace HomeTaxMaster
             catch (Exception ex)
             {
                 Console.WriteLine("{0}", ex.ToString());
+                throw;
             }
 
         }
@@ -472,6 +473,11 @@ namespace HomeTaxMaster
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
            
                     this.lbInfo2.ForeColor = Color.Red;
                     this.lbInfo2.Text = "납부서 출력을 종료합니다.";
@@ -826,6 +832,12 @@ namespace HomeTaxMaster
 
         private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            this.btnSendWoncheon.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             MessageBox.Show("끝");
         }
 
@@ -875,6 +887,7 @@ namespace HomeTaxMaster
             EdgeDriverService service2 = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), this.eddriver_path);
             service2.HideCommandPromptWindow = true;
 
+            if (driver != null) driver.Quit();
             driver = new EdgeDriver(service2, options);
 
             try
@@ -981,6 +994,7 @@ namespace HomeTaxMaster
                         FormPBList formpblist = new FormPBList(pblist);
                         formpblist.ShowDialog();
 
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -1016,6 +1030,7 @@ namespace HomeTaxMaster
 
                         FormPBList formpblist = new FormPBList(pblist);
                         formpblist.ShowDialog();
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -1073,10 +1088,12 @@ namespace HomeTaxMaster
             catch (ElementNotInteractableException ex)
             {
                 Console.WriteLine("osex ==>>" + ex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
 
            
@@ -1084,6 +1101,14 @@ namespace HomeTaxMaster
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                this.isLoginHomeTax = false;
+                this.btnSendWoncheon.Enabled = true;
+                return;
+            }
 
             if (goMenu == 1)
             {
@@ -1104,6 +1129,7 @@ namespace HomeTaxMaster
 
         private void btnSendWoncheon_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || backgroundWorker2.IsBusy) return;
             //원천세전자파일경로
           
             uploadFileName = this.tbFilePath.Text.ToString();
@@ -1128,6 +1154,7 @@ namespace HomeTaxMaster
         int goMenu = 1;//1 = 원천세 2=원천세전자신고
         private void btnPrintWoncheon_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy || bwPrintWoncheon.IsBusy) return;
 
             this.lbInfo2.ForeColor = System.Drawing.Color.Black;
             isStopPrint = false;

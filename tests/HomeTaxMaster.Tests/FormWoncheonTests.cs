@@ -30,14 +30,44 @@ namespace HomeTaxMaster.Tests
                 AppConfiguration.SetAppConfig(kv.Split('=')[0], kv.Split('=')[1]);
         }
 
-        /// <summary>Clicks button and pumps the UI thread until busy() ends, answering message boxes; returns their texts.</summary>
+        /// <summary>Clicks button and pumps the UI thread until busy() ends, answering message boxes and closing the
+        /// certificate list (FormPBList, shown modally from a worker); returns the boxes' texts.</summary>
         internal static string[] Run(Button button, Func<bool> busy)
         {
             return TestUtil.AnswerMessageBoxes(() =>
             {
                 button.PerformClick();
-                do { Application.DoEvents(); Thread.Sleep(50); } while (busy());
+                do
+                {
+                    Application.DoEvents(); Thread.Sleep(50);
+                    foreach (var list in Application.OpenForms.OfType<FormPBList>().ToArray())
+                        list.BeginInvoke(new Action(list.Close));
+                } while (busy());
             });
+        }
+
+        /// <summary>A 납부서 print run of a new form through btnPrintWoncheon; again(form) runs once while a worker is busy.
+        /// Returns the form (its driver still open) and the message boxes shown.</summary>
+        static Tuple<FormWoncheon, string[]> Print(Action<FormWoncheon> again)
+        {
+            var form = new FormWoncheon();
+            form.Show();
+            var worker = TestUtil.Field<System.ComponentModel.BackgroundWorker>(form, "bwPrintWoncheon");
+            var login = TestUtil.Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerLOGIN");
+            bool done = false;
+            var shown = Run(TestUtil.Field<Button>(form, "btnPrintWoncheon"), () =>
+            {
+                if (!done && (login.IsBusy || worker.IsBusy)) { done = true; again(form); }
+                return login.IsBusy || worker.IsBusy;
+            });
+            return Tuple.Create(form, shown);
+        }
+
+        static void Quit(FormWoncheon form)
+        {
+            var driver = TestUtil.Field<EdgeDriver>(form, "driver");
+            if (driver != null) driver.Quit();
+            form.Close();
         }
 
         static string Filing(int n, string company, string regno, string kind, int tax)
@@ -79,6 +109,65 @@ namespace HomeTaxMaster.Tests
         }
 
         [Fact]
+        public void LoginThatFailsIsToldAndPrintsNothing()
+        {
+            AppConfiguration.SetAppConfig("userpw1", "wrong!2023");
+            var run = Print(form => { });
+            try
+            {
+                Assert.Contains("아이디 또는 비밀번호가 일치하지 않습니다.", Assert.Single(run.Item2));
+                Assert.False(TestUtil.Field<bool>(run.Item1, "isLoginHomeTax"));
+                Assert.NotEqual("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
+            }
+            finally { Quit(run.Item1); }
+        }
+
+        [Fact]
+        public void CertificateNotFoundEndsTheRunAndTheNextPrintLogsInAgain()
+        {
+            AppConfiguration.SetAppConfig("pbid", "없는인증서");
+            var run = Print(form => { });
+            try
+            {
+                Assert.Equal(new[] { "일치하는 인증서가 없습니다." }, run.Item2);
+                Assert.False(TestUtil.Field<bool>(run.Item1, "isLoginHomeTax"));
+                Assert.NotEqual("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
+            }
+            finally { Quit(run.Item1); }
+        }
+
+        [Fact]
+        public void PrintClickedAgainWhileTheRunIsBusyIsIgnored()
+        {
+            sites.WriteData("woncheon.json", "{\"filings\":[]}");
+            var run = Print(form => TestUtil.Field<Button>(form, "btnPrintWoncheon").PerformClick());
+            try
+            {
+                Assert.Empty(run.Item2);
+                Assert.Equal("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
+            }
+            finally { Quit(run.Item1); }
+        }
+
+        [Fact]
+        public void PrintThatFailsIsToldNotEndedAsDone()
+        {
+            // The user closes the browser after a first run; the next print runs on the closed window.
+            sites.WriteData("woncheon.json", "{\"filings\":[]}");
+            var run = Print(form => { });
+            try
+            {
+                Assert.Empty(run.Item2);
+                TestUtil.Field<EdgeDriver>(run.Item1, "driver").Close();
+                TestUtil.Field<Label>(run.Item1, "lbInfo2").Text = "";
+                var worker = TestUtil.Field<System.ComponentModel.BackgroundWorker>(run.Item1, "bwPrintWoncheon");
+                Assert.Single(Run(TestUtil.Field<Button>(run.Item1, "btnPrintWoncheon"), () => worker.IsBusy));
+                Assert.NotEqual("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
+            }
+            finally { Quit(run.Item1); }
+        }
+
+        [Fact]
         public void FilingRunsUpToTheDesktopsFileDialogAndTheStopButtonFreesItAgain()
         {
             // As a tax agent: the filing job starts from the frame the login left (ParentFrame only).
@@ -100,11 +189,12 @@ namespace HomeTaxMaster.Tests
             try { shown = Run(send, () => login.IsBusy || worker.IsBusy); }
             finally { TestUtil.Field<EdgeDriver>(form, "driver").Quit(); }
 
-            // The file dialog is the desktop's part (images\hometax_filename_header.png): the job ends there.
-            Assert.Equal(new[] { "끝" }, shown);
+            // The file dialog is the desktop's part (images\hometax_filename_header.png): the job ends there and says
+            // why, and the send button is given back.
+            Assert.Contains("hometax_filename_header.png", Assert.Single(shown));
             Assert.Equal("전자 파일 선택하기 ", TestUtil.Field<Label>(form, "lbInfoPayment").Text);
             Assert.Equal("12345678", AppConfiguration.GetAppConfig("filepass"));
-            Assert.False(send.Enabled);
+            Assert.True(send.Enabled);
             TestUtil.Field<Button>(form, "btnPaymentStop").PerformClick();
             Assert.True(send.Enabled);
 
