@@ -53,7 +53,7 @@ namespace HomeTaxMaster
                             else if (ss.StartsWith("117"))
                                 eddriver_path = "msedgedriver_117.exe";
 
-                            if (!ss.StartsWith("11"))
+                            if (eddriver_path.Equals("msedgedriver_108.exe") && !ss.StartsWith("108"))
                             {
                                 MessageBox.Show("홈페이지에서 최신 버전을 받아 주세요!!!");
                                 System.Diagnostics.Process.Start("https://cytevel.biz");
@@ -78,11 +78,13 @@ namespace HomeTaxMaster
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy) return;
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
 
         private void btnAgree_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -103,6 +105,7 @@ namespace HomeTaxMaster
             options.BinaryLocation = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
             EdgeDriverService service = EdgeDriverService.CreateDefaultService(System.IO.Directory.GetCurrentDirectory(), eddriver_path);
             service.HideCommandPromptWindow = true;
+            if (driver != null) driver.Quit();
             driver = new EdgeDriver(service, options);
 
             try
@@ -267,16 +270,19 @@ namespace HomeTaxMaster
             catch (ElementNotInteractableException osex)
             {
                 Console.WriteLine("osex ==>>" + osex.ToString());
+                throw;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                throw;
             }
         }
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
 
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -298,7 +304,8 @@ namespace HomeTaxMaster
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
     }
 }

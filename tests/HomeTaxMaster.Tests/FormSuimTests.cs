@@ -1,5 +1,7 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Edge;
 using Xunit;
@@ -42,6 +44,52 @@ namespace HomeTaxMaster.Tests
             finally
             {
                 driver?.Quit();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void LoginClickedAgainWhileItRunsIsIgnored()
+        {
+            FormWoncheonTests.Login(sites, true);
+            var form = new FormSuim();
+            form.Show();
+            try
+            {
+                var login = TestUtil.Field<BackgroundWorker>(form, "backgroundWorkerLOGIN");
+                var button = TestUtil.Field<Button>(form, "btnLogin");
+                bool again = false;
+                Assert.Empty(FormWoncheonTests.Run(button, () =>
+                {
+                    if (!again && login.IsBusy) { again = true; button.PerformClick(); }
+                    return login.IsBusy;
+                }));
+            }
+            finally
+            {
+                TestUtil.Field<EdgeDriver>(form, "driver")?.Quit();
+                form.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData("108.0.1462.54", "msedgedriver_108.exe", false)]
+        [InlineData("111.0.1661.62", "msedgedriver_108.exe", true)]
+        [InlineData("114.0.1823.43", "msedgedriver_114.exe", false)]
+        public void EdgeVersionTakesItsDriverOrAsksForTheNewVersion(string version, string driver, bool asked)
+        {
+            using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Edge\BLBeacon"))
+                key.SetValue("version", version);
+            var form = new FormSuim();
+            try
+            {
+                string[] shown = TestUtil.AnswerMessageBoxes(form.Show);
+                Assert.Equal(asked, shown.Contains("홈페이지에서 최신 버전을 받아 주세요!!!"));
+                Assert.Equal(driver, TestUtil.Field<string>(form, "eddriver_path"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Edge\BLBeacon");
                 form.Close();
             }
         }
