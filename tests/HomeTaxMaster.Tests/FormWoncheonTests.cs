@@ -108,28 +108,16 @@ namespace HomeTaxMaster.Tests
             Assert.All(Directory.GetFiles(downloads), f => Assert.StartsWith("%PDF", File.ReadAllText(f)));
         }
 
-        [Fact]
-        public void LoginThatFailsIsToldAndPrintsNothing()
+        [Theory]
+        [InlineData("userpw1", "wrong!2023", "아이디 또는 비밀번호가 일치하지 않습니다.")] // the login fails: HomeTax's alert
+        [InlineData("pbid", "없는인증서", "일치하는 인증서가 없습니다.")] // no certificate of that name: the window is closed
+        public void LoginThatEndsWithoutASessionIsToldAndStartsNoPrint(string key, string value, string told)
         {
-            AppConfiguration.SetAppConfig("userpw1", "wrong!2023");
+            AppConfiguration.SetAppConfig(key, value);
             var run = Print(form => { });
             try
             {
-                Assert.Contains("아이디 또는 비밀번호가 일치하지 않습니다.", Assert.Single(run.Item2));
-                Assert.False(TestUtil.Field<bool>(run.Item1, "isLoginHomeTax"));
-                Assert.NotEqual("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
-            }
-            finally { Quit(run.Item1); }
-        }
-
-        [Fact]
-        public void CertificateNotFoundEndsTheRunAndTheNextPrintLogsInAgain()
-        {
-            AppConfiguration.SetAppConfig("pbid", "없는인증서");
-            var run = Print(form => { });
-            try
-            {
-                Assert.Equal(new[] { "일치하는 인증서가 없습니다." }, run.Item2);
+                Assert.Contains(told, Assert.Single(run.Item2));
                 Assert.False(TestUtil.Field<bool>(run.Item1, "isLoginHomeTax"));
                 Assert.NotEqual("납부서 출력을 종료합니다.", TestUtil.Field<Label>(run.Item1, "lbInfo2").Text);
             }
