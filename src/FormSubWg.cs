@@ -566,6 +566,8 @@ namespace HomeTaxMaster
             //선행프로그램에서 다운된 파일에 포함됨
             var driverService = OpenQA.Selenium.Edge.EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), eddriver_path);
             driverService.HideCommandPromptWindow = true;
+            // The browser of an earlier login is closed before the new one is made.
+            if (driver != null) driver.Quit();
             // Created on the worker thread and outside the try below, so a start-up failure
             // reaches RunWorkerCompleted through e.Error, not e.Result. The driver file is
             // eddriver_path, which setEdgeDrivePath can replace, looked up in the current
@@ -651,6 +653,13 @@ namespace HomeTaxMaster
 
         private void bwWeagoLogin_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A browser that did not start leaves no Result, only the Error.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                MessageUpdate("로그인 실패하였습니다.");
+                return;
+            }
             if ((bool)e.Result)
             {
                 // Credentials are written to the config only after a login that ran without
@@ -662,7 +671,8 @@ namespace HomeTaxMaster
                 this.formSubWgGani.isLogin = true;
 
                 // Folders are rebuilt and items loaded only when the login id differs from the
-                // previous one. The same id keeps the paths set at load.
+                // previous one; the previous id's clients are dropped first. The same id keeps the
+                // paths set at load.
                 if (!prewid.Equals(wid) && wid.Length > 0)
                 {
                     path_wehago_user = path_wehago + @"\" + wid;
@@ -695,6 +705,8 @@ namespace HomeTaxMaster
                         Directory.CreateDirectory(path_month_log);
                     }
 
+                    dicWehagoItem_data.Clear();
+                    dicWehagoItem_gani.Clear();
                     getWehagoItems();
                 }
 
@@ -779,6 +791,11 @@ namespace HomeTaxMaster
 
         private void bwUpdateSuimcheo_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Saved under "<id>_taxNum", the key that FormSubWg_Load checks.
             AppConfiguration.SetAppConfig(wid + "_taxNum", strtaxNum);
             MessageUpdate("수임처 분석 완료");

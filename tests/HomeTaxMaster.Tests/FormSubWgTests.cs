@@ -88,12 +88,12 @@ namespace HomeTaxMaster.Tests
                 .Select(r => r.Cells[column].Value.ToString()).OrderBy(s => s, StringComparer.Ordinal).ToArray();
         }
 
-        void Login(FormSubWg host)
+        string[] Login(FormSubWg host, string id = "demo_user")
         {
             var setting = Tab<FormSubWgSetting>(host);
-            TestUtil.Field<TextBox>(setting, "tbId").Text = "demo_user";
+            TestUtil.Field<TextBox>(setting, "tbId").Text = id;
             TestUtil.Field<TextBox>(setting, "tbPw").Text = "PASSWORD";
-            RunWorker(host, "bwWeagoLogin", () => Click(setting, "btnLogin"));
+            return RunWorker(host, "bwWeagoLogin", () => Click(setting, "btnLogin"));
         }
 
         void WriteWehago(string companies)
@@ -119,6 +119,94 @@ namespace HomeTaxMaster.Tests
             Assert.Equal("거래처21|100-00-00021", data["company_7021"].companyname + "|" + data["company_7021"].companyno);
             Assert.Equal(21, Rows(Tab<FormSubWgSetting>(host), 1).Length);
             Assert.Equal(22, Directory.GetFiles(DataDir, "*.json").Length);
+            host.Close();
+        }
+
+        [Fact]
+        public void LoginWithAnotherAccountKeepsOnlyThatAccountsClients()
+        {
+            sites.WriteData("wehago.json", "{\"users\":{\"other_user\":{\"pw\":\"PASSWORD\",\"taxNum\":\"7741204\",\"companies\":[]}}}");
+            var host = Host(Client("company_1", "한빛", "123-45-67890"));
+            string other = Path.Combine(dir, "위하고", "other_user", "data");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "company_9.json"), JObject.FromObject(Client("company_9", "새봄", "412-33-90817")).ToString());
+
+            Login(host, "other_user");
+            TestUtil.Field<EdgeDriver>(host, "driver").Quit();
+
+            Assert.Equal(new[] { "company_9" }, TestUtil.Field<Dictionary<string, WehagoItem>>(host, "dicWehagoItem_data").Keys);
+            host.Close();
+        }
+
+        [Fact]
+        public void LoginWhoseBrowserDoesNotStartIsReportedAsFailed()
+        {
+            var host = Host();
+            host.setEdgeDrivePath("msedgedriver_000.exe");
+
+            var shown = Login(host);
+
+            Assert.Single(shown);
+            Assert.Equal("로그인 실패하였습니다.", TestUtil.Field<Label>(host, "lbInfo").Text);
+            Assert.False(Tab<FormSubWgGani>(host).isLogin);
+            host.Close();
+        }
+
+        [Fact]
+        public void ClientAnalysisThatFailsIsNotReportedAsDone()
+        {
+            var host = Host(Client("company_1", "한빛", "123-45-67890"));
+
+            var shown = RunWorker(host, "bwUpdateSuimcheo", () => Click(Tab<FormSubWgSetting>(host), "btnUpdateInfo"));
+
+            Assert.Single(shown);
+            Assert.Equal("수임처 리스트 분석 시작", TestUtil.Field<Label>(host, "lbInfo").Text);
+            host.Close();
+        }
+
+        /// <summary>A 간이지급 list file of these rows (cells split at '|'), as the 간이지급 tab's 엑셀 읽기 reads it.</summary>
+        string GaniFile(params string[] rows)
+        {
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                var cells = rows[r].Split('|');
+                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+            }
+            string path = Path.Combine(dir, "gani.xlsx");
+            using (var file = File.Create(path)) book.Write(file);
+            return path;
+        }
+
+        string[] ReadGaniFile(FormSubWg host, string path)
+        {
+            TestUtil.Field<OpenFileDialog>(host, "openFileDialog1").FileName = path;
+            return RunWorker(host, "bwReadExcel", () => TestUtil.Call(host, "openFileDialog1_FileOk", null, new CancelEventArgs()));
+        }
+
+        [Fact]
+        public void ExcelGaniListWithoutATypeColumnStillLinksItsClients()
+        {
+            var host = Host(Client("company_1", "한빛", "123-45-67890"));
+
+            var shown = ReadGaniFile(host, GaniFile("거래처명|사업자번호|기장", "한빛상사|123-45-67890|기장"));
+
+            Assert.Empty(shown);
+            Assert.Equal(new[] { "company_1" }, Rows(Tab<FormSubWgGani>(host), 1));
+            host.Close();
+        }
+
+        [Fact]
+        public void ExcelGaniListOfUuidsOnlyTakesThem()
+        {
+            var host = Host(Client("company_1", "한빛", "123-45-67890"), Client("company_2", "푸른나무", "214-87-10293"));
+
+            var shown = ReadGaniFile(host, GaniFile("UUID", "company_2"));
+
+            Assert.Empty(shown);
+            Assert.Equal(new[] { "company_2" }, Rows(Tab<FormSubWgGani>(host), 1));
             host.Close();
         }
 
