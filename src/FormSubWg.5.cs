@@ -25,119 +25,125 @@ namespace HomeTaxMaster
             Workbook workbook = application.Workbooks.Open(this.openFileDialog2.FileName);
             _Worksheet worksheet = workbook.Sheets[1];
             Range usedRange = worksheet.UsedRange;
-            // The loop starts at row 2, so row 1 is treated as a header. Rows without a column-3
-            // value are skipped.
-            int rows = usedRange.Rows.Count + 1;
-            int column = usedRange.Columns.Count;
-            int num = 1;
-            List<string> list = new List<string>();
-            for (int i = 2; i <= rows; i++)
+            try
             {
-                string[] array = new string[6];
-                if (usedRange.Cells[i, 1] != null && usedRange.Cells[i, 1].Value2 != null)
+                // The loop starts at row 2, so row 1 is treated as a header. Rows without a column-3
+                // value are skipped.
+                int rows = usedRange.Rows.Count + 1;
+                int column = usedRange.Columns.Count;
+                int num = 1;
+                List<string> list = new List<string>();
+                for (int i = 2; i <= rows; i++)
                 {
-                    array[0] = usedRange.Cells[i, 1].Value2.ToString();
-                }
-                if (usedRange.Cells[i, 2] != null && usedRange.Cells[i, 2].Value2 != null)
-                {
-                    array[1] = usedRange.Cells[i, 2].Value2.ToString();
-                }
-                if (usedRange.Cells[i, 3] != null && usedRange.Cells[i, 3].Value2 != null)
-                {
-                    array[2] = usedRange.Cells[i, 3].Value2.ToString();
-                    // Every non-empty column-3 value is added here, duplicates included. The
-                    // matching below only needs to know whether a number is present.
-                    list.Add(array[2]);
-                }
-                if (usedRange.Cells[i, 4] != null && usedRange.Cells[i, 4].Value2 != null)
-                {
-                    array[3] = usedRange.Cells[i, 4].Value2.ToString();
-                }
-                if (usedRange.Cells[i, 5] != null && usedRange.Cells[i, 5].Value2 != null)
-                {
-                    array[4] = usedRange.Cells[i, 5].Value2.ToString();
-                }
-                // Partner is read from column 46, not from column 6.
-                if (usedRange.Cells[i, 46] != null && usedRange.Cells[i, 46].Value2 != null)
-                {
-                    array[5] = usedRange.Cells[i, 46].Value2.ToString();
-                }
-                try
-                {
-                    if (array[2] != null)
+                    string[] array = new string[6];
+                    if (usedRange.Cells[i, 1] != null && usedRange.Cells[i, 1].Value2 != null)
                     {
-                        RemanItem value = new RemanItem
-                        {
-                            Month = array[0],
-                            AgentNo = array[1],
-                            AgentCompanyNo = array[2],
-                            AgentName = array[3],
-                            Name = array[4],
-                            Partner = array[5]
-                        };
-                        // If the same registration number appears twice, the first row is kept and
-                        // later rows are ignored.
-                        if (!dicRemanItem.ContainsKey(array[2]))
-                        {
-                            dicRemanItem.Add(array[2], value);
-                        }
+                        array[0] = usedRange.Cells[i, 1].Value2.ToString();
                     }
-                }
-                catch (Exception ex2)
-                {
-                    Console.WriteLine(ex2.ToString());
-                }
-                num++;
-            }
-            Thread.Sleep(1000);
-            table.Columns.Add("uuid", typeof(string));
-            table.Columns.Add("사업자등록번호", typeof(string));
-            table.Columns.Add("사업자명", typeof(string));
-            if (list.Count > 0)
-            {
-                foreach (KeyValuePair<string, WehagoItem> item in dicWehagoItem_data)
-                {
-                    string companyno = item.Value.companyno;
-                    for (int j = 0; j < list.Count; j++)
+                    if (usedRange.Cells[i, 2] != null && usedRange.Cells[i, 2].Value2 != null)
                     {
-                        string[] array4 = new string[3];
-                        // The break means each company is added at most once, even if its number
-                        // appears in several rows.
-                        if (companyno.Equals(list[j]))
+                        array[1] = usedRange.Cells[i, 2].Value2.ToString();
+                    }
+                    if (usedRange.Cells[i, 3] != null && usedRange.Cells[i, 3].Value2 != null)
+                    {
+                        array[2] = usedRange.Cells[i, 3].Value2.ToString();
+                        // Every non-empty column-3 value is added here, duplicates included. The
+                        // matching below only needs to know whether a number is present.
+                        list.Add(array[2]);
+                    }
+                    if (usedRange.Cells[i, 4] != null && usedRange.Cells[i, 4].Value2 != null)
+                    {
+                        array[3] = usedRange.Cells[i, 4].Value2.ToString();
+                    }
+                    if (usedRange.Cells[i, 5] != null && usedRange.Cells[i, 5].Value2 != null)
+                    {
+                        array[4] = usedRange.Cells[i, 5].Value2.ToString();
+                    }
+                    // Partner is read from column 46, not from column 6.
+                    if (usedRange.Cells[i, 46] != null && usedRange.Cells[i, 46].Value2 != null)
+                    {
+                        array[5] = usedRange.Cells[i, 46].Value2.ToString();
+                    }
+                    try
+                    {
+                        if (array[2] != null)
                         {
-                            // Every matched company gets the same fixed job group and function
-                            // codes.
-                            TaxJob taxJob = new TaxJob
+                            RemanItem value = new RemanItem
                             {
-                                uuid = item.Value.uuid,
-                                companyno = companyno,
-                                // 월과 원천세 파일번호는 리먼택스 행에서 (job03의 {tinfo}_{incno}.xls)
-                                companyname = item.Value.companyname,
-                                tinfo = dicRemanItem[companyno].Month,
-                                incno = dicRemanItem[companyno].AgentNo,
-                                jobgroup = "5000",
-                                jobfunction = "0001"
+                                Month = array[0],
+                                AgentNo = array[1],
+                                AgentCompanyNo = array[2],
+                                AgentName = array[3],
+                                Name = array[4],
+                                Partner = array[5]
                             };
-                            array4[0] = item.Value.uuid;
-                            array4[1] = companyno;
-                            array4[2] = item.Value.companyname;
-                            table.Rows.Add(array4);
-                            arrTaxJob.Add(taxJob);
-                            break;
+                            // If the same registration number appears twice, the first row is kept and
+                            // later rows are ignored.
+                            if (!dicRemanItem.ContainsKey(array[2]))
+                            {
+                                dicRemanItem.Add(array[2], value);
+                            }
+                        }
+                    }
+                    catch (Exception ex2)
+                    {
+                        Console.WriteLine(ex2.ToString());
+                    }
+                    num++;
+                }
+                Thread.Sleep(1000);
+                table.Columns.Add("uuid", typeof(string));
+                table.Columns.Add("사업자등록번호", typeof(string));
+                table.Columns.Add("사업자명", typeof(string));
+                if (list.Count > 0)
+                {
+                    foreach (KeyValuePair<string, WehagoItem> item in dicWehagoItem_data)
+                    {
+                        string companyno = item.Value.companyno;
+                        for (int j = 0; j < list.Count; j++)
+                        {
+                            string[] array4 = new string[3];
+                            // The break means each company is added at most once, even if its number
+                            // appears in several rows.
+                            if (companyno.Equals(list[j]))
+                            {
+                                // Every matched company gets the same fixed job group and function
+                                // codes.
+                                TaxJob taxJob = new TaxJob
+                                {
+                                    uuid = item.Value.uuid,
+                                    companyno = companyno,
+                                    // 월과 원천세 파일번호는 리먼택스 행에서 (job03의 {tinfo}_{incno}.xls)
+                                    companyname = item.Value.companyname,
+                                    tinfo = dicRemanItem[companyno].Month,
+                                    incno = dicRemanItem[companyno].AgentNo,
+                                    jobgroup = "5000",
+                                    jobfunction = "0001"
+                                };
+                                array4[0] = item.Value.uuid;
+                                array4[1] = companyno;
+                                array4[2] = item.Value.companyname;
+                                table.Rows.Add(array4);
+                                arrTaxJob.Add(taxJob);
+                                break;
+                            }
                         }
                     }
                 }
             }
-            // Collecting and waiting for finalizers first clears leftover COM references. Without
-            // that, Excel can stay running after Quit.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            releaseObject(usedRange);
-            releaseObject(worksheet);
-            ((_Workbook)workbook).Close();
-            releaseObject(workbook);
-            application.Quit();
-            releaseObject(application);
+            finally
+            {
+                // Collecting and waiting for finalizers first clears leftover COM references. Without
+                // that, Excel can stay running after Quit.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                releaseObject(usedRange);
+                releaseObject(worksheet);
+                ((_Workbook)workbook).Close();
+                releaseObject(workbook);
+                application.Quit();
+                releaseObject(application);
+            }
         }
 
         // 원천세 리스트: the 원천세작업 tab asks for it (ReadWoncheonExcel); the grid is the tab's.
