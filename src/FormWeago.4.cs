@@ -21,16 +21,16 @@ namespace HomeTaxMaster
     {
         private void btnWoncheonJibangMagam_Click(object sender, EventArgs e)
         {
-            // A non-numeric start number throws here on the UI thread. An index outside arrTaxJob
-            // throws on the next lines.
-            currentTaxJobIndex = int.Parse(tbJobIndex.Text.ToString());
+            if (bwWoncheonJibangMagam.IsBusy) return;
+            // An empty (as the box starts) or non-numeric start number leaves 0, the first company.
+            // An index outside arrTaxJob throws on the next lines.
+            int.TryParse(tbJobIndex.Text.ToString(), out currentTaxJobIndex);
             lbSequenceInfo.Text = string.Format("{0} / {1}", currentTaxJobIndex + 1, arrTaxJob.Count);
             Console.WriteLine(arrTaxJob[currentTaxJobIndex].uuid);
             Console.WriteLine(arrTaxJob[currentTaxJobIndex].companyno);
             lbCompanyInfo.Text = string.Format("{0} {1}", dicWehagoItem_data[arrTaxJob[currentTaxJobIndex].uuid].companyname, dicWehagoItem_data[arrTaxJob[currentTaxJobIndex].uuid].companyno);
 
-            // RunWorkerAsync throws if the worker is still busy, so the button must not be pressed
-            // again mid-run.
+            // A press while the worker is still busy is ignored at the top.
             bwWoncheonJibangMagam.RunWorkerAsync();
         }
 

@@ -92,6 +92,7 @@ namespace HomeTaxMaster
 
         private void openFileDialog1_FileOk(object sender, CancelEventArgs e)
         {
+            if (bwExcelRead.IsBusy) return;
             // FileOk fires only after the user confirms a file, and the read runs on the
             // background worker so the form stays responsive.
             bwExcelRead.RunWorkerAsync();
