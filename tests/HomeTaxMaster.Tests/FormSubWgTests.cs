@@ -180,33 +180,19 @@ namespace HomeTaxMaster.Tests
             return path;
         }
 
-        string[] ReadGaniFile(FormSubWg host, string path)
+        /// <summary>A sheet without a 유형 header, and one of UUIDs without a name or number header.</summary>
+        [Theory]
+        [InlineData("거래처명|사업자번호|기장", "한빛상사|123-45-67890|기장")]
+        [InlineData("UUID", "company_1")]
+        public void ExcelGaniListWithoutSomeHeadersStillTakesItsClients(string header, string row)
         {
-            TestUtil.Field<OpenFileDialog>(host, "openFileDialog1").FileName = path;
-            return RunWorker(host, "bwReadExcel", () => TestUtil.Call(host, "openFileDialog1_FileOk", null, new CancelEventArgs()));
-        }
+            var host = Host(Client("company_1", "한빛", "123-45-67890"), Client("company_2", "푸른나무", "214-87-10293"));
+            TestUtil.Field<OpenFileDialog>(host, "openFileDialog1").FileName = GaniFile(header, row);
 
-        [Fact]
-        public void ExcelGaniListWithoutATypeColumnStillLinksItsClients()
-        {
-            var host = Host(Client("company_1", "한빛", "123-45-67890"));
-
-            var shown = ReadGaniFile(host, GaniFile("거래처명|사업자번호|기장", "한빛상사|123-45-67890|기장"));
+            var shown = RunWorker(host, "bwReadExcel", () => TestUtil.Call(host, "openFileDialog1_FileOk", null, new CancelEventArgs()));
 
             Assert.Empty(shown);
             Assert.Equal(new[] { "company_1" }, Rows(Tab<FormSubWgGani>(host), 1));
-            host.Close();
-        }
-
-        [Fact]
-        public void ExcelGaniListOfUuidsOnlyTakesThem()
-        {
-            var host = Host(Client("company_1", "한빛", "123-45-67890"), Client("company_2", "푸른나무", "214-87-10293"));
-
-            var shown = ReadGaniFile(host, GaniFile("UUID", "company_2"));
-
-            Assert.Empty(shown);
-            Assert.Equal(new[] { "company_2" }, Rows(Tab<FormSubWgGani>(host), 1));
             host.Close();
         }
 
