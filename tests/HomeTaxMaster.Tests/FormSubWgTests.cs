@@ -244,18 +244,8 @@ namespace HomeTaxMaster.Tests
         {
             var host = Host(Client("company_1", "한빛", "123-45-67890"), Client("company_2", "푸른나무", "214-87-10293"),
                 Client("company_3", "[종료]푸른나무", "214-87-19999"));
-            var book = new XSSFWorkbook();
-            var sheet = book.CreateSheet("Sheet1");
-            var rows = new[] { "거래처명|사업자 번호|기장|유형", "한빛상사|123-45-67890|기장|개인", "없는상회|999-99-99999|기장|개인",
-                "푸른나무|214-87-10293-1|신고대리|법인" };
-            for (int r = 0; r < rows.Length; r++)
-            {
-                var row = sheet.CreateRow(r);
-                var cells = rows[r].Split('|');
-                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
-            }
-            string path = Path.Combine(dir, "gani.xlsx");
-            using (var file = File.Create(path)) book.Write(file);
+            string path = GaniFile("거래처명|사업자 번호|기장|유형", "한빛상사|123-45-67890|기장|개인", "없는상회|999-99-99999|기장|개인",
+                "푸른나무|214-87-10293-1|신고대리|법인");
             TestUtil.Field<OpenFileDialog>(host, "openFileDialog1").FileName = path;
 
             RunWorker(host, "bwReadExcel", () => TestUtil.Call(host, "openFileDialog1_FileOk", null, new CancelEventArgs()));
