@@ -153,6 +153,7 @@ namespace HomeTaxMaster
 
         private void openFileDialog2_FileOk(object sender, CancelEventArgs e)
         {
+            if (bwExcelReadWoncheon.IsBusy) return;
             String directoryPath = path_wehago_user + "\\" + strYearMonth;//지급년월
             if (!System.IO.Directory.Exists(directoryPath))
             {

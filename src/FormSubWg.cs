@@ -832,6 +832,7 @@ namespace HomeTaxMaster
 
         private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (bwExcelMakeList.IsBusy) return;
             // FileOk fires only when the user confirms, so Cancel starts nothing. The path reaches
             // the worker through mExcelFilePath because the worker is started without an argument.
             mExcelFilePath = this.saveFileDialog1.FileName;
