@@ -239,6 +239,8 @@ namespace HomeTaxMaster
                     param_select_month_gani["pname"] = "";
                     param_select_month_gani["errorlog"] = "간이지급대상아님";
 
+                    RestApi.update_month_gani(param_select_month_gani);
+
                     return;
                 }
 
@@ -319,6 +321,8 @@ namespace HomeTaxMaster
                             param_select_month_gani["reguser"] = wid;
                             param_select_month_gani["errorlog"] = "이미파일 존재함.";
 
+                            RestApi.update_month_gani(param_select_month_gani);
+
                             return;
                         }
 
@@ -389,6 +393,11 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
+                                    if (result2)
+                                    {
+                                        RestApi.update_month_gani(param_select_month_gani);
+                                        result["resultCd"] = "0000";
+                                    }
                                 }
                             }
                             else
@@ -471,6 +480,8 @@ namespace HomeTaxMaster
                     param_select_month_gani["pname"] = "";
                     param_select_month_gani["errorlog"] = "지급건수0";
 
+                    RestApi.update_month_gani(param_select_month_gani);
+
                     return;
                 }
 
@@ -543,6 +554,8 @@ namespace HomeTaxMaster
                             param_select_month_gani["reguser"] = wid;
                             param_select_month_gani["errorlog"] = "이미파일 존재함.";
 
+                            RestApi.update_month_gani(param_select_month_gani);
+
                             return;
                         }
 
@@ -608,6 +621,11 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
+                                    if (result2)
+                                    {
+                                        RestApi.update_month_gani(param_select_month_gani);
+                                        result["resultCd"] = "0000";
+                                    }
                                 }
                             }
                             else

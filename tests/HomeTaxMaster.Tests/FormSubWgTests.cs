@@ -241,5 +241,40 @@ namespace HomeTaxMaster.Tests
             Assert.Equal("{\"resultCd\":\"9999\",\"resultMsg\":\"기수오류\"}", File.ReadAllText(log + @"\2_3333.json"));
             host.Close();
         }
+
+        /// <summary>Logs in, sets 출력하기 and the month on the 간이지급 tab and runs it to its end.</summary>
+        void RunGani(FormSubWg host, bool print)
+        {
+            Login(host);
+            TestUtil.Field<TabControl>(host, "tabControl1").SelectedIndex = 0;
+            TestUtil.Field<CheckBox>(Tab<FormSubWgSetting>(host), "cbPrint").Checked = print;
+            var gani = Tab<FormSubWgGani>(host);
+            TestUtil.Field<TextBox>(gani, "tbYearMonth").Text = "2024-05";
+            Run(() => Click(gani, "btnRun"), () => TestUtil.Field<Label>(gani, "lbInfo").Text != "간이지급 마감 끝");
+            TestUtil.Field<EdgeDriver>(host, "driver").Quit();
+        }
+
+        [Fact]
+        public void GaniClosingTellsTheOfficeApiOfEachClientItEndsWithoutFiling()
+        {
+            WriteWehago("{\"uuid\":\"company_8101\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\",\"nogani\":true}," +
+                "{\"uuid\":\"company_8102\",\"name\":\"푸른나무\",\"no\":\"214-87-10293\",\"year\":\"2024\"}," +
+                "{\"uuid\":\"company_8103\",\"name\":\"새봄\",\"no\":\"412-33-90817\",\"year\":\"2024\"}");
+            sites.WriteData("officeapi.json", "{}");
+            sites.WriteData("wehago_filed.json", "{\"company_8103\":[\"2024-05\"]}");
+            var host = Host(Client("company_8101", "한빛", "123-45-67890", true), Client("company_8102", "푸른나무", "214-87-10293", true),
+                Client("company_8103", "새봄", "412-33-90817", true));
+            // 새봄 filed before, and its statement was saved as PDF then.
+            string pdf = TestUtil.Field<string>(host, "path_wehago_user") + @"\" + DateTime.Now.ToString("yyyy-MM") + @"\간이지급명세서";
+            Directory.CreateDirectory(pdf);
+            File.WriteAllText(pdf + @"\2024-05_412-33-90817_새봄.pdf", "");
+
+            RunGani(host, true);
+
+            var months = JObject.Parse(File.ReadAllText(Path.Combine(sites.DataDir, "officeapi.json")))["month_gani"];
+            Assert.Equal(new[] { "company_8101|9|0|간이지급대상아님", "company_8102|8|0|지급건수0", "company_8103|1|1|이미파일 존재함." },
+                months.Select(m => string.Join("|", m["wuuid"], m["wenable"], m["wprinted"], m["errorlog"])).OrderBy(s => s, StringComparer.Ordinal));
+            host.Close();
+        }
     }
 }
