@@ -451,8 +451,9 @@ namespace HomeTaxMaster
                     }
                     else
                     {
-                        // With printing off, this is a fixed pause before the job ends.
+                        // With printing off, this is a fixed pause before the job ends as done.
                         System.Threading.Thread.Sleep(10000);
+                        result["resultCd"] = "0000";
                     }
                     return;
                 }
@@ -674,6 +675,7 @@ namespace HomeTaxMaster
                     else
                     {
                         System.Threading.Thread.Sleep(10000);
+                        result["resultCd"] = "0000";
                     }
                     return;
                 }
