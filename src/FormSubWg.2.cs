@@ -689,7 +689,8 @@ namespace HomeTaxMaster
             catch (Exception exx)
             {
                 result["resultCd"] = "9999";
-                result["resultMsg"] = "회계, 원천 부서/사원코드 변환 필요 화면 노출됨";
+                result["resultMsg"] = "";
+                result["error"] = exx.Message;
             }
             e.Result = result;
         }

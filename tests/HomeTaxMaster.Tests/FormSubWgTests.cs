@@ -293,5 +293,26 @@ namespace HomeTaxMaster.Tests
             Assert.Equal(new[] { false, false }, new[] { "8201", "8202" }.Select(id => File.Exists(log + @"\" + id + "_3333.json")));
             host.Close();
         }
+
+        [Fact]
+        public void GaniClosingRunsAClientAgainAfterItsBrowserFailed()
+        {
+            WriteWehago("{\"uuid\":\"company_8301\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\",\"gani\":{\"2024-05\":{\"count\":1,\"amount\":2300000,\"tax\":69000,\"local\":6900}}}");
+            sites.WriteData("officeapi.json", "{}");
+            sites.WriteData("wehago_filed.json", "{}");
+            var host = Host(Client("company_8301", "한빛", "123-45-67890", true));
+            var gani = Tab<FormSubWgGani>(host);
+            gani.isLogin = true;
+            TestUtil.Field<TextBox>(gani, "tbYearMonth").Text = "2024-05";
+            // No browser yet: the job fails and is logged with its error.
+            Run(() => Click(gani, "btnRun"), () => TestUtil.Field<Label>(gani, "lbInfo").Text != "간이지급 마감 끝");
+            string log = TestUtil.Field<string>(host, "path_month_log") + @"\8301_3333.json";
+            Assert.NotEmpty((string)JObject.Parse(File.ReadAllText(log))["error"]);
+
+            RunGani(host, false);
+
+            Assert.NotNull(JObject.Parse(File.ReadAllText(Path.Combine(sites.DataDir, "wehago_filed.json")))["company_8301"]);
+            host.Close();
+        }
     }
 }
