@@ -702,7 +702,12 @@ namespace HomeTaxMaster
         private void bwGanijigeob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             JObject result = new JObject();
-            // If DoWork throws before its try block, reading e.Result here rethrows.
+            // If DoWork throws before its try block, its error is shown and the chain stops here.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             result = (JObject)e.Result;
 
             // islogskip is checked first, so a skipped job never rewrites its log file, whatever

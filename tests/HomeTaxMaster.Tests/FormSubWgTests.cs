@@ -314,5 +314,22 @@ namespace HomeTaxMaster.Tests
             Assert.NotNull(JObject.Parse(File.ReadAllText(Path.Combine(sites.DataDir, "wehago_filed.json")))["company_8301"]);
             host.Close();
         }
+
+        [Fact]
+        public void GaniClosingOfAMistypedMonthShowsTheErrorAndStops()
+        {
+            AppConfiguration.SetAppConfig("apiurl", "https://127.0.0.1:1");
+            var host = Host(Client("company_1", "한빛", "123-45-67890", true), Client("company_2", "푸른나무", "214-87-10293", true));
+            var gani = Tab<FormSubWgGani>(host);
+            gani.isLogin = true;
+            TestUtil.Field<TextBox>(gani, "tbYearMonth").Text = "2024-5";
+
+            var shown = RunWorker(host, "bwGanijigeob", () => Click(gani, "btnRun"));
+
+            // The error is shown, and the second client is not started.
+            Assert.Single(shown);
+            Assert.StartsWith("1/2 ", TestUtil.Field<Label>(gani, "lbInfo").Text);
+            host.Close();
+        }
     }
 }
