@@ -272,7 +272,8 @@ namespace HomeTaxMaster
 
                             ReadOnlyCollection<IWebElement> arrConfirm = driver.FindElements(By.CssSelector("div[class='_isDialog WSC_LUXDialog']"));
 
-                            // A failed confirm click is swallowed and still reported as reopened.
+                            // A failed confirm click ends the job as 9999 without a message, so the next
+                            // run tries again.
                             try
                             {
                                 arrConfirm[0].FindElements(By.CssSelector("button[class='WSC_LUXButton']"))[0].Click();
@@ -280,6 +281,7 @@ namespace HomeTaxMaster
                             catch (Exception e2)
                             {
                                 Console.WriteLine(e2.ToString());
+                                return;
                             }
                             // Reopening is reported as 9999 with a message, so it is logged and
                             // the company is skipped on later runs instead of being reopened
