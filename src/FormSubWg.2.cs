@@ -239,6 +239,8 @@ namespace HomeTaxMaster
                     param_select_month_gani["pname"] = "";
                     param_select_month_gani["errorlog"] = "간이지급대상아님";
 
+                    RestApi.update_month_gani(param_select_month_gani);
+
                     return;
                 }
 
@@ -319,6 +321,8 @@ namespace HomeTaxMaster
                             param_select_month_gani["reguser"] = wid;
                             param_select_month_gani["errorlog"] = "이미파일 존재함.";
 
+                            RestApi.update_month_gani(param_select_month_gani);
+
                             return;
                         }
 
@@ -389,6 +393,11 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
+                                    if (result2)
+                                    {
+                                        RestApi.update_month_gani(param_select_month_gani);
+                                        result["resultCd"] = "0000";
+                                    }
                                 }
                             }
                             else
@@ -442,8 +451,9 @@ namespace HomeTaxMaster
                     }
                     else
                     {
-                        // With printing off, this is a fixed pause before the job ends.
+                        // With printing off, this is a fixed pause before the job ends as done.
                         System.Threading.Thread.Sleep(10000);
+                        result["resultCd"] = "0000";
                     }
                     return;
                 }
@@ -470,6 +480,8 @@ namespace HomeTaxMaster
                     param_select_month_gani["wprinted"] = "0";
                     param_select_month_gani["pname"] = "";
                     param_select_month_gani["errorlog"] = "지급건수0";
+
+                    RestApi.update_month_gani(param_select_month_gani);
 
                     return;
                 }
@@ -543,6 +555,8 @@ namespace HomeTaxMaster
                             param_select_month_gani["reguser"] = wid;
                             param_select_month_gani["errorlog"] = "이미파일 존재함.";
 
+                            RestApi.update_month_gani(param_select_month_gani);
+
                             return;
                         }
 
@@ -608,6 +622,11 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
+                                    if (result2)
+                                    {
+                                        RestApi.update_month_gani(param_select_month_gani);
+                                        result["resultCd"] = "0000";
+                                    }
                                 }
                             }
                             else
@@ -656,6 +675,7 @@ namespace HomeTaxMaster
                     else
                     {
                         System.Threading.Thread.Sleep(10000);
+                        result["resultCd"] = "0000";
                     }
                     return;
                 }
@@ -669,7 +689,8 @@ namespace HomeTaxMaster
             catch (Exception exx)
             {
                 result["resultCd"] = "9999";
-                result["resultMsg"] = "회계, 원천 부서/사원코드 변환 필요 화면 노출됨";
+                result["resultMsg"] = "";
+                result["error"] = exx.Message;
             }
             e.Result = result;
         }
@@ -681,7 +702,12 @@ namespace HomeTaxMaster
         private void bwGanijigeob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             JObject result = new JObject();
-            // If DoWork throws before its try block, reading e.Result here rethrows.
+            // If DoWork throws before its try block, its error is shown and the chain stops here.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             result = (JObject)e.Result;
 
             // islogskip is checked first, so a skipped job never rewrites its log file, whatever
