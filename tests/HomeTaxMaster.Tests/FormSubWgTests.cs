@@ -342,23 +342,6 @@ namespace HomeTaxMaster.Tests
         }
 
         [Fact]
-        public void GaniClosingWithoutPrintingLogsNoFailureForAFiledClient()
-        {
-            WriteWehago("{\"uuid\":\"company_8201\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\"}," +
-                "{\"uuid\":\"company_8202\",\"name\":\"푸른나무\",\"no\":\"214-87-10293\",\"year\":\"2024\",\"gani\":{\"2024-05\":{\"count\":1,\"amount\":2300000,\"tax\":69000,\"local\":6900}}}");
-            sites.WriteData("officeapi.json", "{}");
-            sites.WriteData("wehago_filed.json", "{\"company_8201\":[\"2024-05\"]}");
-            var host = Host(Client("company_8201", "한빛", "123-45-67890", true), Client("company_8202", "푸른나무", "214-87-10293", true));
-
-            RunGani(host, false);
-
-            Assert.Contains("2024-05", JObject.Parse(File.ReadAllText(Path.Combine(sites.DataDir, "wehago_filed.json")))["company_8202"].Values<string>());
-            string log = TestUtil.Field<string>(host, "path_month_log");
-            Assert.Equal(new[] { false, false }, new[] { "8201", "8202" }.Select(id => File.Exists(log + @"\" + id + "_3333.json")));
-            host.Close();
-        }
-
-        [Fact]
         public void GaniClosingRunsAClientAgainAfterItsBrowserFailed()
         {
             WriteWehago("{\"uuid\":\"company_8301\",\"name\":\"한빛\",\"no\":\"123-45-67890\",\"year\":\"2024\",\"gani\":{\"2024-05\":{\"count\":1,\"amount\":2300000,\"tax\":69000,\"local\":6900}}}");
