@@ -189,8 +189,8 @@ namespace HomeTaxMaster
                 //실행을 눌렀을 시,
 
 
-                IWebElement certFrame = driver.FindElement(By.Id("tabledataTable"));
-                IList<IWebElement> rows = certFrame.FindElements(By.TagName("tr"));
+                IWebElement certTable = driver.FindElement(By.Id("tabledataTable"));
+                IList<IWebElement> rows = certTable.FindElements(By.TagName("tr"));
 
 
                 // pbid holds the certificate name to select. An empty value means none is
@@ -221,7 +221,7 @@ namespace HomeTaxMaster
                         // Reading must come before the key press.
                         for (int i = 0; i < rows.Count; i++)
                         {
-                            var columnNameElement = certFrame.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                            var columnNameElement = certTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
                             certList.Add(columnNameElement.Text.ToString());
 
                             Console.WriteLine($"--> {i} {columnNameElement.Text.ToString()}");
@@ -238,13 +238,13 @@ namespace HomeTaxMaster
                 else
                 {
                     var isOk = false;
-                    var xListing = new ArrayList();
+                    var certList = new ArrayList();
                     // Walks the certificate rows by keyboard and clicks the first one whose text
                     // equals pbid exactly. The comparison is ordinal and case-sensitive.
                     for (int i = 0; i < rows.Count; i++)
                     {
-                        var columnNameElement = certFrame.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                        xListing.Add(columnNameElement.Text.ToString());
+                        var columnNameElement = certTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                        certList.Add(columnNameElement.Text.ToString());
                         if (targetCert.Length > 0 && targetCert.Equals(columnNameElement.Text.ToString()))
                         {
                             isOk = true;

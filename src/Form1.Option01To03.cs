@@ -44,18 +44,18 @@ namespace HomeTaxMaster
                 // Hyphens are removed and the ten digits are split 3/2/5 across the three inputs.
                 // For example, "123-45-67890" gives "123", "45" and "67890". A value shorter than
                 // ten characters makes Substring throw, and the catch below then ends the run.
-                string lData = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString().Replace("-", "");
+                string businessNumber = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString().Replace("-", "");
                 IWebElement w01 = driver.FindElement(By.Id("bsno1"));
                 w01.Clear();
-                w01.SendKeys(lData.Substring(0, 3));            // 사업자번호 1
+                w01.SendKeys(businessNumber.Substring(0, 3));            // 사업자번호 1
 
                 IWebElement w02 = driver.FindElement(By.Id("bsno2"));
                 w02.Clear();
-                w02.SendKeys(lData.Substring(3, 2));            // 사업자번호 2
+                w02.SendKeys(businessNumber.Substring(3, 2));            // 사업자번호 2
 
                 IWebElement w03 = driver.FindElement(By.Id("bsno3"));
                 w03.Clear();
-                w03.SendKeys(lData.Substring(5, 5));            // 사업자번호 3
+                w03.SendKeys(businessNumber.Substring(5, 5));            // 사업자번호 3
 
                 if (this.isStop == true) { e.Cancel = true; return; }       // 취소
 
@@ -343,11 +343,11 @@ namespace HomeTaxMaster
 
                 // Unlike options 01 and 03, the number is sent with any hyphens kept, into a
                 // single field.
-                string lData = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString();
+                string businessNumber = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString();
 
                 IWebElement w01 = driver.FindElement(By.Id("bmanNo1"));
                 w01.Clear();
-                w01.SendKeys(lData); // 사업자등록번호
+                w01.SendKeys(businessNumber); // 사업자등록번호
 
                 Thread.Sleep(1000);
                 driver.FindElement(By.Id("trigger8")).Click(); // 조회
@@ -602,11 +602,11 @@ namespace HomeTaxMaster
             try
             {
                 Thread.Sleep(1000);
-                string lData = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString().Replace("-", "");
+                string businessNumber = dataGridView1.Rows[currentIndex].Cells[this.mCompanyNoIndex].Value.ToString().Replace("-", "");
 
                 IWebElement w01 = driver.FindElement(By.Id("inputBsno"));
                 w01.Clear();
-                w01.SendKeys(lData); // 사업자등록번호
+                w01.SendKeys(businessNumber); // 사업자등록번호
 
                 Thread.Sleep(1000);
 

@@ -396,13 +396,13 @@ namespace HomeTaxMaster
                         Directory.CreateDirectory(targetPath_Office_sub);
                     }
 
-                    string tStr = "예정";
+                    string planOrConfirm = "예정";
                     if (radioButton73.Checked == false)
                     {
-                        tStr = "확정";
+                        planOrConfirm = "확정";
                     }
-                    mTargetFilePath01 = targetPath_Office_sub + "\\" + "07내국신용장구매확인서전자발급명세서" + "_" + "조회" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
-                    mTargetFilePath02 = targetPath_Item_sub + "\\" + cname + "_" + "조회" + "_" + "07내국신용장구매확인서전자발급명세서" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
+                    mTargetFilePath01 = targetPath_Office_sub + "\\" + "07내국신용장구매확인서전자발급명세서" + "_" + "조회" + "_" + comboBox3.SelectedItem?.ToString() + "_" + planOrConfirm + ".pdf";
+                    mTargetFilePath02 = targetPath_Item_sub + "\\" + cname + "_" + "조회" + "_" + "07내국신용장구매확인서전자발급명세서" + "_" + comboBox3.SelectedItem?.ToString() + "_" + planOrConfirm + ".pdf";
 
                     Thread.Sleep(1000);
 
@@ -465,17 +465,17 @@ namespace HomeTaxMaster
                         Directory.CreateDirectory(targetPath_Office_sub);
                     }
 
-                    string tStr = "예정";
+                    string planOrConfirm = "예정";
                     if (radioButton73.Checked)
                     {
-                        tStr = "예정";
+                        planOrConfirm = "예정";
                     }
                     else
                     {
-                        tStr = "확정";
+                        planOrConfirm = "확정";
                     }
-                    mTargetFilePath01 = targetPath_Office_sub + "\\" + "07내국신용장구매확인서전자발급명세서" + "_" + "구매" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
-                    mTargetFilePath02 = targetPath_Item_sub + "\\" + cname + "_" + "구매" + "_" + "07내국신용장구매확인서전자발급명세서" + "_" + comboBox3.SelectedItem?.ToString() + "_" + tStr + ".pdf";
+                    mTargetFilePath01 = targetPath_Office_sub + "\\" + "07내국신용장구매확인서전자발급명세서" + "_" + "구매" + "_" + comboBox3.SelectedItem?.ToString() + "_" + planOrConfirm + ".pdf";
+                    mTargetFilePath02 = targetPath_Item_sub + "\\" + cname + "_" + "구매" + "_" + "07내국신용장구매확인서전자발급명세서" + "_" + comboBox3.SelectedItem?.ToString() + "_" + planOrConfirm + ".pdf";
 
                     Thread.Sleep(1000);
 

@@ -54,9 +54,9 @@ namespace HomeTaxMaster
                 {
                     driver.FindElement(By.Id("grdResult_cell_0_0")).Click();
                 }
-                catch (Exception er1)
+                catch (Exception ex)
                 {
-                    Console.WriteLine(er1.ToString());
+                    Console.WriteLine(ex.ToString());
                     isExist = false;
                 }
 

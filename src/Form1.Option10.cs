@@ -19,8 +19,8 @@ namespace HomeTaxMaster
                 Thread.Sleep(1000);
 
 
-                string b = (string)driver.ExecuteScript("return self.name");
-                Console.WriteLine("xxxxxxxxxxxxxxxxxxx {0}", b);
+                string windowName = (string)driver.ExecuteScript("return self.name");
+                Console.WriteLine("xxxxxxxxxxxxxxxxxxx {0}", windowName);
 
                 driver.FindElement(By.Id("trigger501")).Click();
                 Thread.Sleep(500);
@@ -37,19 +37,19 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(500);
 
-                var bReturn = true;
+                var isExist = true;
 
                 try
                 {
                     driver.FindElement(By.Id("grdResult_cell_0_0")).Click();
                 }
-                catch (Exception e2)
+                catch (Exception ex)
                 {
-                    Console.WriteLine(e2.ToString());
-                    bReturn = false;
+                    Console.WriteLine(ex.ToString());
+                    isExist = false;
                 }
 
-                if (!bReturn)
+                if (!isExist)
                 {
                     Thread.Sleep(500);
                     driver.FindElement(By.Id("btnClose")).Click();
@@ -135,19 +135,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -161,15 +161,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_합_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_합_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_합_" + tempBungi + ".pdf";
 
                                            System.Threading.Thread.Sleep(1000);
 
@@ -218,19 +218,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -243,15 +243,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_명_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_" + tempBungi + ".pdf";
 
                                            System.Threading.Thread.Sleep(1000);
 
@@ -296,19 +296,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -321,15 +321,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매출_명_2_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_2_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자세금계산서_매출_명_2_" + tempBungi + ".pdf";
 
                                            System.Threading.Thread.Sleep(1000);
 
@@ -438,19 +438,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -463,15 +463,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_" + "전자세금계산서" + "_" + "매입" + "_" + "합" + "_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_" + "전자세금계산서" + "_" + "매입" + "_" + "합" + "_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_" + "전자세금계산서" + "_" + "매입" + "_" + "합" + "_" + tempBungi + ".pdf";
 
                                            System.Threading.Thread.Sleep(1000);
 
@@ -517,19 +517,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -542,15 +542,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매입_명_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_" + tempBungi + ".pdf";
 
                                            System.Threading.Thread.Sleep(1000);
 
@@ -597,19 +597,19 @@ namespace HomeTaxMaster
                                        {
                                            this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                           var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                           if (!System.IO.Directory.Exists(tempTealPath))
+                                           var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                           if (!System.IO.Directory.Exists(tempPartnerPath))
                                            {
-                                               System.IO.Directory.CreateDirectory(tempTealPath);
+                                               System.IO.Directory.CreateDirectory(tempPartnerPath);
                                            }
 
-                                           var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                           var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                            if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolder);
                                            }
 
-                                           var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                           var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                            if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -622,15 +622,15 @@ namespace HomeTaxMaster
                                                System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                            }
 
-                                           var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                           var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                           var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                           var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                            if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                            {
                                                System.IO.Directory.CreateDirectory(tempFolderPerson);
                                            }
 
                                            this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자세금계산서_매입_명_2_" + tempBungi + ".pdf";
-                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_2_" + tempBungi + ".pdf";
+                                           this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자세금계산서_매입_명_2_" + tempBungi + ".pdf";
                                            
                                            System.Threading.Thread.Sleep(1000);
 
@@ -693,9 +693,9 @@ namespace HomeTaxMaster
                         IWebElement radioItemElement = driver.FindElement(By.Id("radioEtxivClsfCd_input_1"));
                         driver.ExecuteScript("arguments[0].click()", radioItemElement);
                     }
-                    catch (Exception e7)
+                    catch (Exception ex)
                     {
-                        Console.WriteLine(e7.ToString());
+                        Console.WriteLine(ex.ToString());
                         Thread.Sleep(1000);
                         
                         IWebElement radioItemElement = driver.FindElement(By.Id("radioEtxivClsfCd_input_1"));
@@ -765,19 +765,19 @@ namespace HomeTaxMaster
                            {
                                this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력"); // 단계 설명 추가 
 
-                               var tempTealPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                               if (!System.IO.Directory.Exists(tempTealPath))
+                               var tempPartnerPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                               if (!System.IO.Directory.Exists(tempPartnerPath))
                                {
-                                   System.IO.Directory.CreateDirectory(tempTealPath);
+                                   System.IO.Directory.CreateDirectory(tempPartnerPath);
                                }
 
-                               var tempFolder = tempTealPath + @"\" + "사업자명별";
+                               var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolder);
                                }
 
-                               var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                               var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -790,15 +790,15 @@ namespace HomeTaxMaster
                                    System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                }
 
-                               var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                               var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                               var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                               var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolderPerson);
                                }
 
                                this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_" + "전자계산서" + "_" + "매출" + "_" + "합" + "_" + tempBungi + ".pdf";
-                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_" + "전자계산서" + "_" + "매출" + "_" + "합" + "_" + tempBungi + ".pdf";
+                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_" + "전자계산서" + "_" + "매출" + "_" + "합" + "_" + tempBungi + ".pdf";
 
                                System.Threading.Thread.Sleep(1000);
 
@@ -844,19 +844,19 @@ namespace HomeTaxMaster
                                    {
                                        this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                       var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                       if (!System.IO.Directory.Exists(tempTealPath))
+                                       var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                       if (!System.IO.Directory.Exists(tempPartnerPath))
                                        {
-                                           System.IO.Directory.CreateDirectory(tempTealPath);
+                                           System.IO.Directory.CreateDirectory(tempPartnerPath);
                                        }
 
-                                       var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                       var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                        if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolder);
                                        }
 
-                                       var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                       var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                        if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -869,15 +869,15 @@ namespace HomeTaxMaster
                                            System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                        }
 
-                                       var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                       var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                       var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                       var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                        if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolderPerson);
                                        }
 
                                        this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매출_명_" + tempBungi + ".pdf";
-                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매출_명_" + tempBungi + ".pdf";
+                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자계산서_매출_명_" + tempBungi + ".pdf";
 
                                        System.Threading.Thread.Sleep(1000);
 
@@ -924,9 +924,9 @@ namespace HomeTaxMaster
                     {
                         driver.FindElement(By.Id("radioEtxivClsfCd_input_1")).Click();
                     }
-                    catch (Exception e8)
+                    catch (Exception ex)
                     {
-                        Console.WriteLine(e8.ToString());
+                        Console.WriteLine(ex.ToString());
                         Thread.Sleep(1000);
                         throw;
                     }
@@ -991,19 +991,19 @@ namespace HomeTaxMaster
                            {
                                this.lbStatus02.Text = string.Format("{0} ", "합계표만 출력"); // 단계 설명 추가 
 
-                               var tempTealPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                               if (!System.IO.Directory.Exists(tempTealPath))
+                               var tempPartnerPath = mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                               if (!System.IO.Directory.Exists(tempPartnerPath))
                                {
-                                   System.IO.Directory.CreateDirectory(tempTealPath);
+                                   System.IO.Directory.CreateDirectory(tempPartnerPath);
                                }
 
-                               var tempFolder = tempTealPath + @"\" + "사업자명별";
+                               var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolder);
                                }
 
-                               var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                               var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -1016,15 +1016,15 @@ namespace HomeTaxMaster
                                    System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                }
 
-                               var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                               var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                               var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                               var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                {
                                    System.IO.Directory.CreateDirectory(tempFolderPerson);
                                }
 
                                this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매입_합_" + tempBungi + ".pdf";
-                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매입_합_" + tempBungi + ".pdf";
+                               this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자계산서_매입_합_" + tempBungi + ".pdf";
 
                                System.Threading.Thread.Sleep(1000);
 
@@ -1070,19 +1070,19 @@ namespace HomeTaxMaster
                                    {
                                        this.lbStatus02.Text = string.Format("{0} ", "면세서 조회");  // 단계 설명 추가 
 
-                                       var tempTealPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
-                                       if (!System.IO.Directory.Exists(tempTealPath))
+                                       var tempPartnerPath = this.mTargetPathStep1 + @"\" + this.tbPartner.Text.ToString().Trim();
+                                       if (!System.IO.Directory.Exists(tempPartnerPath))
                                        {
-                                           System.IO.Directory.CreateDirectory(tempTealPath);
+                                           System.IO.Directory.CreateDirectory(tempPartnerPath);
                                        }
 
-                                       var tempFolder = tempTealPath + @"\" + "사업자명별";
+                                       var tempFolder = tempPartnerPath + @"\" + "사업자명별";
                                        if (!System.IO.Directory.Exists(tempFolder)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolder);
                                        }
 
-                                       var tempFolderItemBy = tempTealPath + @"\" + "항목별";
+                                       var tempFolderItemBy = tempPartnerPath + @"\" + "항목별";
                                        if (!System.IO.Directory.Exists(tempFolderItemBy)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolderItemBy);
@@ -1095,15 +1095,15 @@ namespace HomeTaxMaster
                                            System.IO.Directory.CreateDirectory(tempFolderItemByType);
                                        }
 
-                                       var tempValue2 = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
-                                       var tempFolderPerson = tempFolder + @"\" + tempValue2;
+                                       var tempCompanyName = SALibrary.SAUtil.ReplaceFileName(dataGridView1.Rows[currentIndex].Cells[mCompanyNameIndex].Value.ToString().Replace(" ", "_"));
+                                       var tempFolderPerson = tempFolder + @"\" + tempCompanyName;
                                        if (!System.IO.Directory.Exists(tempFolderPerson)) // 폴더 존재 여부 확인
                                        {
                                            System.IO.Directory.CreateDirectory(tempFolderPerson);
                                        }
 
                                        this.mTargetFilePath01 = tempFolderPerson + @"\" + tempFolderItemByGubun + "_전자계산서_매입_명_" + tempBungi + ".pdf";
-                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempValue2 + "_" + tempFolderItemByGubun + "_전자계산서_매입_명_" + tempBungi + ".pdf";
+                                       this.mTargetFilePath02 = tempFolderItemByType + @"\" + tempCompanyName + "_" + tempFolderItemByGubun + "_전자계산서_매입_명_" + tempBungi + ".pdf";
 
                                        System.Threading.Thread.Sleep(1000);
 
