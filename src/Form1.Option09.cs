@@ -36,7 +36,7 @@ namespace HomeTaxMaster
                 driver.FindElement(By.Id("trigger501")).Click(); //전자세금계산서
                 Thread.Sleep(1000);
 
-                // [Anchor: 09_TAX_INVOICE_005] 홈택스 iframe 진입
+                // 홈택스 iframe 진입
                 driver.SwitchTo().Frame("UTEETZZA21_iframe");
                 Thread.Sleep(1000);
 
@@ -69,7 +69,7 @@ namespace HomeTaxMaster
                     return;
                 }
 
-                // [Anchor: 09-01] 전자세금계산서 > 매출
+                // 전자세금계산서 > 매출
                 driver.FindElement(By.Id("btnProcess")).Click();
                 Thread.Sleep(1000);
                 driver.SwitchTo().ParentFrame();
@@ -131,7 +131,7 @@ namespace HomeTaxMaster
                         Thread.Sleep(1000);
                     }
 
-                    // [Anchor: 09-02] 전자세금계산서 > 매출 > 조회완료
+                    // 전자세금계산서 > 매출 > 조회완료
                     driver.FindElement(By.Id("trigger23")).Click(); //조회하기          
                     Thread.Sleep(1000);
 

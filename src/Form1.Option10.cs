@@ -29,8 +29,7 @@ namespace HomeTaxMaster
 
                 driver.FindElement(By.Id("selectbox5")).SendKeys("사업자등록번호" + OpenQA.Selenium.Keys.Enter);
                 IWebElement element = driver.FindElement(By.Id("inputBsnoSearch"));
-                string strValue = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString();
-                element.SendKeys(strValue);
+                element.SendKeys(dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString());
 
                 Thread.Sleep(500);
                 driver.FindElement(By.Id("trigger85")).Click();
