@@ -2481,9 +2481,9 @@ namespace HomeTaxMaster
                             ArrayList arrItem = new ArrayList();
                             for (int i = 0; i < rows_table.Count; i++)
                             {
-                                IWebElement obj = passTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                                arrItem.Add(obj.Text.ToString());
-                                Console.WriteLine("--> {0} {1}", i, obj.Text.ToString());
+                                IWebElement certCell = passTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                                arrItem.Add(certCell.Text.ToString());
+                                Console.WriteLine("--> {0} {1}", i, certCell.Text.ToString());
                                 new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
                             }      
                            
@@ -2504,15 +2504,15 @@ namespace HomeTaxMaster
                         for (int i = 0; i < rows_table.Count; i++)
                         {
                             Thread.Sleep((int)(1000 * nDelaySpeed * 0.1));
-                            IWebElement obj = passTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                            arrItem.Add(obj.Text.ToString());
+                            IWebElement certCell = passTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                            arrItem.Add(certCell.Text.ToString());
                             if (pb_id.Length > 0)
                             {
 
-                                if (pb_id.Equals(obj.Text.ToString()))
+                                if (pb_id.Equals(certCell.Text.ToString()))
                                 {
                                     isForcusSelected = true;
-                                    obj.Click();
+                                    certCell.Click();
                                     break;
                                 }
                                 new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
@@ -2719,10 +2719,10 @@ namespace HomeTaxMaster
 
         private void bgWorkerPreMonthWoncheon_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            var downloadjsonfila = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads")).GetFiles("*.xls").OrderByDescending(f => f.LastWriteTime).ToList();
-            if (downloadjsonfila.Count > 0)
+            var downloadXlsFiles = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads")).GetFiles("*.xls").OrderByDescending(f => f.LastWriteTime).ToList();
+            if (downloadXlsFiles.Count > 0)
             {
-                woncheon_excel_file = downloadjsonfila[0].FullName;
+                woncheon_excel_file = downloadXlsFiles[0].FullName;
             }
             bgWokerPreMonthWoncheon2.RunWorkerAsync();
         }

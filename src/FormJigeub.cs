@@ -97,10 +97,10 @@ namespace HomeTaxMaster
                 new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("anchor15"))).Click();
                 Thread.Sleep((int)(3000 * delayspeed * 0.1));
 
-                int pbCount = driver.WindowHandles.Count;
-                if (pbCount > 1)
+                int windowCount = driver.WindowHandles.Count;
+                if (windowCount > 1)
                 {
-                    for (int i = 0; i < pbCount - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
@@ -213,10 +213,10 @@ namespace HomeTaxMaster
                 }
 
                 Thread.Sleep(3000);
-                pbCount = driver.WindowHandles.Count;
-                if (pbCount > 1)
+                windowCount = driver.WindowHandles.Count;
+                if (windowCount > 1)
                 {
-                    for (int i = 0; i < pbCount - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
@@ -309,9 +309,9 @@ namespace HomeTaxMaster
                 {
                     wait.Until(ExpectedConditions.ElementExists(By.Id("radioSbmsYm_input_3"))).Click();
                     Thread.Sleep(1000);
-                    var tmpSbmsYm = driver.FindElement(By.Id("sbmsYmStrt_input"));
-                    tmpSbmsYm.Clear();
-                    tmpSbmsYm.SendKeys(tbtinfo01.Text.ToString());
+                    var startSbmsYm = driver.FindElement(By.Id("sbmsYmStrt_input"));
+                    startSbmsYm.Clear();
+                    startSbmsYm.SendKeys(tbtinfo01.Text.ToString());
                     Thread.Sleep(1000);
                     var endSdmsYm = driver.FindElement(By.Id("sbmsYmEnd_input"));
                     endSdmsYm.Clear();
