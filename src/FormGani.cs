@@ -1846,7 +1846,6 @@ namespace HomeTaxMaster
             {
                 JObject jobj = (JObject)jsond;
                 string[] data = new string[4];
-                var text = jobj.GetValue("companyno").ToString();
                 data[0] = jobj.GetValue("dzcode").ToString();
                 data[1] = jobj.GetValue("companyname").ToString();
                 data[2] = jobj.GetValue("ownername").ToString();

@@ -196,11 +196,11 @@ namespace HomeTaxMaster
                 {
                     wait.Until(ExpectedConditions.AlertIsPresent());
                     driver.SwitchTo().Alert().Accept();
-                    Thread.Sleep((int)(1000));
+                    Thread.Sleep(1000);
 
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
 
-                    Thread.Sleep((int)(1000));
+                    Thread.Sleep(1000);
                     driver.SwitchTo().ParentFrame();
                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
                     wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
@@ -325,12 +325,12 @@ namespace HomeTaxMaster
 
                 wait.Until(ExpectedConditions.ElementExists(By.Id("btnSearch_UWEICAAD16"))).Click();
 
-                Thread.Sleep((int)(5000));
+                Thread.Sleep(5000);
                 driver.FindElement(By.Id("edtGrdRowNum1_UWEICAAD16")).SendKeys("20개씩 보기" + OpenQA.Selenium.Keys.Enter);
 
                 wait.Until(ExpectedConditions.ElementExists(By.Id("btnPageSizeApply1_UWEICAAD16"))).Click();
 
-                Thread.Sleep((int)(5000));
+                Thread.Sleep(5000);
                 //page count 
                 int maxPageCount = (int.Parse(driver.FindElement(By.Id("pglNavi10_totalCount")).GetAttribute("textContent")) + 19) / 20;
 
