@@ -213,19 +213,19 @@ namespace HomeTaxMaster
                 System.Threading.Thread.Sleep(1000);
 
                 var rightMenuList = driver.FindElement(OpenQA.Selenium.By.CssSelector("div[class='right_menu_wrap']")).FindElements(OpenQA.Selenium.By.TagName("li"));
-                int 획정신고Idx = -1;
+                int ganiMenuIdx = -1;
                 for (int i = 0; i < rightMenuList.Count; i++)
                 {
                     string menuTitle = rightMenuList[i].Text.ToString();
                     if (menuTitle.StartsWith("거주자 사업소득간이지급"))
                     {
-                        획정신고Idx = i;
+                        ganiMenuIdx = i;
                         break;
                     }
                 }
-                if (획정신고Idx >= 0)
+                if (ganiMenuIdx >= 0)
                 {
-                    rightMenuList[획정신고Idx].Click();
+                    rightMenuList[ganiMenuIdx].Click();
                 }
                 else
                 {
@@ -382,7 +382,7 @@ namespace HomeTaxMaster
                                         }
                                     }
 
-                                    bool result2 = File.Exists(fileName);
+                                    bool fileSaved = File.Exists(fileName);
                                     System.Threading.Thread.Sleep(3000);
                                     // 창닫기
                                     WindowHandleHelper.ClosePrintDialog();
@@ -393,7 +393,7 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
-                                    if (result2)
+                                    if (fileSaved)
                                     {
                                         RestApi.update_month_gani(param_select_month_gani);
                                         result["resultCd"] = "0000";
@@ -439,7 +439,7 @@ namespace HomeTaxMaster
                                     Thread.Sleep(5000);
                                 }
 
-                                bool result2 = File.Exists(fileName);
+                                bool fileSaved = File.Exists(fileName);
                                 // 창닫기
                                 WindowHandleHelper.ClosePrintDialog();
                                 // This returns with the default result, so the completion handler
@@ -611,7 +611,7 @@ namespace HomeTaxMaster
                                         }
                                     }
 
-                                    bool result2 = File.Exists(fileName);
+                                    bool fileSaved = File.Exists(fileName);
                                     System.Threading.Thread.Sleep(3000);
                                     // 창닫기
                                     WindowHandleHelper.ClosePrintDialog();
@@ -622,7 +622,7 @@ namespace HomeTaxMaster
                                     param_select_month_gani["pname"] = fileName;
                                     param_select_month_gani["reguser"] = wid;
                                     param_select_month_gani["errorlog"] = "PDF 저장완료";
-                                    if (result2)
+                                    if (fileSaved)
                                     {
                                         RestApi.update_month_gani(param_select_month_gani);
                                         result["resultCd"] = "0000";
@@ -664,7 +664,7 @@ namespace HomeTaxMaster
                                     Thread.Sleep(5000);
                                 }
 
-                                bool result2 = File.Exists(fileName);
+                                bool fileSaved = File.Exists(fileName);
                                 // 창닫기
                                 WindowHandleHelper.ClosePrintDialog();
                                 return;

@@ -50,28 +50,28 @@ namespace HomeTaxMaster
                     {
                         // Spaces are stripped before matching, so a header written as "사업자 번호" still
                         // matches. When several headers match one field, the rightmost one wins.
-                        string temp = excelRange.Cells[1, j].Value2.ToString().Replace(" ", "").Trim();
+                        string header = excelRange.Cells[1, j].Value2.ToString().Replace(" ", "").Trim();
                         Console.WriteLine(j.ToString() + "  " + excelRange.Cells[1, j].Value2.ToString());
 
-                        if (temp.Equals("사업자번호") || temp.Equals("사업자등록번호"))
+                        if (header.Equals("사업자번호") || header.Equals("사업자등록번호"))
                         {
                             col_index_bno = j - 1;
                         }
 
-                        if (temp.StartsWith("거래처명") || temp.Equals("상호") || temp.Equals("사업자명") || temp.Equals("사업장명"))
+                        if (header.StartsWith("거래처명") || header.Equals("상호") || header.Equals("사업자명") || header.Equals("사업장명"))
                         {
                             col_index_bhouse = j - 1;
                         }
 
-                        if (temp.ToUpper().Contains("UUID"))
+                        if (header.ToUpper().Contains("UUID"))
                         {
                             col_index_uuid = j - 1;
                         }
 
-                        if (temp.Equals("기장"))
+                        if (header.Equals("기장"))
                             col_index_gijangType = j - 1;
 
-                        if (temp.Equals("유형"))
+                        if (header.Equals("유형"))
                             col_index_yuhyeong = j - 1;
                     }
                 }
@@ -138,7 +138,7 @@ namespace HomeTaxMaster
                             break;
                         }
 
-                        ArrayList al_tmp = new ArrayList();
+                        ArrayList candidates = new ArrayList();
                         // This finds every client in dicWehagoItem_data whose registration number
                         // equals the row's number. When the row's number is 14 characters long, it
                         // also takes clients whose number shares the first 8 characters, or whose
@@ -150,7 +150,7 @@ namespace HomeTaxMaster
 
                             if (wehagoItem.companyno.Equals(entry.Value.companyno))
                             {
-                                al_tmp.Add(entry.Value);
+                                candidates.Add(entry.Value);
                             }
                             else
                             {
@@ -159,29 +159,29 @@ namespace HomeTaxMaster
                                 // beginning "123-45-6".
                                 if (wehagoItem.companyno.Length == 14)
                                 {
-                                    string comm1 = wehagoItem.companyno.Substring(0, 8);
+                                    string prefix = wehagoItem.companyno.Substring(0, 8);
                                     if (entry.Value.companyno.Length > 8)
                                     {
-                                        if (comm1.Equals(entry.Value.companyno.Substring(0, 8)))
+                                        if (prefix.Equals(entry.Value.companyno.Substring(0, 8)))
                                         {
-                                            al_tmp.Add(entry.Value);
+                                            candidates.Add(entry.Value);
                                         }
                                         else if (entry.Value.companyno.Equals("000-00-00000"))
                                         {
-                                            al_tmp.Add(entry.Value);
+                                            candidates.Add(entry.Value);
                                         }
                                     }
                                 }
                             }
                         }
 
-                        if (al_tmp.Count > 0)
+                        if (candidates.Count > 0)
                         {
                             // With exactly one candidate, that client is linked even if its name
                             // carries one of the bracketed prefixes filtered out below.
-                            if (al_tmp.Count == 1)
+                            if (candidates.Count == 1)
                             {
-                                WehagoItem wi = (WehagoItem)al_tmp[0];
+                                WehagoItem wi = (WehagoItem)candidates[0];
                                 wehagoItem.uuid = wi.uuid;
 
                                 // Checking dicWehagoItem_gani first means a client already linked, in
@@ -214,9 +214,9 @@ namespace HomeTaxMaster
                                 // With several candidates, every one without a filtered bracketed
                                 // prefix is linked and posted. A single sheet row can therefore
                                 // register more than one client.
-                                for (int k = 0; k < al_tmp.Count; k++)
+                                for (int k = 0; k < candidates.Count; k++)
                                 {
-                                    WehagoItem item = (WehagoItem)al_tmp[k];
+                                    WehagoItem item = (WehagoItem)candidates[k];
                                     // This ends up holding the uuid of the last candidate examined,
                                     // whether or not that candidate was linked.
                                     wehagoItem.uuid = item.uuid;

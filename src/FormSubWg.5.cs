@@ -32,62 +32,62 @@ namespace HomeTaxMaster
                 int rows = usedRange.Rows.Count + 1;
                 int column = usedRange.Columns.Count;
                 int num = 1;
-                List<string> list = new List<string>();
+                List<string> listedCompanyNos = new List<string>();
                 for (int i = 2; i <= rows; i++)
                 {
-                    string[] array = new string[6];
+                    string[] rowValues = new string[6];
                     if (usedRange.Cells[i, 1] != null && usedRange.Cells[i, 1].Value2 != null)
                     {
-                        array[0] = usedRange.Cells[i, 1].Value2.ToString();
+                        rowValues[0] = usedRange.Cells[i, 1].Value2.ToString();
                     }
                     if (usedRange.Cells[i, 2] != null && usedRange.Cells[i, 2].Value2 != null)
                     {
-                        array[1] = usedRange.Cells[i, 2].Value2.ToString();
+                        rowValues[1] = usedRange.Cells[i, 2].Value2.ToString();
                     }
                     if (usedRange.Cells[i, 3] != null && usedRange.Cells[i, 3].Value2 != null)
                     {
-                        array[2] = usedRange.Cells[i, 3].Value2.ToString();
+                        rowValues[2] = usedRange.Cells[i, 3].Value2.ToString();
                         // Every non-empty column-3 value is added here, duplicates included. The
                         // matching below only needs to know whether a number is present.
-                        list.Add(array[2]);
+                        listedCompanyNos.Add(rowValues[2]);
                     }
                     if (usedRange.Cells[i, 4] != null && usedRange.Cells[i, 4].Value2 != null)
                     {
-                        array[3] = usedRange.Cells[i, 4].Value2.ToString();
+                        rowValues[3] = usedRange.Cells[i, 4].Value2.ToString();
                     }
                     if (usedRange.Cells[i, 5] != null && usedRange.Cells[i, 5].Value2 != null)
                     {
-                        array[4] = usedRange.Cells[i, 5].Value2.ToString();
+                        rowValues[4] = usedRange.Cells[i, 5].Value2.ToString();
                     }
                     // Partner is read from column 46, not from column 6.
                     if (usedRange.Cells[i, 46] != null && usedRange.Cells[i, 46].Value2 != null)
                     {
-                        array[5] = usedRange.Cells[i, 46].Value2.ToString();
+                        rowValues[5] = usedRange.Cells[i, 46].Value2.ToString();
                     }
                     try
                     {
-                        if (array[2] != null)
+                        if (rowValues[2] != null)
                         {
-                            RemanItem value = new RemanItem
+                            RemanItem remanItem = new RemanItem
                             {
-                                Month = array[0],
-                                AgentNo = array[1],
-                                AgentCompanyNo = array[2],
-                                AgentName = array[3],
-                                Name = array[4],
-                                Partner = array[5]
+                                Month = rowValues[0],
+                                AgentNo = rowValues[1],
+                                AgentCompanyNo = rowValues[2],
+                                AgentName = rowValues[3],
+                                Name = rowValues[4],
+                                Partner = rowValues[5]
                             };
                             // If the same registration number appears twice, the first row is kept and
                             // later rows are ignored.
-                            if (!dicRemanItem.ContainsKey(array[2]))
+                            if (!dicRemanItem.ContainsKey(rowValues[2]))
                             {
-                                dicRemanItem.Add(array[2], value);
+                                dicRemanItem.Add(rowValues[2], remanItem);
                             }
                         }
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        Console.WriteLine(ex2.ToString());
+                        Console.WriteLine(ex.ToString());
                     }
                     num++;
                 }
@@ -95,17 +95,17 @@ namespace HomeTaxMaster
                 table.Columns.Add("uuid", typeof(string));
                 table.Columns.Add("사업자등록번호", typeof(string));
                 table.Columns.Add("사업자명", typeof(string));
-                if (list.Count > 0)
+                if (listedCompanyNos.Count > 0)
                 {
                     foreach (KeyValuePair<string, WehagoItem> item in dicWehagoItem_data)
                     {
                         string companyno = item.Value.companyno;
-                        for (int j = 0; j < list.Count; j++)
+                        for (int j = 0; j < listedCompanyNos.Count; j++)
                         {
-                            string[] array4 = new string[3];
+                            string[] gridRow = new string[3];
                             // The break means each company is added at most once, even if its number
                             // appears in several rows.
-                            if (companyno.Equals(list[j]))
+                            if (companyno.Equals(listedCompanyNos[j]))
                             {
                                 // Every matched company gets the same fixed job group and function
                                 // codes.
@@ -120,10 +120,10 @@ namespace HomeTaxMaster
                                     jobgroup = "5000",
                                     jobfunction = "0001"
                                 };
-                                array4[0] = item.Value.uuid;
-                                array4[1] = companyno;
-                                array4[2] = item.Value.companyname;
-                                table.Rows.Add(array4);
+                                gridRow[0] = item.Value.uuid;
+                                gridRow[1] = companyno;
+                                gridRow[2] = item.Value.companyname;
+                                table.Rows.Add(gridRow);
                                 arrTaxJob.Add(taxJob);
                                 break;
                             }

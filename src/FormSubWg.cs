@@ -498,11 +498,11 @@ namespace HomeTaxMaster
                 WehagoItem wehagoItem;
 
                 wehagoItem = new WehagoItem();
-                using (StreamReader sw = new StreamReader(files[i]))
+                using (StreamReader sr = new StreamReader(files[i]))
                 {
-                    using (JsonTextReader writer = new JsonTextReader(sw))
+                    using (JsonTextReader reader = new JsonTextReader(sr))
                     {
-                        wehagoItem = serializer.Deserialize<WehagoItem>(writer);
+                        wehagoItem = serializer.Deserialize<WehagoItem>(reader);
 
                         //key:companyno, data:dicItem
                         if (!dicWehagoItem_data.ContainsKey(wehagoItem.uuid))
@@ -609,9 +609,9 @@ namespace HomeTaxMaster
 
                 // Waits up to 20 seconds for the id field. A timeout lands in the general catch
                 // and the login reports false.
-                var ee = new OpenQA.Selenium.Support.UI.WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(
+                var eid = new OpenQA.Selenium.Support.UI.WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(
                     SeleniumExtras.WaitHelpers.ExpectedConditions.ElementExists(OpenQA.Selenium.By.Id("inputId")));
-                ee.Clear();
+                eid.Clear();
                 driver.FindElement(OpenQA.Selenium.By.Id("inputId")).SendKeys(wid);
                 var epw = driver.FindElement(OpenQA.Selenium.By.Id("inputPw"));
                 epw.Clear();

@@ -77,12 +77,12 @@ namespace HomeTaxMaster
                 }
 
                 //지방
-                var filename = path_wehago_user_month_woncheo + "\\더존원천세";
+                var folder = path_wehago_user_month_woncheo + "\\더존원천세";
 
                 //파일명 월_사업자번호
                 var filenameid = String.Format("{0}_{1}.xls", dicRemanItem[comanyNum].Month.Replace("-", ""), dicRemanItem[comanyNum].AgentNo);
 
-                var filef = filename + "\\" + filenameid;
+                var filef = folder + "\\" + filenameid;
                 Console.WriteLine(filef);
                 // If this month's exported file is missing, the company is skipped without a
                 // failure entry. The file name is the month with dashes removed plus AgentNo, e.g.
