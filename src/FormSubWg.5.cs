@@ -30,8 +30,6 @@ namespace HomeTaxMaster
                 // The loop starts at row 2, so row 1 is treated as a header. Rows without a column-3
                 // value are skipped.
                 int rows = usedRange.Rows.Count + 1;
-                int column = usedRange.Columns.Count;
-                int num = 1;
                 List<string> listedCompanyNos = new List<string>();
                 for (int i = 2; i <= rows; i++)
                 {
@@ -89,7 +87,6 @@ namespace HomeTaxMaster
                     {
                         Console.WriteLine(ex.ToString());
                     }
-                    num++;
                 }
                 Thread.Sleep(1000);
                 table.Columns.Add("uuid", typeof(string));

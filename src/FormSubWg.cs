@@ -770,8 +770,7 @@ namespace HomeTaxMaster
             // wait the driver switches to the newest handle and stays on it afterwards.
             btns[btns.Count - 1].Click();
             Thread.Sleep(10000);
-            var windowTitles = driver.WindowHandles;
-            driver.SwitchTo().Window(windowTitles.Last());
+            driver.SwitchTo().Window(driver.WindowHandles.Last());
             // The URL is split on '&' and the first piece starting with "taxNum" is kept whole,
             // name included, like "taxNum=…". If no piece matches, strtaxNum keeps its earlier
             // value.
@@ -875,11 +874,10 @@ namespace HomeTaxMaster
                     i++;
                 }
 
-                string D = String.Format("A1:C{0}", 1 + dicWehagoItem_data.Count);
                 // The whole array is written in one COM call instead of cell by cell.
-                ws.Range[D, Type.Missing].Value2 = takeVals;
+                ws.Range[String.Format("A1:C{0}", 1 + dicWehagoItem_data.Count), Type.Missing].Value2 = takeVals;
                 ws.Columns.AutoFit();
-                ((_Workbook)wb).SaveAs(fileName, Type.Missing, Type.Missing,
+                wb.SaveAs(fileName, Type.Missing, Type.Missing,
                 Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
                 Type.Missing, Type.Missing, Type.Missing);
             }
