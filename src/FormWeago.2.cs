@@ -4,15 +4,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using HomeTaxMaster.Helper;
 using WMPLib;
-using static HomeTaxMaster.FormHometax;
 using MeadCo.ScriptX;
 using static HomeTaxMaster.Helper.SaLibrary;
 using System.Media;
-using OpenQA.Selenium.DevTools.Page;
-using OpenQA.Selenium.DevTools.DOM;
 using System.Linq;
 using OpenQA.Selenium.DevTools;
-using OpenQA.Selenium.DevTools.Input;
 using static HomeTaxMaster.Model;
 
 namespace HomeTaxMaster
