@@ -6,7 +6,7 @@ namespace HomeTaxMaster
     /// <summary>
     /// 원천세작업: the 원천세 options and jobs 01-03 over FormSubWg's arrTaxJob, one job after another from the
     /// start number; FormSubWg runs each one (runWoncheonJob01/02/03) and calls runNext with the job's number.
-    /// (FormSubWgWoncheon.cs holds a part of FormSubWg, not this class.)
+    /// (FormSubWg.WoncheonJobs.cs holds FormSubWg's side of these jobs.)
     /// </summary>
     public partial class FormSubWgWoncheon : Form
     {
