@@ -30,9 +30,9 @@ namespace HomeTaxMaster
         /// </summary>
         public void MakeWindowActive(string processName)
         {
-            Process[] procname = Process.GetProcessesByName(processName);
-            if (procname.Count() > 0)
-                SetForegroundWindow(procname[0].MainWindowHandle);
+            Process[] processes = Process.GetProcessesByName(processName);
+            if (processes.Count() > 0)
+                SetForegroundWindow(processes[0].MainWindowHandle);
         }
 
 
@@ -224,20 +224,20 @@ namespace HomeTaxMaster
 
                 // 페이지  총 13건 | 1/1페이지
                 IWebElement searchbox = driver.FindElement(By.CssSelector("div[class='search_box']"));
-                // The first line of the search box reads like "총 13건 | 1/1페이지". This gives vals0
-                // "13", curPage "1" and pagesize 1. Any other layout throws, and the completed
+                // The first line of the search box reads like "총 13건 | 1/1페이지". This gives totalCount
+                // "13", curPage "1" and pageCount 1. Any other layout throws, and the completed
                 // handler then reports the failure and keeps the list shown and saved before.
                 string[] vals = searchbox.Text.Split('\n')[0].Trim().Split('|');
-                string vals0 = vals[0].Replace("총", "").Replace("건", "").Trim();
-                string[] vals2 = vals[1].Replace("페이지", "").Split('/');//
-                string curPage = vals2[0];
-                int pagesize = int.Parse(vals2[1]);
+                string totalCount = vals[0].Replace("총", "").Replace("건", "").Trim();
+                string[] pageParts = vals[1].Replace("페이지", "").Split('/');//
+                string curPage = pageParts[0];
+                int pageCount = int.Parse(pageParts[1]);
                 setLabelInfo("기다려 주세요. 만들고 있어요.");
                 foreach (IWebElement item in searchbox.FindElements(By.TagName("span")))
                 {
                     Console.WriteLine(item.GetAttribute("textContent"));
                 }
-                for (int j = 1; j <= pagesize; j++)
+                for (int j = 1; j <= pageCount; j++)
                 {
                     foreach (IWebElement item in tbodys)
                     {
@@ -261,7 +261,7 @@ namespace HomeTaxMaster
                         }
                     }
                     // 다음 페이지로 이동
-                    if (j < pagesize)
+                    if (j < pageCount)
                     {
                         setLabelInfo("다음 페이지 정보를 가져오고 있습니다.");
                         IWebElement pageListbox = driver.FindElement(By.Id("page_list"));
@@ -406,8 +406,8 @@ namespace HomeTaxMaster
                 var InCertBox = driver.FindElement(By.Id("xwup_cert_table")).FindElements(By.TagName("tr"));
                 IList<IWebElement> tdElements;
 
-                string abc = AppConfiguration.GetAppConfig("pbid");
-                string abc1 = AppConfiguration.GetAppConfig("pbpw");
+                string pbid = AppConfiguration.GetAppConfig("pbid");
+                string pbpw = AppConfiguration.GetAppConfig("pbpw");
                 foreach (IWebElement item in InCertBox)
                 {
                     tdElements = item.FindElements(By.TagName("td"));
@@ -417,7 +417,7 @@ namespace HomeTaxMaster
                         // A certificate row is chosen only when its second cell equals the pbid
                         // setting. Each row that does not match moves the keyboard selection down
                         // by one.
-                        if (abc.Length > 0 && abc.Equals(tdElements[1].Text.ToString()))
+                        if (pbid.Length > 0 && pbid.Equals(tdElements[1].Text.ToString()))
                         {
                             tdElements[1].Click();
                             break;
@@ -433,7 +433,7 @@ namespace HomeTaxMaster
                 // The empty send comes before the real password, which is sent one second later.
                 certPasswordbox.SendKeys("");
                 Thread.Sleep(1000);
-                certPasswordbox.SendKeys(abc1);
+                certPasswordbox.SendKeys(pbpw);
                 Thread.Sleep(1000);
                 driver.FindElement(By.Id("xwup_OkButton")).Click();
                 Thread.Sleep(3000);
