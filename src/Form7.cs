@@ -105,8 +105,8 @@ namespace HomeTaxMaster
             {
                 directoryPath += strs[i] + System.IO.Path.DirectorySeparatorChar;
             }
-            string fileName = DateTime.Now.ToString("yyyyMMdd");
-            directoryPath += "지방세납부서_" + fileName;
+            string strDate = DateTime.Now.ToString("yyyyMMdd");
+            directoryPath += "지방세납부서_" + strDate;
             if (!System.IO.Directory.Exists(directoryPath))
             {
                 System.IO.Directory.CreateDirectory(directoryPath);
@@ -150,7 +150,7 @@ namespace HomeTaxMaster
         }
         public JiBangSeItem getFileInfo(string filename)
         {
-            string sTemp = "";
+            string name = "";
             Console.WriteLine("filename {0}", filename);
             JiBangSeItem item = new JiBangSeItem();
             item.Uuid = System.Guid.NewGuid().ToString();
@@ -179,22 +179,22 @@ namespace HomeTaxMaster
                             Console.WriteLine("{0} {1}", i, lines[i + 4]);
                             Console.WriteLine("{0} {1}", i, lines[i + 5]);
                             item.City = lines[i + 1];
-                            string v1 = lines[i + 3].Replace("지방소득세", "");
+                            string localIncomeTax = lines[i + 3].Replace("지방소득세", "");
                             // Removes the label and then drops the final character of what remains.
-                            item.Value1 = v1.Substring(0, v1.Length - 1); /// 뒤에서 1셉
-                            item.Value2 = lines[i + 4].Replace("가감조정금액", "");
+                            item.LocalIncomeTax = localIncomeTax.Substring(0, localIncomeTax.Length - 1); /// 뒤에서 1셉
+                            item.Adjustment = lines[i + 4].Replace("가감조정금액", "");
                             // The total and the due date share one line separated by ':'. Without a
                             // ':', v[1] throws.
                             string[] v = lines[i + 5].Split(':'); // 합계 : 납부기한
                             Console.WriteLine("{0} {1}", v[0].Replace("납부기한", "").Replace("합계", ""), v[1]);
-                            item.Value3 = v[0].Replace("납부기한", "").Replace("합계", "");
+                            item.Total = v[0].Replace("납부기한", "").Replace("합계", "");
                             item.Limit = v[1];
                         }
                         else if (lines[i].StartsWith("과세표준"))
                         {
                             Console.WriteLine("{0} {1}", i, lines[i]);
                             Console.WriteLine("{0} {1}", i, lines[i + 1]);
-                            item.Value4 = lines[i + 1];
+                            item.TaxBase = lines[i + 1];
                         }
                         else if (lines[i].Length == 4 && lines[i].StartsWith("전자납부"))
                         {
@@ -207,14 +207,14 @@ namespace HomeTaxMaster
                         {
                             // The name is either on the same line as the label or, when the label
                             // stands alone, on the next line.
-                            sTemp = lines[i].Replace("납세자", "");
-                            if (sTemp.Length == 0)
+                            name = lines[i].Replace("납세자", "");
+                            if (name.Length == 0)
                             {
                                 item.Name = lines[i + 1].Trim(); ;
                             }
                             else
                             {
-                                item.Name = sTemp.Trim(); ;
+                                item.Name = name.Trim(); ;
                             }
                         }
                         else if (lines[i].StartsWith("과세대상"))
@@ -340,7 +340,7 @@ namespace HomeTaxMaster
                 for (int i = 0; i < arrJiBangSeItem.Count; i++)
                 {
                     JiBangSeItem item = (JiBangSeItem)arrJiBangSeItem[i];
-                    this.dataGridView1.Rows.Add(item.Name, item.Jumin1, item.City, item.Value1, item.Value2, item.Value3, item.Value4, item.Limit, item.No);
+                    this.dataGridView1.Rows.Add(item.Name, item.Jumin1, item.City, item.LocalIncomeTax, item.Adjustment, item.Total, item.TaxBase, item.Limit, item.No);
                 }
             }
             btnPdfDivide.Enabled = true;
@@ -352,9 +352,9 @@ namespace HomeTaxMaster
         private void btnExcelReport_Click(object sender, EventArgs e)
         {
 
-            string sTemp = DateTime.Now.ToString("yyyyMMdd");
+            string strDate = DateTime.Now.ToString("yyyyMMdd");
             // The default export name carries today's date as yyyyMMdd.
-            saveFileDialog1.FileName = string.Format("지방세일괄출력결과_{0}.xlsx", sTemp);
+            saveFileDialog1.FileName = string.Format("지방세일괄출력결과_{0}.xlsx", strDate);
             saveFileDialog1.ShowDialog();
         }
         private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -390,19 +390,19 @@ namespace HomeTaxMaster
 
                 for (int i = 0; i < arrJiBangSeItem.Count; i++)
                 {
-                    JiBangSeItem cp = (JiBangSeItem)arrJiBangSeItem[i];
+                    JiBangSeItem item = (JiBangSeItem)arrJiBangSeItem[i];
 
-                    output[i + 1, 0] = cp.Name;
-                    output[i + 1, 1] = cp.Jumin1;
-                    output[i + 1, 2] = cp.City;
-                    output[i + 1, 3] = cp.Value1;
-                    output[i + 1, 4] = cp.Value2;
-                    output[i + 1, 5] = cp.Value3;
-                    output[i + 1, 6] = cp.Value4;
-                    output[i + 1, 7] = cp.Limit;
-                    output[i + 1, 8] = cp.No;
-                    output[i + 1, 9] = cp.Phone;
-                    output[i + 1, 10] = cp.Email;
+                    output[i + 1, 0] = item.Name;
+                    output[i + 1, 1] = item.Jumin1;
+                    output[i + 1, 2] = item.City;
+                    output[i + 1, 3] = item.LocalIncomeTax;
+                    output[i + 1, 4] = item.Adjustment;
+                    output[i + 1, 5] = item.Total;
+                    output[i + 1, 6] = item.TaxBase;
+                    output[i + 1, 7] = item.Limit;
+                    output[i + 1, 8] = item.No;
+                    output[i + 1, 9] = item.Phone;
+                    output[i + 1, 10] = item.Email;
                 }
                 string strArea = string.Format("A1:K{0}", 1 + arrJiBangSeItem.Count);
                 Console.WriteLine(" strArea {0}", strArea);
@@ -466,12 +466,12 @@ namespace HomeTaxMaster
                     if (range.Cells[1, i] != null && range.Cells[1, i].Value2 != null)
                     {
                         // Spaces are removed so that headers such as "사업자 번호" still match.
-                        string temp = range.Cells[1, i].Value2.ToString().Trim().Replace(" ", "");
-                        if (temp.Equals("사업자번호") || temp.Equals("사업자등록번호")) { mCompanyNoIndex = i; }
-                        else if (temp.Equals("거래처명") || temp.Equals("상호") || temp.Equals("사업자명")) { mCompanyNameIndex = i; }
-                        else if (temp.Equals("대표자") || temp.Equals("성함") || temp.Equals("이름")) { mOwnerNameIndex = i; }
-                        else if (temp.Equals("주민등록번호") || temp.Equals("주민번호")) { mJuminNo1Index = i; }
-                        else if (temp.Equals("담당자")) { mPartnerNameIndex = i; }
+                        string header = range.Cells[1, i].Value2.ToString().Trim().Replace(" ", "");
+                        if (header.Equals("사업자번호") || header.Equals("사업자등록번호")) { mCompanyNoIndex = i; }
+                        else if (header.Equals("거래처명") || header.Equals("상호") || header.Equals("사업자명")) { mCompanyNameIndex = i; }
+                        else if (header.Equals("대표자") || header.Equals("성함") || header.Equals("이름")) { mOwnerNameIndex = i; }
+                        else if (header.Equals("주민등록번호") || header.Equals("주민번호")) { mJuminNo1Index = i; }
+                        else if (header.Equals("담당자")) { mPartnerNameIndex = i; }
                     }
                 }
                 for (int i = 2; i <= iRows; i++)

@@ -9,10 +9,10 @@ namespace HomeTaxMaster
         public string Name { get; set; }
         public string Jumin1 { get; set; }
         public string City { get; set; }
-        public string Value1 { get; set; }
-        public string Value2 { get; set; }
-        public string Value3 { get; set; }
-        public string Value4 { get; set; }
+        public string LocalIncomeTax { get; set; }
+        public string Adjustment { get; set; }
+        public string Total { get; set; }
+        public string TaxBase { get; set; }
         public string Limit { get; set; }
         public string No { get; set; }
         public string Phone { get; set; }
