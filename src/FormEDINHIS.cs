@@ -576,11 +576,11 @@ namespace HomeTaxMaster
                 driver.FindElements(By.Id("mainframe_childframe_form_div_body_rdo_prog_stat_itemTextBoxElement"))[0].Click();
                 Thread.Sleep((int)(1000 * nDelaySpeed * 0.1));
                 var tbodyElements = driver.FindElement(By.Id("mainframe_childframe_form_div_body_grid_list_bodyGridBandContainerElement_inner")).FindElements(By.XPath("//*[contains(@id,'mainframe_childframe_form_div_body_grid_list_body_gridrow_')]"));
-                Console.WriteLine("document count : {0}", (int)(tbodyElements.Count / 15));
+                Console.WriteLine("document count : {0}", tbodyElements.Count / 15);
                 // Each document row matches 15 elements with this id prefix, so the element count
                 // divided by 15 is taken as the number of documents. For example, 45 matches give
                 // 3 rows, and any remainder is dropped by integer division.
-                int Count = (int)(tbodyElements.Count / 15);
+                int Count = tbodyElements.Count / 15;
                 for (int i = 0; i < (Count); i++)
                 {
                     IWebElement grid_body = driver.FindElement(By.Id("mainframe_childframe_form_div_body_grid_list_bodyGridBandContainerElement_inner"));
