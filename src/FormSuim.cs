@@ -41,19 +41,19 @@ namespace HomeTaxMaster
                         Object o = key.GetValue("version"); // 버전확인
                         if (o != null)
                         {
-                            String ss = o.ToString();
-                            if (ss.StartsWith("113"))
+                            String edgeVersion = o.ToString();
+                            if (edgeVersion.StartsWith("113"))
                                 eddriver_path = "msedgedriver_113.exe";
-                            else if (ss.StartsWith("114"))
+                            else if (edgeVersion.StartsWith("114"))
                                 eddriver_path = "msedgedriver_114.exe";
-                            else if (ss.StartsWith("115"))
+                            else if (edgeVersion.StartsWith("115"))
                                 eddriver_path = "msedgedriver_115.exe";
-                            else if (ss.StartsWith("116"))
+                            else if (edgeVersion.StartsWith("116"))
                                 eddriver_path = "msedgedriver_116.exe";
-                            else if (ss.StartsWith("117"))
+                            else if (edgeVersion.StartsWith("117"))
                                 eddriver_path = "msedgedriver_117.exe";
 
-                            if (eddriver_path.Equals("msedgedriver_108.exe") && !ss.StartsWith("108"))
+                            if (eddriver_path.Equals("msedgedriver_108.exe") && !edgeVersion.StartsWith("108"))
                             {
                                 MessageBox.Show("홈페이지에서 최신 버전을 받아 주세요!!!");
                                 System.Diagnostics.Process.Start("https://cytevel.biz");
@@ -165,14 +165,14 @@ namespace HomeTaxMaster
                 var frm = wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("dscert")));
 
                 new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(By.Id("tabledataTable")));
-                IWebElement yearWindow = driver.FindElement(By.Id("tabledataTable"));
-                var yearWindowRows = yearWindow.FindElements(By.TagName("tr"));
+                IWebElement pbTable = driver.FindElement(By.Id("tabledataTable"));
+                var pbRows = pbTable.FindElements(By.TagName("tr"));
 
                 if (pbid.Length == 0) // 공인인실서를 입력하지 않으면 첫번째 인증서 선택
                 {
-                    if (yearWindowRows.Count == 1)
+                    if (pbRows.Count == 1)
                     {
-                        foreach (IWebElement row in yearWindowRows)
+                        foreach (IWebElement row in pbRows)
                         {
                             row.FindElements(By.TagName("td"))[0].Click();
                             break;
@@ -180,18 +180,18 @@ namespace HomeTaxMaster
                     }
                     else
                     {
-                        ArrayList adt = new ArrayList();
-                        for (int i = 0; i < yearWindowRows.Count; i++)
+                        ArrayList pbNames = new ArrayList();
+                        for (int i = 0; i < pbRows.Count; i++)
                         {
-                            IWebElement tElement = yearWindow.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                            adt.Add(tElement.Text.ToString());
+                            IWebElement tElement = pbTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                            pbNames.Add(tElement.Text.ToString());
                             Console.WriteLine("--> {0} {1}", i, tElement.Text.ToString());
                             new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                         }
                         MessageBox.Show("일치하는 인증서가 없습니다.");
 
                         driver.Close();
-                        FormPBList fpb = new FormPBList(adt);
+                        FormPBList fpb = new FormPBList(pbNames);
                         fpb.ShowDialog();
                         return;
                     }
@@ -199,13 +199,13 @@ namespace HomeTaxMaster
                 else
                 {
                     bool id_exist = false;
-                    ArrayList adt = new ArrayList();
+                    ArrayList pbNames = new ArrayList();
                     new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(By.ClassName("MLjqui-grid-cell-selected")));
-                    for (int i = 0; i < yearWindowRows.Count; i++)
+                    for (int i = 0; i < pbRows.Count; i++)
                     {
                         Thread.Sleep((int)(1000 * delayspped * .1));
-                        IWebElement tElement = yearWindow.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                        adt.Add(tElement.Text.ToString());
+                        IWebElement tElement = pbTable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
+                        pbNames.Add(tElement.Text.ToString());
                         if (pbid.Length > 0 && pbid.Equals(tElement.Text.ToString()))
                         {
                             id_exist = true;
@@ -221,7 +221,7 @@ namespace HomeTaxMaster
                         MessageBox.Show("일치하는 인증서가 없습니다.");
                         driver.Close();
 
-                        FormPBList fpb = new FormPBList(adt);
+                        FormPBList fpb = new FormPBList(pbNames);
                         fpb.ShowDialog();
                         return;
                     }

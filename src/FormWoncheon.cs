@@ -154,10 +154,10 @@ namespace HomeTaxMaster
                 Thread.Sleep(3000 * nDelaySpeed / 10);
                 
 
-                int w = driver.WindowHandles.Count;
-                if (w > 1)
+                int windowCount = driver.WindowHandles.Count;
+                if (windowCount > 1)
                 {
-                    for (int i = 0; i < w - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
@@ -235,8 +235,8 @@ namespace HomeTaxMaster
 
                 driver.FindElement(By.Id("edtGrdRowNum")).SendKeys("20건" + OpenQA.Selenium.Keys.Enter);
 
-                IWebElement webViewPages = driver.FindElement(By.Id("txtTotal887"));
-                int totalPage = (int.Parse(webViewPages.GetAttribute("textContent")) + 19) / 20;
+                IWebElement webViewTotalRows = driver.FindElement(By.Id("txtTotal887"));
+                int totalPage = (int.Parse(webViewTotalRows.GetAttribute("textContent")) + 19) / 20;
                 Console.WriteLine("Total Page :: {0}", totalPage);
 
                 if (isStopPrint) return;
@@ -247,10 +247,10 @@ namespace HomeTaxMaster
 
           
 
-                w = driver.WindowHandles.Count;
-                if (w > 2)
+                windowCount = driver.WindowHandles.Count;
+                if (windowCount > 2)
                 {
-                    for (int i = 0; i < w - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
@@ -322,18 +322,18 @@ namespace HomeTaxMaster
                         for (int iList = 0; iList < nListCount; iList++)
                         {
 
-                            string id_ttirnam103DVOListDes_cell_x_5 = string.Format("ttirnal111DVOListDes_cell_{0}_5", iList);
+                            string id_ttirnal111DVOListDes_cell_x_5 = string.Format("ttirnal111DVOListDes_cell_{0}_5", iList);
 
-                            string title = driver.FindElement(By.Id(id_ttirnam103DVOListDes_cell_x_5)).GetAttribute("textContent");
+                            string title = driver.FindElement(By.Id(id_ttirnal111DVOListDes_cell_x_5)).GetAttribute("textContent");
 
-                            string id_ttirnam103DVOListDes_cell_x_aprv = string.Format("ttirnal111DVOListDes_cell_{0}_6", iList);
+                            string id_ttirnal111DVOListDes_cell_x_aprv = string.Format("ttirnal111DVOListDes_cell_{0}_6", iList);
 
                             try
                             {
-                                string imgsrc = driver.FindElement(By.XPath(string.Format("//*[@id='{0}']/img", id_ttirnam103DVOListDes_cell_x_aprv))).GetAttribute("src");
+                                string imgsrc = driver.FindElement(By.XPath(string.Format("//*[@id='{0}']/img", id_ttirnal111DVOListDes_cell_x_aprv))).GetAttribute("src");
                                 Console.WriteLine("--> {0}", imgsrc);
 
-                                driver.FindElement(By.Id(id_ttirnam103DVOListDes_cell_x_aprv)).Click();
+                                driver.FindElement(By.Id(id_ttirnal111DVOListDes_cell_x_aprv)).Click();
                             }
                             catch (NoSuchElementException ex)
                             {
@@ -544,10 +544,10 @@ namespace HomeTaxMaster
 
             Thread.Sleep(3000 * nDelaySpeed / 10);
 
-            int w = driver.WindowHandles.Count;
-            if (w > 1)
+            int windowCount = driver.WindowHandles.Count;
+            if (windowCount > 1)
             {
-                for (int i = 0; i < w - 1; i++)
+                for (int i = 0; i < windowCount - 1; i++)
                 {
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     driver.Close();
@@ -884,11 +884,11 @@ namespace HomeTaxMaster
 
             EdgeOptions options = new EdgeOptions();
             options.BinaryLocation = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
-            EdgeDriverService service2 = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), this.eddriver_path);
-            service2.HideCommandPromptWindow = true;
+            EdgeDriverService service = EdgeDriverService.CreateDefaultService(Directory.GetCurrentDirectory(), this.eddriver_path);
+            service.HideCommandPromptWindow = true;
 
             if (driver != null) driver.Quit();
-            driver = new EdgeDriver(service2, options);
+            driver = new EdgeDriver(service, options);
 
             try
             {
@@ -924,10 +924,10 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(3000 * nDelaySpeed / 10);
 
-                int w = driver.WindowHandles.Count;
-                if (w > 1)
+                int windowCount = driver.WindowHandles.Count;
+                if (windowCount > 1)
                 {
-                    for (int i = 0; i < w - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
@@ -1067,10 +1067,10 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(3000);
 
-                w = driver.WindowHandles.Count;
-                if (w > 1)
+                windowCount = driver.WindowHandles.Count;
+                if (windowCount > 1)
                 {
-                    for (int i = 0; i < w - 1; i++)
+                    for (int i = 0; i < windowCount - 1; i++)
                     {
                         driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                         driver.Close();
