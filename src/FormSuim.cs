@@ -124,15 +124,13 @@ namespace HomeTaxMaster
 
                 Thread.Sleep((int)(1000 * delayspped * .1));
 
-                var element = new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("textbox915")));
-                element.Click();
+                new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("textbox915"))).Click();
 
                 var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
-                var listItems = wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
+                wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
                 Thread.Sleep((int)(3000 * delayspped * .1));
 
-                var passwordInput = new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("anchor15")));
-                passwordInput.Click();
+                new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementToBeClickable(By.Id("anchor15"))).Click();
                 Thread.Sleep((int)(3000 * delayspped * .1));
 
                 int windowCount = driver.WindowHandles.Count;
@@ -162,7 +160,7 @@ namespace HomeTaxMaster
 
                 Thread.Sleep(5000);
 
-                var frm = wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("dscert")));
+                wait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("dscert")));
 
                 new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(By.Id("tabledataTable")));
                 IWebElement pbTable = driver.FindElement(By.Id("tabledataTable"));
@@ -249,7 +247,7 @@ namespace HomeTaxMaster
                     driver.FindElement(By.Id("trigger41")).Click();
                 }
 
-                Thread.Sleep((int)(3000));
+                Thread.Sleep(3000);
                 windowCount = driver.WindowHandles.Count;
                 if (windowCount > 1) // 창이 많이 떴을 경우
                 {

@@ -894,8 +894,7 @@ namespace HomeTaxMaster
             {
 
                 Screen[] screens = Screen.AllScreens;
-                Rectangle bounds0 = screens[0].Bounds;
-                if (bounds0.Width > 1920)
+                if (screens[0].Bounds.Width > 1920)
                 {
                     driver.Manage().Window.Position = new System.Drawing.Point(screens[0].Bounds.X, screens[0].Bounds.Y);
                     driver.Manage().Window.Size = new System.Drawing.Size(1920, 1080);
