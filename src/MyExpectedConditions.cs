@@ -9,7 +9,7 @@ namespace HomeTaxMaster
     /// </summary>
     public sealed class MyExpectedConditions
     {
-        private void ExpectedConditions() { }
+        private MyExpectedConditions() { }
 
         /// <summary>
         /// Checks to the Alert gets Precent on the web page and if not returns null.
